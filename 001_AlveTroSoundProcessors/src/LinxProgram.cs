@@ -1,0 +1,27 @@
+using Oblalin.SmartApp.LowLevel.Common;
+using AlveTro.ISoundProcessors;
+
+namespace AlveTro.SoundProcessors
+{
+	/// <summary>
+	/// Program type for Linx with no behaviour beyond SoundProcessorProgramBase.
+	/// </summary>
+	internal class LinxProgram : SoundProcessorProgramBase
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="LinxProgram" /> class.
+		/// </summary>
+		/// <param name="programNumber">The program number.</param>
+		/// <param name="slotNumber">The sound processor program slot number.</param>
+		/// <param name="oblalinCharacteristics">The oblalin characteristics.</param>
+		/// <param name="peripheral">The paired peripheral.</param>
+		internal LinxProgram(
+			int programNumber,
+			int slotNumber,
+			ICharacteristic[] oblalinCharacteristics,
+			IDisconnectablePeripheral peripheral)
+			: base(programNumber, slotNumber, oblalinCharacteristics, peripheral)
+		{
+		}
+	}
+}

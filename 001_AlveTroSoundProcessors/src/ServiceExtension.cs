@@ -1,0 +1,87 @@
+using Oblalin.SmartApp.LowLevel.Common;
+using System.Linq;
+
+namespace AlveTro.SoundProcessors
+{
+	/// <summary>
+	/// Extension methods for interface <see cref="IService"/>
+	/// </summary>
+	internal static class ServiceExtension
+	{
+		/// <summary>
+		/// The Oblalin specific service
+		/// </summary>
+		/// <param name="services">Array of services</param>
+		/// <returns>Oblalin specific service</returns>
+		public static IService GetOblalinSoundProcessorService(this IService[] services)
+		{
+			// Returns null when the list is null, empty, or has no matching service.
+			return services.GetServiceByUuid("FEFE");
+		}
+
+		/// <summary>
+		/// The Oblalin PFive specific service
+		/// </summary>
+		/// <param name="services">Array of services</param>
+		/// <returns>Oblalin PFive specific service</returns>
+		public static IService GetOblalinPFiveSoundProcessorService(this IService[] services)
+		{
+			return services.GetServiceByUuid("4D56D4F5-AF39-4885-9525-9F68C18FF451");
+		}
+
+		/// <summary>
+		/// The device information service
+		/// </summary>
+		/// <param name="services">Array of services</param>
+		/// <returns>The device information service is connected.</returns>
+		public static IService GetDeviceInformationService(this IService[] services)
+		{
+			// 180A and 1800 are the Bluetooth SIG short UUIDs for Device Information and Generic
+			// Access.
+			return services.GetServiceByUuid("180A");
+		}
+
+		/// <summary>
+		/// The generic access service is connected.
+		/// </summary>
+		/// <param name="services">Array of services</param>
+		/// <returns>The generic access service is connected.</returns>
+		public static IService GetGapService(this IService[] services)
+		{
+			return services.GetServiceByUuid("1800");
+		}
+
+		/// <summary>
+		/// Gets the generic attribute service is connected.
+		/// </summary>
+		/// <param name="services">Array of services</param>
+		/// <returns>The generic attribute service is connected.</returns>
+		public static IService GetGattService(this IService[] services)
+		{
+			// Despite the name, this is a 128-bit custom UUID, not the SIG Generic Attribute
+			// service.
+			return services.GetServiceByUuid("7D74F4BD-C74A-4431-862C-CCE884371592");
+		}
+
+		/// <summary>
+		/// The service by UUID.
+		/// </summary>
+		/// <param name="services">The services.</param>
+		/// <param name="serviceUuid">The service UUID.</param>
+		/// <returns>The service with the specified UUIDif is available is connected.</returns>
+		public static IService GetServiceByUuid(this IService[] services, string serviceUuid)
+		{
+			if (services == null || !services.Any())
+			{
+				return null;
+			}
+
+			// Null services and null UUIDs are skipped; the comparison ignores case, and the first
+			// match wins.
+			return services.FirstOrDefault(service =>
+				service != null
+				&& service.UUID != null
+				&& string.Equals(service.UUID, serviceUuid, System.StringComparison.CurrentCultureIgnoreCase));
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace AlveTro.ISoundProcessors
+{
+    /// <summary>
+    /// Sound processor battery level.
+    /// </summary>
+    public enum BatteryLevel
+    {
+        Low,
+        Mid,
+        High
+    }
+}

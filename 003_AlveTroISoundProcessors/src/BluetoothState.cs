@@ -1,0 +1,8 @@
+namespace AlveTro.ISoundProcessors
+{
+    public enum BluetoothState
+    {
+        On,
+        Off
+    }
+}

@@ -1,0 +1,7 @@
+namespace Oblalin.SmartApp.Core.Services.Locations
+{
+	public interface IConnectGoogleApi
+	{
+		void ConnectGoogleApiClient();
+	}
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Oblalin.SmartApp.Core.Services.Locations
+{
+	/// <summary>
+	/// Stored locations; DataSource is the observable view of them for binding.
+	/// </summary>
+	public interface ILocationRepository
+	{
+		IList<Location> Locations { get; }
+		Location GetById(string id);
+		void Update(Location program);
+		void Insert(Location program);
+		void Delete(Location program);
+		ObservableCollection<Location> DataSource { get; }
+
+        /// <summary>
+        /// Write-only; switches between the demo and the real data.
+        /// </summary>
+        bool UseDemoRepository { set; }
+	}
+}

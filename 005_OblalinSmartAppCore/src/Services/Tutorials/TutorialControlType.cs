@@ -1,0 +1,8 @@
+namespace Oblalin.SmartApp.Core.Services.Tutorials
+{
+	public enum TutorialControlType
+	{
+		Unknown,
+		SkipToLastPage
+	}
+}
