@@ -39,7 +39,7 @@ namespace AlveTro.SoundProcessors
 			// Values 4 and above count as Normal; 3, zero and negative values all count as Low.
 			if (batteryLevelValue > 3)
 			{
-				return BatteryLevel.Normal;
+				return BatteryLevel.High;
 			}
 
 			return BatteryLevel.Low;

@@ -12,18 +12,18 @@ namespace AlveTro.SoundProcessors
 	public static class CharacteristicValueConverter
 	{
 		//0 = Left, 1 = Right, other value = undefined.
-		public static Side ConvertToSide(int value)
+		public static Side ConvertToSide(this int value)
 		{
 			// Only 0 and 1 map to a side; every other value, negative ones included, gives
-			// UNDEFINED.
+			// Unknown.
 			switch (value)
 			{
 				case 0:
-					return Side.LEFT;
+					return Side.Left;
 				case 1:
-					return Side.RIGHT;
+					return Side.Right;
 				default:
-					return Side.UNDEFINED;
+					return Side.Unknown;
 			}
 		}
 

@@ -151,7 +151,7 @@ namespace AlveTro.SoundProcessors
 		/// <value>
 		/// The battery level.
 		/// </value>
-		public BatteryLevel BatteryLevel => BatteryLevel.Normal;
+		public BatteryLevel BatteryLevel => BatteryLevel.High;
 
 		/// <summary>
 		/// Gets the RSSI level.
@@ -297,7 +297,7 @@ namespace AlveTro.SoundProcessors
 			this.state = State.Connected;
 			if (this.ConnectedChanged != null)
 			{
-				this.ConnectedChanged(this, new SoundProcessorConnectionChangedEventArgs(ConnectionChangeReason.ApplicationInitiated));
+				this.ConnectedChanged(this, new SoundProcessorConnectionChangedEventArgs(ConnectionChangeReason.ConnectedByUser));
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace AlveTro.SoundProcessors
 			// Values 4 and above count as Normal; everything else counts as Low.
 			if (batteryLevelValue > 3)
 			{
-				return BatteryLevel.Normal;
+				return BatteryLevel.High;
 			}
 
 			return BatteryLevel.Low;

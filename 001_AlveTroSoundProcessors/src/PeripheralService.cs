@@ -19,7 +19,7 @@ namespace AlveTro.SoundProcessors
         /// <param name="waitForEventInMs"></param>
         /// <returns></returns>
         public static bool ConnectToPeripheralAndWaitForConnectedEvent(IPeripheral peripheral,
-            int waitForEventInMs)
+            int waitForEventInMs = ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME)
         {
             var connectedManualResetEvent = new ManualResetEvent(false);
 
@@ -48,7 +48,7 @@ namespace AlveTro.SoundProcessors
         /// <returns></returns>
         public static IService[] GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(
             IPeripheral peripheral,
-            int waitForEventInMs)
+            int waitForEventInMs = ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME)
         {
             // Removing before adding keeps exactly one subscription of the shared handler per
             // peripheral, so repeated calls do not stack handlers.
@@ -83,7 +83,7 @@ namespace AlveTro.SoundProcessors
         /// <param name="waitForEventInMs"></param>
         /// <param name="force"></param>
         public static void DisconnectFromPeripheralAndWaitForDisconnectedEvent(IPeripheral peripheral,
-            int waitForEventInMs, bool force = false)
+            int waitForEventInMs = ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME, bool force = false)
         {
             var disconnectedManualResetEvent = new ManualResetEvent(false);
 
@@ -104,7 +104,7 @@ namespace AlveTro.SoundProcessors
         /// <returns></returns>
         public static ICharacteristic[] GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
             IService service,
-            int waitForEventInMs)
+            int waitForEventInMs = ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME)
         {
             // A missing service (for example one not found in the discovered list) yields null,
             // which callers treat like a failed discovery.
@@ -191,7 +191,7 @@ namespace AlveTro.SoundProcessors
 
                 var soundProcessorModelName = "";
 
-                var side = Side.None;
+                var side = Side.Unknown;
 
                 // Once this service is present, all three characteristics are read without null
                 // checks; a missing one throws, and the catch below turns that into null.

@@ -388,7 +388,7 @@ namespace AlveTro.SoundProcessors
                 catch (InsufficientEncryptionException)
                 {
                     Disconnect();
-                    RaiseConnectedChangedEvent(ConnectionChangeReason.ForceDisconnected);
+                    RaiseConnectedChangedEvent(ConnectionChangeReason.ConnectionLost);
                     return;
                 }
                 catch (Exception ex)
@@ -421,7 +421,7 @@ namespace AlveTro.SoundProcessors
                 if (peripheral.State == PeripheralState.Connected)
                 {
                     isConnecting = false;
-                    RaiseConnectedChangedEvent(ConnectionChangeReason.UserRequest);
+                    RaiseConnectedChangedEvent(ConnectionChangeReason.ConnectedByUser);
                 }
                 else
                 {
@@ -456,7 +456,7 @@ namespace AlveTro.SoundProcessors
             // Waits up to 2 seconds for the disconnected event after notifications stop; the
             // handler is never removed.
             peripheral.Disconnected += (sender, e) => evt.Set();
-            peripheral.DisconnectAsync(isUnexpectedDisconnect: false);
+            peripheral.DisconnectAsync(dueToFailure: false);
             evt.WaitOne(2000);
             isConnecting = false;
         }
@@ -465,7 +465,7 @@ namespace AlveTro.SoundProcessors
         {
             ManualResetEvent evt = new ManualResetEvent(false);
             peripheral.Disconnected += (sender, e) => evt.Set();
-            peripheral.DisconnectAsync(isUnexpectedDisconnect: true);
+            peripheral.DisconnectAsync(dueToFailure: true);
             // to prevent raising of connection lost event two times
             evt.WaitOne(200);
             isConnecting = false;
@@ -606,11 +606,11 @@ namespace AlveTro.SoundProcessors
         {
             // Levels 0 to 3 are low, 4 to 7 medium, 8 and above high.
             if (batteryLevelValue <= 3)
-                return BatteryLevel.LOW;
+                return BatteryLevel.Low;
             else if (batteryLevelValue > 7)
-                return BatteryLevel.HIGH;
+                return BatteryLevel.High;
             else
-                return BatteryLevel.MEDIUM;
+                return BatteryLevel.Mid;
         }
 
         void RaiseConnectingEvent()
@@ -708,11 +708,11 @@ namespace AlveTro.SoundProcessors
             peripheral.Disconnected -= HandlePeripheralDisconnected;
             peripheral.Disconnected += HandlePeripheralDisconnected;
             // Any reason other than user-initiated is treated as auto-reconnected.
-            var connectionChangeReason = e.Reason == ConnectedReason.UserInitiated ?
-                                         ConnectionChangeReason.UserRequest :
+            var connectionChangeReason = e.Reason == ConnectedReason.ConnectedByUser ?
+                                         ConnectionChangeReason.ConnectedByUser :
                                          ConnectionChangeReason.AutoReconnected;
             
-            if (e.Reason == ConnectedReason.Reconnected)
+            if (e.Reason == ConnectedReason.AutoReconnected)
             {
                 // The reconnect refresh waits 2 seconds and runs off the event thread before
                 // reading characteristics.
@@ -739,12 +739,12 @@ namespace AlveTro.SoundProcessors
             peripheral.Disconnected -= HandlePeripheralDisconnected;
             // Only an unexpected disconnect on a peripheral that supports auto reconnect keeps
             // listening for a later connect.
-            if (e.Reason == DisconnectedReason.DisconnectedForUnexpected && peripheral.AutoReconnectSupported)
+            if (e.Reason == DisconnectedReason.ConnectionLost && peripheral.AutoReconnectSupported)
             {
                 peripheral.Connected += HandlePeripheralConnected;
             }
-            // Unexpected disconnects map to forced disconnect, all others to link loss.
-            var reason = e.Reason == DisconnectedReason.DisconnectedForUnexpected ? ConnectionChangeReason.ForceDisconnected : ConnectionChangeReason.LinkLoss;
+            // Unexpected disconnects map to a lost connection, all others to a user disconnect.
+            var reason = e.Reason == DisconnectedReason.ConnectionLost ? ConnectionChangeReason.ConnectionLost : ConnectionChangeReason.DisconnectedByUser;
             // The event is raised on another task so handlers do not block the peripheral's
             // disconnect callback.
             Task.Run(() =>
@@ -773,7 +773,7 @@ namespace AlveTro.SoundProcessors
                 // the link can drop during either.
                 if (State != State.Connected)
                 {
-                    RaiseConnectedChangedEvent(ConnectionChangeReason.ForceDisconnected);
+                    RaiseConnectedChangedEvent(ConnectionChangeReason.ConnectionLost);
                     return;
                 }
                 if (ShouldReadAllCharacteristics(availableProgramsString))
@@ -793,7 +793,7 @@ namespace AlveTro.SoundProcessors
 
                 if (State != State.Connected)
                 {
-                    RaiseConnectedChangedEvent(ConnectionChangeReason.ForceDisconnected);
+                    RaiseConnectedChangedEvent(ConnectionChangeReason.ConnectionLost);
                     return;
                 }
                 // The connected event fires before the per-value events, so listeners see the
@@ -810,14 +810,14 @@ namespace AlveTro.SoundProcessors
             }
             catch
             {
-                RaiseConnectedChangedEvent(ConnectionChangeReason.ForceDisconnected);
+                RaiseConnectedChangedEvent(ConnectionChangeReason.ConnectionLost);
             }
         }
 
-        void HandleBluetoothStateChanged(object sender, BluetoothState e)
+        void HandleBluetoothStateChanged(object sender, Oblalin.SmartApp.LowLevel.Common.BluetoothState e)
         {
             // Losing the Bluetooth radio ends live listen since streaming cannot continue.
-            if (e != BluetoothState.Enabled)
+            if (e != Oblalin.SmartApp.LowLevel.Common.BluetoothState.On)
                 if (IsInLiveListenMode)
                     HandleLiveListenModeEnded();
         }

@@ -60,7 +60,7 @@ namespace AlveTro.SoundProcessors
                 Oblalin.SmartApp.LowLevel.Common.BluetoothState state = bluetoothLEManager.State;
                 // Every state other than PoweredOff, including unknown or unsupported states, is
                 // reported as PoweredOn.
-                return state == Oblalin.SmartApp.LowLevel.Common.BluetoothState.PoweredOff ? BluetoothState.PoweredOff : BluetoothState.PoweredOn;
+                return state == Oblalin.SmartApp.LowLevel.Common.BluetoothState.Off ? BluetoothState.Off : BluetoothState.On;
             }
         }
 
@@ -129,12 +129,12 @@ namespace AlveTro.SoundProcessors
 
         public int GetNumberOfPairedSoundProcessors()
         {
-            return GetNumberOfPairedSoundProcessors(PeripheralAccessState.InUse);
+            return GetNumberOfPairedSoundProcessors(PeripheralAccessState.All);
         }
 
         public int GetNumberOfPairedAndAvailableSoundProcessors()
         {
-            return GetNumberOfPairedSoundProcessors(PeripheralAccessState.NotInUse);
+            return GetNumberOfPairedSoundProcessors(PeripheralAccessState.Available);
         }
 
         public void UnPairAllSoundProcessors()
@@ -143,7 +143,7 @@ namespace AlveTro.SoundProcessors
             DetectedSoundProcessors.Clear();
             // "FEFE" is the service filter used for every paired-device query in this class.
             // Failures to unpair one unit are swallowed so the rest are still tried.
-            IList<IPeripheral> peripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.InUse);
+            IList<IPeripheral> peripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.All);
             foreach (IPeripheral peripheral in peripherals)
             {
                 try
@@ -217,7 +217,7 @@ namespace AlveTro.SoundProcessors
                         bluetoothLEManager = (IBluetoothLEManager)bluetoothLeAdapter.CreateInstance();
                     }
 
-                    IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.NotInUse);
+                    IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.Available);
 
                     foreach (IPeripheral pairedPeripheral in pairedPeripherals)
                     {
@@ -283,13 +283,13 @@ namespace AlveTro.SoundProcessors
         {
             if (BluetoothStateChanged != null)
             {
-                BluetoothState bluetoothState = state == Oblalin.SmartApp.LowLevel.Common.BluetoothState.PoweredOff ? BluetoothState.PoweredOff : BluetoothState.PoweredOn;
+                BluetoothState bluetoothState = state == Oblalin.SmartApp.LowLevel.Common.BluetoothState.Off ? BluetoothState.Off : BluetoothState.On;
                 BluetoothStateChanged(this, new BluetoothStateChangedEventArgs(bluetoothState));
             }
 
             // This branch runs on every state except PoweredOff. The pending flag makes the
             // detection loop exit on its next pass.
-            if(state != Oblalin.SmartApp.LowLevel.Common.BluetoothState.PoweredOff)
+            if(state != Oblalin.SmartApp.LowLevel.Common.BluetoothState.Off)
             {
                 detectCancellationIsPending = true ;
                 StopScaning();
@@ -352,7 +352,7 @@ namespace AlveTro.SoundProcessors
 
         private void AddAllPairedSoundProcessorsToDetectedSoundProcessorList(IList<string> excludedSoundProcessorIdentifiers)
         {
-            IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.NotInUse);
+            IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.Available);
             foreach (IPeripheral pairedSoundProcessor in pairedPeripherals)
             {
                 // Empty or null exclusion entries never match, so they exclude nothing.
@@ -377,7 +377,7 @@ namespace AlveTro.SoundProcessors
             IDetectInformation detectInformation = PeripheralService.GetDetectInformationFromPeripheral(detectedSoundProcessor);
             // Only units not in use and reporting manufacturer "Callano" are listed. A null
             // detect result is skipped.
-            if (detectInformation != null && detectedSoundProcessor.State == PeripheralState.NotInUse && detectInformation.ManufacturerName == "Callano")
+            if (detectInformation != null && detectedSoundProcessor.State == PeripheralState.Disconnected && detectInformation.ManufacturerName == "Callano")
             {
                 AddDetectionInfoToDetectedSoundProcessorList(detectInformation);
             }
@@ -444,14 +444,14 @@ namespace AlveTro.SoundProcessors
                             }
 
                             IsDetecting = true;
-                            int numberOfPairedSoundProcessors = bluetoothLEManager.GetNumberOfPairedPeripherals("FEFE", PeripheralAccessState.NotInUse);
+                            int numberOfPairedSoundProcessors = bluetoothLEManager.GetNumberOfPairedPeripherals("FEFE", PeripheralAccessState.Available);
                             if (numberOfPairedSoundProcessors == 0)
                             {
                                 DetectedSoundProcessors.Clear();
                             }
                             else if (numberOfPairedSoundProcessors > 2 && !SoundProcessorsShouldBePairedBeforeDetect)
                             {
-                                IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.NotInUse);
+                                IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.Available);
                                 foreach (IPeripheral pairedPeripheral in pairedPeripherals)
                                 {
                                     if (!knownSoundProcessorIdentifiers.Contains(pairedPeripheral.Identifier))

@@ -44,6 +44,23 @@ namespace AlveTro.ISoundProcessors
         public const string INTERNAL_COMPOSITE = "C3F37063-8778-4831-9272-9F344CA21056";
         public const string EAR_PIECE_CONFIGURATION = "C42D87EA-2D5A-44FB-B682-FD699BC6414A";
 
+        public const string MicBaseLevelCharacteristicUuid = MIC_VOLUME;
+        public const string StreamLevelCharacteristicUuid = STREAM_VOLUME;
+        public const string DataCommandCharacteristicUuid = CURRENT_ACTIVE_PROGRAM;
+        public const string BatteryLevelCharacteristicUuid = BATTERY_LEVEL;
+        public const string MelodyCharacteristicUuid = MELODY_PLAYER;
+        public const string DataLoggingCharacteristicUuid = DATA_LOGGING;
+        public const string WirelessDeviceSideCharacteristicUuid = SOUND_PROCESSOR_SIDE;
+        public const string WirelessDeviceOtherStringCharacteristicUuid = OTHER_ID;
+        public const string DataSelCharacteristicUuid = PROGRAM_DATA_SELECTOR;
+        public const string GetAvailableProgramsCharacteristicUuid = AVAILABLE_PROGRAMS;
+        /// <summary>
+        /// The processor's composite status record (active slot, levels, program mask, fitting id)
+        /// and the ear piece configuration whose first byte tells whether control sync is disabled.
+        /// </summary>
+        public const string GetDataCharacteristicUuid = INTERNAL_COMPOSITE;
+        public const string ControlSyncDisabledCharacteristicUuid = EAR_PIECE_CONFIGURATION;
+
         /// <summary>
         /// These lists are readonly references but remain mutable List instances, so any code that
         /// changes one affects every user of it. This list holds the characteristics read from the

@@ -2,7 +2,7 @@ using System;
 
 namespace Oblalin.SmartApp.LowLevel.Common
 {
-    public enum PeripheralState { Connected, Disconnected, Unknown }
+    public enum PeripheralState { Connected, Disconnected, Unknown, Connecting }
 
     /// <summary>
     /// A remote device. Connect, disconnect, discovery and RSSI calls return void, so their results
