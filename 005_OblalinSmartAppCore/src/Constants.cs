@@ -82,42 +82,20 @@ namespace Oblalin.SmartApp.Core
         }
 
         /// <summary>
-        /// Returns how long to wait, in milliseconds, for a melody to finish. Tone times grow in
-        /// steps of 800: one tone 800, two tones 1600, the third tone 2400, all three 3200. Any
-        /// melody not listed gets 800.
+        /// Returns how long to wait, in milliseconds, for a melody to finish. Program N selected
+        /// plays N tones, in steps of 800: 800, 1600, 2400, 3200. The low-battery warning waits
+        /// 8000. Any melody not listed gets 800.
         /// </summary>
         internal static int GetDelayTimeForMelody(Melody melody) {
             switch (melody) {
-                case Melody.Tones_Tone1:
-                case Melody.Tones_Tone1Again:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Tones_Tone2:
-                case Melody.Tones_Tone2And3:
+                case Melody.Program2Selected:
                     return 1600;
-                case Melody.Tones_Tone3:
+                case Melody.Program3Selected:
                     return 2400;
-                case Melody.Tones_Tone123:
-                case Melody.Tones_Tone123Again:
+                case Melody.Program4Selected:
                     return 3200;
-                case Melody.Useroperation_Tone1:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Useroperation_Tone2:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Useroperation_PlayConfirm:
-                    // Longest wait of all, 9600 ms, twelve times the default.
-                    return 9600;
-                case Melody.Useroperation_Joined:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Useroperation_Find:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Useroperation_BatteryLow:
+                case Melody.LowBatteryWarning:
                     return 8000;
-                case Melody.Useroperation_Welcome:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Useroperation_PowerUp:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
-                case Melody.Useroperation_PushReject:
-                    return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
                 default:
                     return DEFAULT_PLAY_MELODY_TIMEOUT_IN_MILLISECOND;
             }

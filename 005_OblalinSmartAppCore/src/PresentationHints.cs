@@ -1,5 +1,6 @@
 using MvvmCross.ViewModels;
 using System;
+using System.Collections.Generic;
 
 namespace Oblalin.SmartApp.Core
 {
@@ -30,5 +31,24 @@ namespace Oblalin.SmartApp.Core
         public Audiology.General.Side Side { get; }
 
         public Services.Connection.SoundProcessorState State { get; }
+    }
+
+    public class CloseAllModalsHint : MvxPresentationHint
+    {
+    }
+
+    public class PresentationHints
+    {
+        public const string BundleKey = "DISPLAY_TARGET";
+        public const string Modal     = "MODAL";
+        public const string Main      = "MAIN";
+
+        /// <summary>
+        /// Builds a bundle with the single key BundleKey, whose value should be Modal or Main.
+        /// </summary>
+        public static MvxBundle Build(string type)
+        {
+            return new MvxBundle(new Dictionary<string, string> { { BundleKey, type } });
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace Oblalin.SmartApp.Core
     internal static class ProgramSideExtensions
     {
         /// <summary>
-        /// Any side other than Left or Right, such as None, maps to None.
+        /// Any side other than Left or Right, such as Unknown, maps to Unknown.
         /// </summary>
         public static Side GetOppositeSide(this Side side)
         {
@@ -19,7 +19,7 @@ namespace Oblalin.SmartApp.Core
                     return Side.Right;
             }
 
-            return Side.None;
+            return Side.Unknown;
         }
 
         /// <summary>
@@ -30,28 +30,28 @@ namespace Oblalin.SmartApp.Core
         {
             switch (visualIndication)
             {
-                case VisualIndication.Step2Touch:
-                    return Melody.Tones_Tone1;
-                case VisualIndication.Step3Tap:
-                    return Melody.Tones_Tone2;
-                case VisualIndication.Step4Application:
-                    return Melody.Tones_Tone3;
-                case VisualIndication.Step5Application:
-                // Both step 5 variants share the full three-tone melody.
-                case VisualIndication.Step5NoApplication:
-                    return Melody.Tones_Tone123;
-                case VisualIndication.RemoteDisconnected:
-                    return Melody.Useroperation_PlayConfirm;
-                case VisualIndication.SoundProcessorsConnected:
-                    return Melody.Useroperation_Find;
-                case VisualIndication.LockEnabled:
-                    return Melody.Tones_Tone123Again;
-                case VisualIndication.UnLockEnabled:
-                    return Melody.Useroperation_BatteryLow;
-                case VisualIndication.ExtraProcessorConnected:
-                    return Melody.Tones_Tone1Again;
-                case VisualIndication.Finding:
-                    return Melody.Useroperation_PowerUp;
+                case VisualIndication.VolumeChange:
+                    return Melody.VolumeChange;
+                case VisualIndication.VolumeLimitReached:
+                    return Melody.VolumeLimitReached;
+                case VisualIndication.Program1Selected:
+                    return Melody.Program1Selected;
+                case VisualIndication.Program2Selected:
+                    return Melody.Program2Selected;
+                case VisualIndication.Program3Selected:
+                    return Melody.Program3Selected;
+                case VisualIndication.Program4Selected:
+                // There is no program 5 melody; program 5 waits as long as program 4.
+                case VisualIndication.Program5Selected:
+                    return Melody.Program4Selected;
+                case VisualIndication.ProgramStreamingSelected:
+                    return Melody.StreamingEnabled;
+                case VisualIndication.LowBatteryWarning:
+                    return Melody.LowBatteryWarning;
+                case VisualIndication.SoundProcessorOn:
+                    return Melody.SoundProcessorOn;
+                case VisualIndication.FlightModeSelected:
+                    return Melody.FlightModeSelected;
                 default:
                     throw new ArgumentOutOfRangeException("The specified visual indication value does not exist.");
             }

@@ -15,6 +15,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
         ShowBar,
         HideBar,
 	    ShowLocationChangedPrompt,
-        ShowStreamingBar
+        ShowStreamingBar,
+        HideStreamingBar
 	}
 }

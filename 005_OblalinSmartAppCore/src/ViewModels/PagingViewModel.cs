@@ -523,8 +523,8 @@ namespace Oblalin.SmartApp.Core.ViewModels
 
         private void CheckBatteryWarning()
         {
-            var leftBatteryLevelZero = this.connectionService.Devices[Audiology.General.Side.Left].Available && this.connectionService.Devices[Audiology.General.Side.Left].BatteryLevel == AlveTro.ISoundProcessors.BatteryLevel.Zero;
-            var rightBatteryLevelZero = this.connectionService.Devices[Audiology.General.Side.Right].Available && this.connectionService.Devices[Audiology.General.Side.Right].BatteryLevel == AlveTro.ISoundProcessors.BatteryLevel.Zero;
+            var leftBatteryLevelZero = this.connectionService.Devices[Audiology.General.Side.Left].Available && this.connectionService.Devices[Audiology.General.Side.Left].BatteryLevel == AlveTro.ISoundProcessors.BatteryLevel.Low;
+            var rightBatteryLevelZero = this.connectionService.Devices[Audiology.General.Side.Right].Available && this.connectionService.Devices[Audiology.General.Side.Right].BatteryLevel == AlveTro.ISoundProcessors.BatteryLevel.Low;
 
             // Warnings are sent only when a side changes its zero-battery state, so repeated
             // battery updates do not reschedule the same notification.

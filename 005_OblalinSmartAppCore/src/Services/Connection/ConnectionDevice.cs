@@ -162,7 +162,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                     try
                     {
                         // Any exception from the device disconnects it and falls through to the
-                        // NoCharge fallback.
+                        // Low fallback.
                         return SoundProcessor.BatteryLevel;
                     }
                     catch (Exception)
@@ -172,7 +172,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                     }
                 }
 
-                return BatteryLevel.NoCharge;
+                return BatteryLevel.Low;
             }
         }
 
@@ -1220,7 +1220,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             // Streaming variants use the streaming melody whatever their number.
             if (program.ProgramType == ProgramType.PlusStreaming || program.ProgramType == ProgramType.Streaming)
             {
-                this.PlayMelody(Melody.Streaming);
+                this.PlayMelody(Melody.StreamingEnabled);
                 return;
             }
 
@@ -1228,16 +1228,16 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             switch (program.ProgramNumber)
             {
                 case 1:
-                    this.PlayMelody(Melody.Program1);
+                    this.PlayMelody(Melody.Program1Selected);
                     break;
                 case 2:
-                    this.PlayMelody(Melody.Program2);
+                    this.PlayMelody(Melody.Program2Selected);
                     break;
                 case 3:
-                    this.PlayMelody(Melody.Program3);
+                    this.PlayMelody(Melody.Program3Selected);
                     break;
                 case 4:
-                    this.PlayMelody(Melody.Program4);
+                    this.PlayMelody(Melody.Program4Selected);
                     break;
             }
         }
@@ -1256,7 +1256,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
 
             if (program.ProgramType == ProgramType.PlusStreaming || program.ProgramType == ProgramType.Streaming)
             {
-                visualIndication.IndicatePattern(VisualIndication.Pattern6);
+                visualIndication.IndicatePattern(VisualIndication.ProgramStreamingSelected);
                 return;
             }
 
@@ -1264,19 +1264,19 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             switch (program.ProgramNumber)
             {
                 case 1:
-                    visualIndication.IndicatePattern(VisualIndication.Pattern1);
+                    visualIndication.IndicatePattern(VisualIndication.Program1Selected);
                     break;
                 case 2:
-                    visualIndication.IndicatePattern(VisualIndication.Pattern2);
+                    visualIndication.IndicatePattern(VisualIndication.Program2Selected);
                     break;
                 case 3:
-                    visualIndication.IndicatePattern(VisualIndication.Pattern3);
+                    visualIndication.IndicatePattern(VisualIndication.Program3Selected);
                     break;
                 case 4:
-                    visualIndication.IndicatePattern(VisualIndication.Pattern4);
+                    visualIndication.IndicatePattern(VisualIndication.Program4Selected);
                     break;
                 case 5:
-                    visualIndication.IndicatePattern(VisualIndication.Pattern5);
+                    visualIndication.IndicatePattern(VisualIndication.Program5Selected);
                     break;
             }
         }

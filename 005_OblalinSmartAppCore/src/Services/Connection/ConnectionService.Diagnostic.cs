@@ -127,7 +127,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                 }
             }
 
-            if (hasDetected)
+            if (!hasDetected)
             {
                 NoSoundProcessorsDetected?.Invoke(this, EventArgs.Empty);
             }

@@ -194,7 +194,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
         }
 
         public bool SoundProcessorsShouldBePairedBeforeDetect { get; }
-        public bool IsBluetoothEnabled => soundProcessorDetector.BluetoothState == BluetoothState.ON;
+        public bool IsBluetoothEnabled => soundProcessorDetector.BluetoothState == BluetoothState.On;
 
         /// <summary>
         /// Right is tried first and the loop stops after the first available side, so the melody is
@@ -348,7 +348,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
 
             // The flag is stored last. Everything above still sees the old demo state.
             settingsService.DemoMode = enabled;
-            messenger.Publish(new DemoModeStatusMessage(this, enabled ? DemoModeState.ON : DemoModeState.OFF));
+            messenger.Publish(new DemoModeStatusMessage(this, enabled ? DemoModeState.On : DemoModeState.Off));
         }
 
         public bool HasPairedSoundProcessors()
@@ -688,7 +688,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
 
                 // Loss caused by Bluetooth turning off is handled in HandleBluetoothStateChanged
                 // instead.
-                if (e.Reason == ConnectionChangeReason.ConnectionLost && soundProcessorDetector.BluetoothState == BluetoothState.ON)
+                if (e.Reason == ConnectionChangeReason.ConnectionLost && soundProcessorDetector.BluetoothState == BluetoothState.On)
                 {
                     StopDetecting();
                     if (soundProcessor.AutoReconnectSupported)
@@ -1369,7 +1369,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                 return;
             }
 
-            if (e.State == BluetoothState.ON)
+            if (e.State == BluetoothState.On)
             {
                 if (!soundProcessorDetector.IsMonitoringSoundProcessorIdentifiers)
                 {

@@ -25,8 +25,8 @@ namespace Oblalin.SmartApp.Core.Services.Connection
         }
 
         /// <summary>
-        /// BilateralSync stores one shared program set under Both; otherwise a device on any side
-        /// other than Left maps to Left and a Left device maps to Right.
+        /// BilateralSync stores one shared program set under Both; otherwise a Left device maps to
+        /// Left and a device on any other side maps to Right.
         /// </summary>
         public static ProgramSide GetProgramSideForDevice(IConnectionDevice device, ConnectionMode connectionMode)
         {
@@ -34,7 +34,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             {
                 return ProgramSide.Both;
             }
-            if (device.Side != Side.Left)
+            if (device.Side == Side.Left)
             {
                 return ProgramSide.Left;
             }

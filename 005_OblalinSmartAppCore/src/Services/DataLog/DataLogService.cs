@@ -132,8 +132,8 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
                     // A program on both sides is read and reported separately for L and R.
                     if (program.Side == ProgramSide.Both)
                     {
-                        var upTimeLeft = (float)Math.Round(UpdateProgram(program.ProgramNumber, Side.L) * 60);
-                        var upTimeRight = (float)Math.Round(UpdateProgram(program.ProgramNumber, Side.R) * 60);
+                        var upTimeLeft = (float)Math.Round(UpdateProgram(program.ProgramNumber, Side.Left) * 60);
+                        var upTimeRight = (float)Math.Round(UpdateProgram(program.ProgramNumber, Side.Right) * 60);
 
                         //Statistics.
                         if (upTimeLeft > 0 && sendData)
@@ -150,7 +150,7 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
                     {
                         // Any side that is not Left, and is not Both, is treated as the right
                         // device.
-                        var side = program.Side == ProgramSide.Left ? Side.L : Side.R;
+                        var side = program.Side == ProgramSide.Left ? Side.Left : Side.Right;
 
                         var upTime = (float)Math.Round(UpdateProgram(program.ProgramNumber, side) * 60);
 

@@ -134,7 +134,7 @@ namespace Oblalin.SmartApp.Core.Services.Programs
 
                     switch (currentProgramRepositoryType)
                     {
-                        case ProgramRepositoryType.Normal:
+                        case ProgramRepositoryType.Standard:
                             currentRepository = programsRepository;
                             break;
                         case ProgramRepositoryType.Demo:

@@ -76,9 +76,9 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 		/// Visibility comes from the shared helper, which combines the connection state with the
 		/// stored settings for that side.
 		/// </summary>
-		public bool ShowLeftSide => Helpers.Helper.SideShouldBeDisplayed(Audiology.General.Side.Left, this.connectionService, this.settingsService);
+		public bool ShowLeftSide => Helper.SideShouldBeDisplayed(Audiology.General.Side.Left, this.connectionService, this.settingsService);
 
-		public bool ShowRightSide => Helpers.Helper.SideShouldBeDisplayed(Audiology.General.Side.Right, this.connectionService, this.settingsService);
+		public bool ShowRightSide => Helper.SideShouldBeDisplayed(Audiology.General.Side.Right, this.connectionService, this.settingsService);
 
 		public string ConnectionStatusLeftImage
 		{
@@ -335,7 +335,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 		}
 
 		/// <summary>
-		/// Any level other than High or Medium, including values not listed here, shows the
+		/// Any level other than High or Mid, including values not listed here, shows the
 		/// low-battery image.
 		/// </summary>
 		private string GetImageForBatteryLevel(BatteryLevel level)
@@ -343,7 +343,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			switch (level)
 			{
 				case BatteryLevel.High: return "assist_battery_high@2x.png";
-				case BatteryLevel.Medium: return "assist_battery_med@2x.png";
+				case BatteryLevel.Mid: return "assist_battery_med@2x.png";
 				case BatteryLevel.Low: return "assist_battery_low@2x.png";
 				default: return "assist_battery_low@2x.png";
 			}

@@ -1,7 +1,6 @@
 namespace Oblalin.SmartApp.Core.ViewModels.Assist
 {
 	using Audiology.General;
-	using Oblalin.SmartApp.Core.Helpers;
 	using Oblalin.SmartApp.Core.Services.Connection;
 	using Oblalin.SmartApp.Core.Services.Programs;
 	using Oblalin.SmartApp.Core.Services.Settings;
@@ -113,7 +112,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 					switch (this.currentDevice.BatteryLevel)
 					{
 						case BatteryLevel.High: return "assist_battery_high@2x.png";
-						case BatteryLevel.Medium: return "assist_battery_med@2x.png";
+						case BatteryLevel.Mid: return "assist_battery_med@2x.png";
 						case BatteryLevel.Low: return "assist_battery_low@2x.png";
 						default: return "assist_battery_low@2x.png";
 					}
@@ -287,7 +286,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 
 			// Only these three states change availability. Other progress states are ignored to
 			// avoid needless refreshes.
-			if (connectionStatus == ConnectionProgressStatus.BluetoothStateOff || connectionStatus == ConnectionProgressStatus.Connected || connectionStatus == ConnectionProgressStatus.NotConnected)
+			if (connectionStatus == ConnectionProgressStatus.BluetoothStateOff || connectionStatus == ConnectionProgressStatus.Connected || connectionStatus == ConnectionProgressStatus.Disconnected)
 			{
 				this.RaisePropertyChanged(() => this.ConnectionStatusIconImage);
 				this.RaisePropertyChanged(() => this.BatteryStatusImage);

@@ -2,7 +2,6 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 {
 	using System;
 	using Audiology.General;
-	using Oblalin.SmartApp.Core.Helpers;
 	using Oblalin.SmartApp.Core.Services.Connection;
 	using MvvmCross;
 	using MvvmCross.Commands;

@@ -1,6 +1,7 @@
 namespace Oblalin.SmartApp.Core.ViewModels.Assist
 {
     using System;
+    using Audiology.General;
     using Oblalin.SmartApp.Core.Services.Connection;
     using Oblalin.SmartApp.Core.Services.Locations;
     using Oblalin.SmartApp.Core.Services.Settings;

@@ -68,10 +68,10 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             // a length of at least four.
             var melodies = new List<Melody>
             {
-                Melody.Program1,
-                Melody.Program2,
-                Melody.Program3,
-                Melody.Program4
+                Melody.Program1Selected,
+                Melody.Program2Selected,
+                Melody.Program3Selected,
+                Melody.Program4Selected
             };
 
             var names = new List<string>
@@ -93,12 +93,12 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
                 }
             }
 
-            this.MelodyList.Add(new MelodyItem(Melody.VolumeChanged, this.MelodyVolumeChangeText));
+            this.MelodyList.Add(new MelodyItem(Melody.VolumeChange, this.MelodyVolumeChangeText));
             this.MelodyList.Add(new MelodyItem(Melody.VolumeLimitReached, this.MelodyVolumeLimitReachedText));
-            this.MelodyList.Add(new MelodyItem(Melody.LowBattery, this.MelodyLowBatteryWarningText));
+            this.MelodyList.Add(new MelodyItem(Melody.LowBatteryWarning, this.MelodyLowBatteryWarningText));
             this.MelodyList.Add(new MelodyItem(Melody.SoundProcessorOn, this.MelodySoundProcessorOnText));
             this.MelodyList.Add(new MelodyItem(Melody.StreamingEnabled, this.MelodyStreamingEnabledText));
-            this.MelodyList.Add(new MelodyItem(Melody.FlightModeSelect, this.MelodyFlightmodeSelectedText));
+            this.MelodyList.Add(new MelodyItem(Melody.FlightModeSelected, this.MelodyFlightmodeSelectedText));
         }
     }
 }

@@ -229,7 +229,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 			// When Bluetooth is off, the flag lets HandleBluetoothChangedEvent restart the scan
 			// once power returns. StopSearchingAndClose is not awaited, so the close and this
 			// navigation can overlap.
-			if (soundProcessorDetector.BluetoothState != BluetoothState.PoweredOn)
+			if (soundProcessorDetector.BluetoothState != BluetoothState.On)
 			{
 				shouldDetectWhenBluetoothStateOn = true;
 				StopSearchingAndClose();
@@ -371,8 +371,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 						detectedAddresses.Remove(unpairedPeripheral.Address);
 						// The non-compatible screen is shown only after the last outstanding
 						// address has been rejected. Rejecting one unit while others are pending
-						// just drops that unit. Execution then continues into the firmware check
-						// below.
+						// just drops that unit.
 						if (!detectedAddresses.Any())
 						{
 							StopDetectingAsync();
@@ -381,7 +380,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 							new NavigationParameterPairingFailedReason(PairingFailedReason.NonCompatibleDeviceFound));
 						}
                     }
-					if (IsPairingAllowed(detectInformation))
+					else if (IsPairingAllowed(detectInformation))
 					{
 						unpairedPeripheral.PairingModeTimeElapsed -= HandlePeripheralPairingModeTimeElapsed;
 						unpairedPeripheral.PairingModeTimeElapsed += HandlePeripheralPairingModeTimeElapsed;
@@ -749,7 +748,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 		private void HandleBluetoothChangedEvent(object sender, BluetoothStateChangedEventArgs bluetoothStateChangedEventArgs)
 		{
 			// Start detecting again when the Bluetooth state is on and we want to start detect when it where off.
-			if (bluetoothStateChangedEventArgs.State == BluetoothState.PoweredOn && shouldDetectWhenBluetoothStateOn)
+			if (bluetoothStateChangedEventArgs.State == BluetoothState.On && shouldDetectWhenBluetoothStateOn)
 			{
 				AsyncDispatcher.ExecuteOnMainThreadAsync(() =>
 				{

@@ -6,7 +6,6 @@ using Oblalin.SmartApp.Core.Services.Programs;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Oblalin.SmartApp.Core.Logging;
 using System;
 using Oblalin.SmartApp.Core.Services.VisualIndications;
 using Oblalin.SmartApp.Core.Services.Settings;
@@ -68,10 +67,10 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist.VisualIndications
 			// These signals are always listed, in this order, after any program signals.
 			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.VolumeChange, VisualIndicationVolumeChangeText));
 			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.VolumeLimitReached, VisualIndicationVolumeLimitReachedText));
-			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.LowBattery, VisualIndicationLowBatteryWarningText));
-			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.SoundProcessorPoweredOn, VisualIndicationSoundProcessorOnText));
-			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.StreamingActive, VisualIndicationStreamingEnabledText));
-			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.Airplane, VisualIndicationFlightmodeSelectedText));
+			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.LowBatteryWarning, VisualIndicationLowBatteryWarningText));
+			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.SoundProcessorOn, VisualIndicationSoundProcessorOnText));
+			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.ProgramStreamingSelected, VisualIndicationStreamingEnabledText));
+			VisualIndicationsList.Add(new VisualIndicationItem(VisualIndication.FlightModeSelected, VisualIndicationFlightmodeSelectedText));
 		}
 	}
 }

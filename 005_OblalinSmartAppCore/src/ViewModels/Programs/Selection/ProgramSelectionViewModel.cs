@@ -7,13 +7,9 @@ using System.Runtime;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Audiology.General;
-using Portal.Utils;
-using Oblalin.SmartApp.Core.Bluetooth;
-using Oblalin.SmartApp.Core.Services.Configuration;
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Interactions;
 using Oblalin.SmartApp.Core.Services.Naviagation;
-using Oblalin.SmartApp.Core.Services.PartAssistance;
 using Oblalin.SmartApp.Core.Services.Programs;
 using Oblalin.SmartApp.Core.ViewModels.Programs.Edit;
 using AlveTro.ISoundProcessors;
@@ -119,7 +115,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
             }
 
             // The order matters: the lists must be filled before the visibility step, because in
-            // Unknown mode it reads ProgramsLeft.Any() and ProgramsRight.Any().
+            // Unilateral mode it reads ProgramsLeft.Any() and ProgramsRight.Any().
             PersonalizeProgramEnabled = CanEnablePersonalizeProgramsButton();
 
             ShowHideSoundProcessorProgramsOnInitialize();
@@ -499,7 +495,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
 
         /// <summary>
         /// Live listen takes priority over the connection mode, and left is checked before right.
-        /// In Unknown mode with neither device available, the current visibility is left unchanged.
+        /// In Unilateral mode with neither device available, the current visibility is left unchanged.
         /// </summary>
         private void ShowHideSoundProcessorProgramsOnConnectionOrDeviceUpdate()
         {
@@ -521,7 +517,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
 
             switch (connectionService.ConnectionMode)
             {
-                case ConnectionMode.Unknown:
+                case ConnectionMode.Unilateral:
                     ShowSoundProcessorTitleText = false;
 
                     if (connectionService.Devices[Side.Left].Available)
@@ -549,7 +545,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
         }
 
         /// <summary>
-        /// Used only at construction. In Unknown mode a list is shown only if it has programs.
+        /// Used only at construction. In Unilateral mode a list is shown only if it has programs.
         /// Every other mode except Bilateral shows the left list and does not change the right
         /// flag.
         /// </summary>
@@ -562,7 +558,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
                     ShowRightSoundProcessorPrograms = true;
                     ShowSoundProcessorTitleText = true;
                     break;
-                case ConnectionMode.Unknown:
+                case ConnectionMode.Unilateral:
                     ShowLeftSoundProcessorPrograms = ProgramsLeft.Any();
                     ShowRightSoundProcessorPrograms = ProgramsRight.Any();
                     ShowSoundProcessorTitleText = false;
@@ -577,7 +573,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
         /// <summary>
         /// Makes each list mark the program the device reports. The previous selection is cleared
         /// only when a new match exists and that side is not in live listen, so a stale mark can
-        /// stay when no match is found. In BilateralSync and Unknown modes, a side without a match
+        /// stay when no match is found. In BilateralSync and Unilateral modes, a side without a match
         /// borrows the other side's program id. PersonaliseEditMode is true when either active
         /// program is Plus or PlusStreaming.
         /// </summary>
@@ -612,7 +608,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
             switch (connectionService.ConnectionMode)
             {
                 case ConnectionMode.BilateralSync:
-                case ConnectionMode.Unknown:
+                case ConnectionMode.Unilateral:
                     if (currentActiveProgramLeft == null && currentActiveProgramRight != null)
                     {
                         currentActiveProgramLeft = ProgramsLeft.FirstOrDefault(x => x.Item.Id == currentActiveProgramRight.Item.Id);
