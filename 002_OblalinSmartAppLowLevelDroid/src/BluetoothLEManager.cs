@@ -152,7 +152,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid
 
         public List<IPeripheral> GetPairedPeripherals(string manufacturerUuidService, PeripheralAccessState state)
         {
-            if (state == PeripheralAccessState.Accessible)
+            if (state == PeripheralAccessState.Available)
             {
                 // Unpaired entries are pruned first, then connect attempts are started. The
                 // returned snapshot reflects the list before those attempts finish.
@@ -168,7 +168,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid
 
         public int GetNumberOfPairedPeripherals(string manufacturerUuidService, PeripheralAccessState state)
         {
-            if (state == PeripheralAccessState.Accessible)
+            if (state == PeripheralAccessState.Available)
             {
                 RefreshPairedAndAccessiblePeripheralsList();
                 StartScanningForSupportedBondedPeripherals();
@@ -392,7 +392,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid
                 // A user-initiated disconnect drops the device from the accessible list. Any other
                 // reason clears its exclusion entries, so the next bonded pass tries a direct
                 // connect again.
-                if (e.Reason == DisconnectedReason.ByUser)
+                if (e.Reason == DisconnectedReason.DisconnectedByUser)
                 {
                     pairedAndAccessablePeripherals.RemoveAll(p => p.Address == peripheral.Address);
                     peripheral.Connected -= HandlePairedPeripheralConnected;

@@ -667,7 +667,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
             switch (State) {
                 case PeripheralState.Connected: {
                     if (Connected != null) {
-						var connectedReason = (connectionLost) ? ConnectedReason.Reconnected : ConnectedReason.IntentionallySettingUpConnection;
+						var connectedReason = (connectionLost) ? ConnectedReason.AutoReconnected : ConnectedReason.ConnectedByUser;
 						Connected(this, new ConnectedEventArgs(connectedReason));
                     }
                     break;
@@ -675,7 +675,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
                 case PeripheralState.Disconnected: {
                     Services = null;
 					if (Disconnected != null) {
-						Disconnected (this, new DisconnectedEventArgs (DisconnectedReason.UserSessionTerminated));
+						Disconnected (this, new DisconnectedEventArgs (DisconnectedReason.DisconnectedByUser));
 					}                   
                     break;
                 }
@@ -684,7 +684,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 
 		private void RaiseDisconnectedEventDueToConnectionLoss() {
 			if (State != PeripheralState.Connected && Disconnected != null) {
-				Disconnected(this, new DisconnectedEventArgs(DisconnectedReason.ConnectionDroppedDueToConnectionLoss));
+				Disconnected(this, new DisconnectedEventArgs(DisconnectedReason.ConnectionLost));
 			}
 			// On loss while unpaired, the pairing window is ended at once and the elapsed event is
 			// raised.

@@ -1,0 +1,15 @@
+// Stand-in for Android's PointF (Android.Graphics): a point.
+namespace Android.Graphics
+{
+    public class PointF : Java.Lang.Object
+    {
+        public PointF(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public float X { get; set; }
+        public float Y { get; set; }
+    }
+}

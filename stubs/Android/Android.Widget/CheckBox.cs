@@ -1,0 +1,10 @@
+// Stand-in for Android's CheckBox (Android.Widget): a CompoundButton.
+using Android.Content;
+
+namespace Android.Widget
+{
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for Android's IListAdapter (Android.Widget): the adapter type of GridView.
+namespace Android.Widget
+{
+    public interface IListAdapter : IAdapter { }
+}
