@@ -76,7 +76,7 @@ namespace Oblalin.SmartApp.View.Droid
                 var program = programRepository.GetById(location.ProgramId);
                 if (program != null)
                 {
-                    var notification = Mvx.IoCProvider.Resolve<INotificationRepository>().Notifications.FirstOrDefault(x => x.NotificationType == NotificationType.EnteredProgramLocation);
+                    var notification = Mvx.IoCProvider.Resolve<INotificationRepository>().Notifications.FirstOrDefault(x => x.NotificationType == NotificationType.LocationEnter);
                     if (notification != null)
                     {
                         // Formats a clone so the shared template in the repository keeps its
@@ -96,7 +96,7 @@ namespace Oblalin.SmartApp.View.Droid
             var location = locationRepository.GetById(geofence.RequestId);
             // Unlike entry, leaving needs no linked program; any known location produces the exit
             // notification.
-            var notification = Mvx.IoCProvider.Resolve<INotificationRepository>().Notifications.FirstOrDefault(x => x.NotificationType == NotificationType.ExitProgramLocation);
+            var notification = Mvx.IoCProvider.Resolve<INotificationRepository>().Notifications.FirstOrDefault(x => x.NotificationType == NotificationType.LocationExit);
             if (notification != null && location != null)
             {
                 var localCopy = notification.Clone();

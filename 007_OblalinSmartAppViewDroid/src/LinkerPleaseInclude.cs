@@ -1,7 +1,6 @@
 using Android.Support.Design.Widget;
 using Android.Views;
 using Android.Widget;
-using Oblalin.SmartApp.Core.Services.Extensions;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;

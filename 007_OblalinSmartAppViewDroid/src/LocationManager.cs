@@ -246,11 +246,11 @@ namespace Oblalin.SmartApp.View.Droid
             }
             else
             {
-                // && binds tighter than ||: SendersSuggested passes without a pending intent,
-                // Monitoring needs one, and both need a connected client.
+                // && binds tighter than ||: Disconnected passes without a pending intent,
+                // Searching needs one, and both need a connected client.
                 if ((pendingIntent != null
-                     && connectStatusMessage.Status == ConnectionProgressStatus.Monitoring
-                     || connectStatusMessage.Status == ConnectionProgressStatus.SendersSuggested)
+                     && connectStatusMessage.Status == ConnectionProgressStatus.Searching
+                     || connectStatusMessage.Status == ConnectionProgressStatus.Disconnected)
                     && googleApiClient.IsConnected)
                 {
                     // Flushes batched locations before requesting fresh high-accuracy updates.

@@ -7,6 +7,7 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
+using Oblalin.SmartApp.Core.ViewModels;
 using Oblalin.SmartApp.Core.ViewModels.Assist;
 
 namespace Oblalin.SmartApp.View.Droid.Controls
@@ -15,7 +16,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
     /// Pie chart drawn as a ring. The slices are normalised to fractions of their sum, and the
     /// middle is covered by a background-coloured disc.
     /// </summary>
-    public class ChartView : View
+    public class ChartView : Android.Views.View
     {
         private List<float> sliceValues;
 

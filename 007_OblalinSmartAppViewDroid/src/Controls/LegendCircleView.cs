@@ -5,6 +5,7 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 
+using Oblalin.SmartApp.Core.ViewModels;
 using Oblalin.SmartApp.Core.ViewModels.Assist;
 
 namespace Oblalin.SmartApp.View.Droid.Controls
@@ -13,7 +14,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
     /// Draws a filled circle in the diagram palette colour at a given index, so it matches the
     /// ChartView slices.
     /// </summary>
-    public class LegendCircleView : View
+    public class LegendCircleView : Android.Views.View
     {
         private readonly float circleRadius;
 

@@ -83,7 +83,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
 
                 switch (message.AnimationType)
                 {
-                    case NotificationAnimationType.HideConnectButKeepOpen:
+                    case NotificationAnimationType.ShowBar:
                         HideConnectOkIcon();
                         // Collapses the bar first so the slide-in always starts from zero height.
                         SetHeightOfView(alertBar, 0);
@@ -97,14 +97,12 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                                 notificationsManualResetEvent.Set();
                             });
                         break;
-                    case NotificationAnimationType.CloseConnectWithAction:
-                    case NotificationAnimationType.StopLoading:
-                    case NotificationAnimationType.Close:
+                    case NotificationAnimationType.HideStreamingBar:
                         // A close is dropped while a loading bar is open or after an earlier
                         // close; the early return also leaves the current message unchanged.
                         if (currentNotificationAnimationMessage != null &&
-                            (currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.StartLoading ||
-                             currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.Close
+                            (currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.ShowDisconnectedBar ||
+                             currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.HideStreamingBar
                             ))
                         {
                             // Returning here skips the update at the end, so the next close is
@@ -123,9 +121,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                                 notificationsManualResetEvent.Set();
                             });
                         break;
-                    case NotificationAnimationType.CloseConnectWithoutAction:
-                    case NotificationAnimationType.CloseConnectInBackgroundWithoutAction:
-                    case NotificationAnimationType.ChangeTextCloseConnectWithoutAction:
+                    case NotificationAnimationType.HideBar:
                         HideConnectOkIcon();
                         StopSpinner();
                         // Forces the bar to full height first so the close animation is seen even
@@ -141,7 +137,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                                 notificationsManualResetEvent.Set();
                             });
                         break;
-                    case NotificationAnimationType.ShowConnectOkAndClose:
+                    case NotificationAnimationType.ShowConnectedBar:
                         StopSpinner();
                         ShowConnectOkIcon();
 
@@ -154,11 +150,11 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                                 notificationsManualResetEvent.Set();
                             });
                         break;
-                    case NotificationAnimationType.StartLoading:
-                        // A repeated StartLoading is ignored so the spinner is not restarted.
+                    case NotificationAnimationType.ShowDisconnectedBar:
+                        // A repeated ShowDisconnectedBar is ignored so the spinner is not restarted.
                         if (currentNotificationAnimationMessage != null)
                         {
-                            if (currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.StartLoading)
+                            if (currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.ShowDisconnectedBar)
                             {
                                 return;
                             }
@@ -176,12 +172,12 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                                 notificationsManualResetEvent.Set();
                             });
                         break;
-                    case NotificationAnimationType.StreamingActive:
-                        // A repeated StreamingActive is ignored so the bar does not slide in
+                    case NotificationAnimationType.ShowStreamingBar:
+                        // A repeated ShowStreamingBar is ignored so the bar does not slide in
                         // again.
                         if (currentNotificationAnimationMessage != null)
                         {
-                            if (currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.StreamingActive)
+                            if (currentNotificationAnimationMessage.AnimationType == NotificationAnimationType.ShowStreamingBar)
                             {
                                 return;
                             }

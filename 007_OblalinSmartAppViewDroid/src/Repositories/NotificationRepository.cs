@@ -55,9 +55,9 @@ namespace Oblalin.SmartApp.View.Droid.Repositories
         {
             if(Notifications.Any())
             {
-                var list = this.Notifications.Where(x => x.NotificationType == NotificationType.Message).ToList();
-                // Random.Next(0) returns 0, so with no Message-type notifications list[0] throws.
-                // The Any() check above looks at every type, not only messages.
+                var list = this.Notifications.Where(x => x.NotificationType == NotificationType.DailyLiving).ToList();
+                // Random.Next(0) returns 0, so with no DailyLiving notifications list[0] throws.
+                // The Any() check above looks at every type, not only DailyLiving.
                 var number = new System.Random().Next(list.Count);
                 // The notification fires ten seconds from now.
                 Mvx.IoCProvider.Resolve<INotificationHelper>().ScheduleNotification(list[number], false, System.DateTime.Now.AddSeconds(10), null);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -10,6 +11,8 @@ namespace Oblalin.SmartApp.View.Droid.Services
 {
     public class AndroidNotificationHelper : INotificationHelper
     {
+        private readonly List<PendingIntent> scheduledIntents = new List<PendingIntent>();
+
         public void ScheduleNotification(Notification cnotification, bool showAlertIfApplicationIsActive = true, 
             DateTime? fireDate = null, String refereceId=null)
         { 
@@ -24,15 +27,17 @@ namespace Oblalin.SmartApp.View.Droid.Services
                 var notification = getNotification(cnotification);
 
                 var notificationIntent = new Intent(Android.App.Application.Context, typeof(NotificationPublisher));
-                // The id is always 1, and request code 0 with UpdateCurrent makes each schedule
-                // replace the previous pending one.
-                notificationIntent.PutExtra(NotificationPublisher.NotificationId, 1);
+                // Each pending schedule gets its own request code and notification id, so a
+                // later schedule does not replace an earlier one.
+                int id = scheduledIntents.Count + 1;
+                notificationIntent.PutExtra(NotificationPublisher.NotificationId, id);
                 notificationIntent.PutExtra(NotificationPublisher.Notification, notification);
                 var pendingIntent = PendingIntent.GetBroadcast(
                     Android.App.Application.Context,
-                    0,
+                    id,
                     notificationIntent,
                     PendingIntentFlags.UpdateCurrent);
+                scheduledIntents.Add(pendingIntent);
 
                 // One tick, i.e. fire almost at once when no date is given.
                 var timeSpan = new TimeSpan(1);
@@ -55,7 +60,10 @@ namespace Oblalin.SmartApp.View.Droid.Services
 
         public void ClearAllLocalNotifications()
         { 
-            
+            var alarmManager = (AlarmManager) Android.App.Application.Context.GetSystemService(Context.AlarmService);
+            scheduledIntents.ForEach(alarmManager.Cancel);
+            scheduledIntents.Clear();
+            ((NotificationManager) Android.App.Application.Context.GetSystemService(Context.NotificationService)).CancelAll();
         }
 
         private Android.App.Notification getNotification(Notification content)

@@ -14,9 +14,7 @@ using System.Security.Cryptography;
 using Java.Util;
 using Audiology.General;
 using AlveTro.ISoundProcessors;
-using Oblalin.SmartApp.Core.Services.Logging;
 using Oblalin.SmartApp.Core.Services.Locations;
-using Oblalin.SmartApp.Core.Services.Tracking.Messages;
 
 namespace Oblalin.SmartApp.View.Droid.Services
 {
@@ -99,7 +97,7 @@ namespace Oblalin.SmartApp.View.Droid.Services
 
         private void OnDeviceUpdateMessage(DeviceUpdateMessage message)
         {
-            if (DeviceUpdateState.BatteryLevels == message.Status)
+            if (DeviceUpdateState.BatteryChange == message.Status)
             {
                 IConnectionService connectionService = Mvx.IoCProvider.Resolve<IConnectionService>();
                 foreach (Side side in new List<Side>() { Side.Right, Side.Left })
@@ -131,8 +129,8 @@ namespace Oblalin.SmartApp.View.Droid.Services
                 else
                 {
                     IConnectionService connectionService = Mvx.IoCProvider.Resolve<IConnectionService>();
-                    if (connectionService.ConnectionMode == ConnectionMode.Binaural || 
-                        connectionService.ConnectionMode == ConnectionMode.Bimodal)
+                    if (connectionService.ConnectionMode == ConnectionMode.Bilateral || 
+                        connectionService.ConnectionMode == ConnectionMode.BilateralSync)
                     {
                         List<Side> sides = new List<Side>() { Side.Right, Side.Left};
                         string model = "";
@@ -195,12 +193,12 @@ namespace Oblalin.SmartApp.View.Droid.Services
             if (!this.settingsService.DemoMode)
             {
                 if (ConnectionProgressStatus.Disconnected == message.Status ||
-                    ConnectionProgressStatus.GeneralErrorDisconnected == message.Status)
+                    ConnectionProgressStatus.Failed == message.Status)
                 {
                     SendEvent("Device Status", "Disconnected");
                 }
             }
-	        if (ConnectionProgressStatus.FlashOk == message.Status)
+	        if (ConnectionProgressStatus.RefittingFinished == message.Status)
 	        {
 	           Mvx.IoCProvider.Resolve<IDataLogService>().HandleProgramStatistics(true);
 	        }

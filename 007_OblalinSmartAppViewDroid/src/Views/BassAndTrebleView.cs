@@ -2,7 +2,6 @@ using Android.App;
 using Android.OS;
 using Android.Widget;
 using Oblalin.SmartApp.View.Droid.Controls;
-using Oblalin.SmartApp.View.Droid.Interactions;
 using Android.Views;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using Android.Content.PM;

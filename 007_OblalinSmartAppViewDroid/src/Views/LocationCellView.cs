@@ -7,7 +7,6 @@ using Android.Widget;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using Oblalin.SmartApp.Core.ViewModels.Programs.Edit;
 using Oblalin.SmartApp.Core.ViewModels.Programs.Edit.BassAndTreble;
-using Oblalin.SmartApp.View.Droid.Excentions;
 using Oblalin.SmartApp.View.Droid.Services;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Commands;

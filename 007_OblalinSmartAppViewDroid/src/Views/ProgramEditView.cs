@@ -11,12 +11,10 @@ using MvvmCross.Droid.Support.V7.AppCompat;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using MvvmCross.Binding.BindingContext;
 using Oblalin.SmartApp.Core.ViewModels.Programs.Edit;
-using Oblalin.SmartApp.View.Droid.Interactions;
 using MvvmCross.ViewModels;
 using Oblalin.SmartApp.View.Droid.Services;
 using Oblalin.SmartApp.View.Droid.Controls;
 using Android.Views.InputMethods;
-using Oblalin.SmartApp.Core.Services.Dialog;
 using Oblalin.SmartApp.Core.Services.Interactions;
 using MvvmCross.Views;
 

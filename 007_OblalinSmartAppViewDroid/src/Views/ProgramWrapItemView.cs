@@ -154,7 +154,7 @@ namespace Oblalin.SmartApp.View.Droid.Views
         {
             var set = this.CreateBindingSet<ProgramWrapItemView, ProgramWrapItem>();
 
-            set.Bind(this).For(v => v.Text).To(vm => vm.Program.DisplayName);
+            set.Bind(this).For(v => v.Text).To(vm => vm.Item.DisplayName);
 
             set.Bind(this).For(v => v.IsSelected).To(vm => vm.IsSelected);
 

@@ -23,9 +23,9 @@ namespace Oblalin.SmartApp.View.Droid.Services.ContentHandler
         {
             var hcType = type;
 
-            // This always uses DefaultContent. For Troubleshooting the base URL can therefore
+            // This always uses Default. For Troubleshooting the base URL can therefore
             // point to a different file than the one Load reads for another device type.
-            return new Uri(ANDROID_ASSETS_PREFIX + FilePathFor(hcType, ContentSetting.DefaultContent)).ToString();
+            return new Uri(ANDROID_ASSETS_PREFIX + FilePathFor(hcType, ContentSetting.Default)).ToString();
         }
 
         public override string Load(HtmlContentType type, ContentSetting deviceType)
@@ -49,8 +49,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.ContentHandler
                     assetPath = "Content/Html/Information/terms_of_use_en-gb.html";
                     break;                    
                 case HtmlContentType.Troubleshooting:
-                    // The file name is the lower-cased enum name, for example Oblalin5Power
-                    // becomes "oblalin5power.html". Renaming an enum member needs a matching
+                    // The file name is the lower-cased enum name, for example Averell
+                    // becomes "averell.html". Renaming an enum member needs a matching
                     // asset rename.
                     assetPath = $"Content/Html/Troubleshooting/{deviceType.ToString().ToLowerInvariant()}.html";
                     break;

@@ -391,9 +391,9 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
             switch (side)
             {
-                case Side.RightSide:
+                case Side.Right:
                     return sharedPreferences.GetString("RightSoundProcessorIdentifier", null);
-                case Side.LeftSide:
+                case Side.Left:
                     return sharedPreferences.GetString("LeftSoundProcessorIdentifier", null);
                 default:
                     return string.Empty;
@@ -402,11 +402,11 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override void SetSoundProcessorIdentifier(Side side, string identifier)
         {
-            // UnknownSide is never stored. Any side other than RightSide is written under the left
+            // Unknown is never stored. Any side other than Right is written under the left
             // key.
-            if (!DemoMode && side != Side.UnknownSide)
+            if (!DemoMode && side != Side.Unknown)
             {
-                string keyString = side == Side.RightSide ? "RightSoundProcessorIdentifier" : "LeftSoundProcessorIdentifier";
+                string keyString = side == Side.Right ? "RightSoundProcessorIdentifier" : "LeftSoundProcessorIdentifier";
                 sharedPreferences.Edit().PutString(keyString, identifier).Commit();
             }
         }
@@ -424,16 +424,16 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override void SetContentSetting(string fromModel)
         {
-            var deviceType = Core.Services.Connection.ContentSetting.DefaultContent;
+            var deviceType = Core.Services.Connection.ContentSetting.Default;
             // Only these two exact model strings are recognised. Any other model, including a
-            // different case, stores DefaultContent.
+            // different case, stores Default.
             switch (fromModel)
             {
                 case "Oblalin 5 SuperPower":
-                    deviceType = Core.Services.Connection.ContentSetting.Oblalin5SuperPower;
+                    deviceType = Core.Services.Connection.ContentSetting.Thor;
                     break;
                 case "Oblalin 5 Power":
-                    deviceType = Core.Services.Connection.ContentSetting.Oblalin5Power;
+                    deviceType = Core.Services.Connection.ContentSetting.Averell;
                     break;
             }
 

@@ -4,6 +4,7 @@ using Android.Widget;
 using Oblalin.SmartApp.Core.ViewModels.Assist;
 using Oblalin.SmartApp.View.Droid.Transitions;
 using MvvmCross.Droid.Support.V4;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Android.Support.V4.View;
 using Oblalin.SmartApp.View.Droid.Views.Paging;

@@ -31,8 +31,8 @@ namespace Oblalin.SmartApp.View.Droid.Views.Start
         public new DetectViewModel ViewModel => (DetectViewModel) base.ViewModel;
 
         /// <summary>
-        /// True only when this app holds the privileged Bluetooth permission; exposed for the
-        /// pairing-confirmation binding.
+        /// True only when this app holds the privileged Bluetooth permission; handed to the view
+        /// model's pairing confirmation.
         /// </summary>
         bool ShouldSetPairingConfirmation
         {
@@ -70,8 +70,8 @@ namespace Oblalin.SmartApp.View.Droid.Views.Start
             // last decides whether the spinner runs.
             bindingSet.Bind(this).For(v => v.IsAnimatingSpin).To(vm => vm.IsDetecting);
             bindingSet.Bind(this).For(v => v.IsAnimatingSpin).To(vm => vm.IsPairing);
-            bindingSet.Bind(this).For(v => v.ShouldSetPairingConfirmation).To(vm => vm.ShouldSetPairingConfirmation);
             bindingSet.Apply();
+            ViewModel.ShouldSetPairingConfirmation = ShouldSetPairingConfirmation;
 
             // Started directly so the spinner turns even before any bound value arrives.
             StartSpinAnimation();
