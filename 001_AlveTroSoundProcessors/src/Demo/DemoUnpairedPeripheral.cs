@@ -36,12 +36,13 @@ namespace AlveTro.SoundProcessors.Demo
     }
 
     /// <summary>
-    /// Connects as a side effect, which raises ConnectedChanged, and then returns fixed placeholder
-    /// details built from the constructor values.
+    /// Connects to read the details and disconnects again, each raising ConnectedChanged, and then
+    /// returns fixed placeholder details built from the constructor values.
     /// </summary>
     public IDetectInformation GetDetectInformation()
     {
       Connect();
+      Disconnect(false);
       return new DetectInformation("Callano", soundProcessorModel, "00000000", "firmware version", "hardware version", side, ownId,
                                    otherId, Name, false, null, Address, null);
     }
