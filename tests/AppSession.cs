@@ -71,6 +71,14 @@ namespace Oblalin.SmartApp.Tests
         /// <summary>Taps the control bound to a command, on the main thread.</summary>
         public static void Tap(ICommand command, object parameter = null) => Android.Host.Send(() => command.Execute(parameter));
 
+        /// <summary>Reads what the screen shows, on the main thread as the screen does.</summary>
+        public static T Read<T>(Func<T> read)
+        {
+            T value = default(T);
+            Android.Host.Send(() => value = read());
+            return value;
+        }
+
         public void Back() => Android.Host.Back();
 
         public void Dispose()

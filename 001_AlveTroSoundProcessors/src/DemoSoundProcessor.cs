@@ -12,7 +12,7 @@ namespace AlveTro.SoundProcessors
 	/// Simulated processor: fixed "N/A" identity, fake delays, seeded random RSSI and random usage
 	/// hours.
 	/// </summary>
-	public class DemoSoundProcessor : ISoundProcessor
+	public class DemoSoundProcessor : ISoundProcessor, ISupportsVisualIndications
 	{
 		private const string DEMO_SERIAL_NUMBER = "N/A";
 		private const string DEMO_LAST_FITTED_ID = "N/A";

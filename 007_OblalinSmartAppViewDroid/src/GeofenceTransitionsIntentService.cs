@@ -9,6 +9,7 @@ using Oblalin.SmartApp.Core.Services.Notifications;
 using Oblalin.SmartApp.Core.Services.Programs;
 
 using MvvmCross;
+using MvvmCross.Plugin.Messenger;
 
 namespace Oblalin.SmartApp.View.Droid
 {
@@ -84,6 +85,8 @@ namespace Oblalin.SmartApp.View.Droid
                         var localCopy = notification.Clone();
                         localCopy.FormatDescription(new[] { location.Name });
                         Mvx.IoCProvider.Resolve<INotificationHelper>().ScheduleNotification(localCopy, false, null, location.Id);
+                        // The app on screen asks whether to switch to the location's program.
+                        Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(new NotificationMessage(location) { MessageType = NotificationMessageType.RegionEnter, Text = localCopy.Description, Value = location.Id });
                     }
                 }
             }

@@ -25,6 +25,7 @@ using Oblalin.SmartApp.Core.ViewModels.Assist;
 using Oblalin.SmartApp.View.Droid.Controls;
 using MvvmCross.Binding.BindingContext;
 using Oblalin.SmartApp.View.Droid.Transitions;
+using AlertDialog = Android.Support.V7.App.AlertDialog;
 
 namespace Oblalin.SmartApp.View.Droid
 {
@@ -108,6 +109,7 @@ namespace Oblalin.SmartApp.View.Droid
             // This must be assigned before Apply, because applying the binding pushes the current
             // text into the BarConnectText setter, which uses this bar.
             _notificationBar = (NotificationBarControl)FindViewById(Resource.Id.notification_bar);
+            _notificationBar.Clicked += (sender, args) => viewModel.NotificationBarClicked.Execute();
 
             var set = this.CreateBindingSet<PagingView, PagingViewModel>();
             set.Bind(this)
@@ -229,6 +231,20 @@ namespace Oblalin.SmartApp.View.Droid
 
         void OnNotificationAnimation(NotificationAnimationMessage message)
         {
+            if (message.AnimationType == NotificationAnimationType.ShowLocationChangedPrompt)
+            {
+                // Yes switches to the program of the location the message names.
+                using (var dialog = new AlertDialog.Builder(this))
+                {
+                    dialog.SetTitle(message.Text);
+                    dialog.SetMessage(viewModel.LocationChangedDescriptionText);
+                    dialog.SetPositiveButton(viewModel.LocationChangedYesText, (sender, args) => viewModel.ChangeProgramOnLocationChange(message.Value));
+                    dialog.SetNegativeButton(viewModel.LocationChangedNoText, (sender, args) => { });
+                    dialog.Create().Show();
+                }
+                return;
+            }
+
             _notificationBar.HandleMessage(message);
         }
 

@@ -10,6 +10,7 @@ using Oblalin.SmartApp.Core.Services.DataLog;
 using Oblalin.SmartApp.Core.Services.Locations;
 using Oblalin.SmartApp.Core.Services.Notifications;
 using Oblalin.SmartApp.Core.Services.Programs;
+using Oblalin.SmartApp.Core.Services.Push;
 using Oblalin.SmartApp.Core.Services.Settings;
 using Oblalin.SmartApp.Core.Services.Tracking;
 using Oblalin.SmartApp.Core.Services.Tutorials;
@@ -28,6 +29,7 @@ using MvvmCross.Platforms.Android.Core;
 using MvvmCross.Platforms.Android.Presenters;
 using MvvmCross.Plugin.JsonLocalization;
 using MvvmCross.Plugin.Messenger;
+using PushProvider;
 
 namespace Oblalin.SmartApp.View.Droid
 {
@@ -157,6 +159,9 @@ namespace Oblalin.SmartApp.View.Droid
 
             Mvx.IoCProvider.RegisterSingleton<ITrackingService>(
                     new TrackingService());
+
+            Mvx.IoCProvider.RegisterSingleton<IPushService>(
+                    new PushService(settingsService, new PushProviderClient()));
 
             // BaseActivity checks this flag in OnCreate and restarts the app while it is false, so
             // it must be set only after every registration above.

@@ -23,8 +23,10 @@ namespace AndroidHost
             Android.Host.AssetsPath = Path.Combine(AppContext.BaseDirectory, "Assets");
             Android.Host.ManifestPath = Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml");
             Android.Host.DataPath = dataPath;
-            // The app's private files (Environment.SpecialFolder.Personal) live in the data folder.
+            // The app's private files (Environment.SpecialFolder.Personal, which .NET on Linux takes from
+            // XDG_DOCUMENTS_DIR) live in the data folder.
             Environment.SetEnvironmentVariable("HOME", dataPath);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", dataPath);
 
             // The view types that the layouts, which aren't shipped here, give the views that the code
             // looks up without a type.

@@ -15,7 +15,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        const string Usage = "Actions: CommandName [argument] | Property = value | show | back | wait N (use ViewModelName.Member for a page's view model)";
+        const string Usage = "Actions: CommandName [argument] | Property = value | show | back | wait N (ViewModelName.Member for a page's view model; Member.#N.Member for a row's or a part's member)";
 
         public static int Main(string[] args)
         {
@@ -96,17 +96,25 @@ namespace AndroidHost
                 var assignment = line.IndexOf('=');
                 var name = (assignment >= 0 ? line.Substring(0, assignment) : line.Split(' ')[0]).Trim();
                 var argument = assignment >= 0 ? line.Substring(assignment + 1).Trim() : line.Substring(name.Length).Trim();
+                // A member path: [ViewModelName.]Member, where a member on the way may be a list row "#N".
+                var path = name.Split('.');
                 var viewModels = ViewModels();
-                var dot = name.IndexOf('.');
-                if (dot >= 0)
+                if (path.Length > 1 && viewModels.Any(vm => vm.GetType().Name == path[0]))
                 {
-                    viewModels = viewModels.Where(vm => vm.GetType().Name == name.Substring(0, dot)).ToList();
-                    name = name.Substring(dot + 1);
+                    viewModels = viewModels.Where(vm => vm.GetType().Name == path[0]).ToList();
+                    path = path.Skip(1).ToArray();
                 }
-                var target = viewModels.FirstOrDefault(vm => vm.GetType().GetProperty(name) != null);
-                if (target == null)
+                var target = viewModels.FirstOrDefault(vm => vm.GetType().GetProperty(path[0]) != null);
+                name = path.Last();
+                foreach (var step in path.Take(path.Length - 1))
                 {
-                    Console.WriteLine($"No '{name}' here. " + string.Join(" ", ViewModels().Select(vm => $"{vm.GetType().Name}: {string.Join(", ", Members(vm).Select(m => m.Name))}.")));
+                    target = target == null ? null : step.StartsWith("#")
+                        ? (target as IEnumerable)?.Cast<object>().ElementAtOrDefault(int.Parse(step.Substring(1)))
+                        : target.GetType().GetProperty(step)?.GetValue(target);
+                }
+                if (target?.GetType().GetProperty(name) == null)
+                {
+                    Console.WriteLine($"No '{line.Split(' ', '=')[0].Trim()}' here. " + string.Join(" ", ViewModels().Select(vm => $"{vm.GetType().Name}: {string.Join(", ", Members(vm).Select(m => m.Name))}.")));
                     return;
                 }
                 var property = target.GetType().GetProperty(name);

@@ -76,8 +76,8 @@ namespace AlveTro.SoundProcessors.Demo
     }
 
     /// <summary>
-    /// Only clears the flag; a run already in progress still adds its remaining peripherals, and
-    /// IsDetecting is never cleared when a run completes.
+    /// Only clears the flag; a run already in progress adds no more peripherals, and IsDetecting
+    /// is never cleared when a run completes.
     /// </summary>
     public void DetectAsyncCancel()
     {
@@ -127,11 +127,11 @@ namespace AlveTro.SoundProcessors.Demo
       ThreadingHelper.Sleep(2000);
       // The constructor takes the model before the name, so "Oblalin 5" becomes the model and
       // demoModelName becomes the Name.
-      DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName, "address 3", Side.Right, "ownId1", "ownId2"));
+      if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName, "address 3", Side.Right, "ownId1", "ownId2"));
       ThreadingHelper.Sleep(1500);
-      DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 1", Side.Right, DateTime.Now.Millisecond.ToString(), ""));
+      if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 1", Side.Right, DateTime.Now.Millisecond.ToString(), ""));
       ThreadingHelper.Sleep(1700);
-      DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 2", Side.Left, "ownId2", "ownId1"));
+      if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 2", Side.Left, "ownId2", "ownId1"));
     }
 
     public void StartMonitoringSoundProcessor(string soundProcessorIdentifier)

@@ -1,4 +1,4 @@
-// Stand-in for Android's IntentService (Android.App): a service handling intents one at a time (none are delivered here).
+// Stand-in for Android's IntentService (Android.App): a service handling the intents it is started with (Host.StartService) on a worker thread.
 using Android.Content;
 
 namespace Android.App
@@ -8,5 +8,7 @@ namespace Android.App
         public IntentService(string name) { }
 
         protected abstract void OnHandleIntent(Intent intent);
+
+        internal void HandleIntent(Intent intent) => OnHandleIntent(intent);
     }
 }

@@ -59,6 +59,14 @@ namespace Android.Content
             return this;
         }
 
+        public virtual Intent PutExtra(string name, string[] value)
+        {
+            extras[name] = value;
+            return this;
+        }
+
+        public virtual string[] GetStringArrayExtra(string name) => extras.TryGetValue(name, out var value) ? value as string[] : null;
+
         public virtual Java.Lang.Object GetParcelableExtra(string name) => extras.TryGetValue(name, out var value) ? value as Java.Lang.Object : null;
 
         public virtual int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var value) && value is int number ? number : defaultValue;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
@@ -50,6 +51,7 @@ namespace Android
         public static void Run(CancellationToken cancellationToken)
         {
             mainThread = Thread.CurrentThread;
+            SynchronizationContext.SetSynchronizationContext(MainLoopContext.Instance);
             using (cancellationToken.Register(() => { lock (gate) Monitor.PulseAll(gate); }))
             {
                 while (!cancellationToken.IsCancellationRequested)
@@ -64,6 +66,7 @@ namespace Android
         public static bool RunUntilIdle(TimeSpan timeout)
         {
             mainThread = Thread.CurrentThread;
+            SynchronizationContext.SetSynchronizationContext(MainLoopContext.Instance);
             var end = Environment.TickCount64 + (long)timeout.TotalMilliseconds;
             while (true)
             {
@@ -153,6 +156,12 @@ namespace Android
 
         public static void Back() => Send(() => TopActivity?.OnBackPressed());
 
+        // Starts the service the intent names, as Context.StartService does: a new IntentService handles it on a worker thread.
+        public static Task StartService(Intent intent) => Task.Run(() => ((IntentService)Activator.CreateInstance(intent.ComponentType, true)).HandleIntent(intent));
+
+        // The last dialog shown (what the user sees on top of the screen).
+        public static Dialog ShownDialog { get; internal set; }
+
         internal static void Finish(Activity activity)
         {
             Send(() =>
@@ -235,6 +244,18 @@ namespace Android
                 Monitor.Wait(gate, (int)Math.Min(waitMs >= 0 ? Math.Min(wait, waitMs) : wait, int.MaxValue));
                 return null;
             }
+        }
+
+        // As on Android, work awaited on the main thread goes on on the main thread.
+        private sealed class MainLoopContext : SynchronizationContext
+        {
+            public static readonly MainLoopContext Instance = new MainLoopContext();
+
+            public override void Post(SendOrPostCallback d, object state) => Host.Post(() => d(state));
+
+            public override void Send(SendOrPostCallback d, object state) => Host.Send(() => d(state));
+
+            public override SynchronizationContext CreateCopy() => this;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross's binding engine: copies the value at a source path into a target property on the main thread, again on each PropertyChanged along the path; Checked and Progress targets write back.
+// Stand-in for MvvmCross's binding engine: copies the value at a source path into a target property on the main thread, again on each PropertyChanged along the path; Checked, Progress and X-with-XChanged targets write back.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -41,6 +41,13 @@ namespace MvvmCross.Binding.BindingContext
             if (!oneWay && target is SeekBar bar && targetName == "Progress")
             {
                 bar.ProgressChanged += (sender, args) => WriteBack();
+            }
+
+            // MvvmCross's convention: a target property X with an event XChanged is two-way.
+            var changed = target.GetType().GetEvent(targetName + "Changed");
+            if (!oneWay && changed?.EventHandlerType == typeof(EventHandler))
+            {
+                changed.AddEventHandler(target, new EventHandler((sender, args) => WriteBack()));
             }
         }
 

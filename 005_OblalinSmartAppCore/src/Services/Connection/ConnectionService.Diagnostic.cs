@@ -114,7 +114,8 @@ namespace Oblalin.SmartApp.Core.Services.Connection
 
         /// <summary>
         /// Runs when the diagnostic timer armed in SetConnectionStatus expires. Right and left are
-        /// both checked, and the event fires at most once per timeout.
+        /// both checked, and the event fires at most once per timeout, when a processor is
+        /// present on either side; a Connected status discards the timeout before it runs.
         /// </summary>
         void HandleDiagnosticProgressTimerElapse(object sender, EventArgs e)
         {
@@ -127,7 +128,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                 }
             }
 
-            if (!hasDetected)
+            if (hasDetected)
             {
                 NoSoundProcessorsDetected?.Invoke(this, EventArgs.Empty);
             }

@@ -891,7 +891,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                 {
                     var activeProgramNumber = Devices[side].ActiveProgramNumber;
                     var matchingProgram = programRepository.Programs.SingleOrDefault(x => x.ProgramNumber == activeProgramNumber
-                                                                                                           && x.Side == programSide
+                                                                                                           && x.Side == ConnectionServiceHelper.GetProgramSideForDevice(Devices[side], ConnectionMode)
                                                                                                            && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming || x.ProgramType == ProgramType.LiveListen));
                     Devices[side].ProgramId = matchingProgram == null ? string.Empty : matchingProgram.Id;
                 }
@@ -1331,7 +1331,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
 
         /// <summary>
         /// Every status is published. Only Searching, Disconnected and BluetoothStateOff re-arm the
-        /// diagnostic timer, which discards the previous timeout.
+        /// diagnostic timer, which discards the previous timeout; Connected discards it.
         /// </summary>
         private void SetConnectionStatus(ConnectionProgressStatus status, string debugText, Side side)
         {
@@ -1346,6 +1346,9 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                     diagnosticProgressTimer.Timeout -= HandleDiagnosticProgressTimerElapse;
                     diagnosticProgressTimer.Timeout += HandleDiagnosticProgressTimerElapse;
                     diagnosticProgressTimer.SetTimeoutAndDiscardOldTimeouts(IsBluetoothEnabled == false ? TimeSpan.FromMilliseconds(DETECTION_INTERVAL_IN_MILLISECONDS_WHEN_BLUETOOTH_OFF) : TimeSpan.FromMilliseconds(DETECTION_INTERVAL_IN_MILLISECONDS));
+                    break;
+                case ConnectionProgressStatus.Connected:
+                    diagnosticProgressTimer.DiscardOldTimeouts();
                     break;
             }
         }

@@ -69,7 +69,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 
         private IMvxAsyncCommand synchronizeRepositoryCommand;
         /// <summary>
-        /// Despite its name, this command only closes the screen.
+        /// Closes the notice and shows the refit-done page.
         /// </summary>
         public IMvxAsyncCommand SynchronizeRepositoryCommand
         {
@@ -79,6 +79,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                     async () =>
                     {
                         await navigationService.Close(this);
+                        await navigationService.Navigate<RefitDonePageItem>(PresentationHints.Build("MODAL"));
                     });
             }
         }

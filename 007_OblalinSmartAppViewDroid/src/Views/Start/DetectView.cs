@@ -104,6 +104,12 @@ namespace Oblalin.SmartApp.View.Droid.Views.Start
         /// </summary>
         public override void OnBackPressed() {}
 
+        protected override void OnDestroy()
+        {
+            ViewModel.Clear();
+            base.OnDestroy();
+        }
+
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions,
             [GeneratedEnum] Permission[] grantResults)
         {

@@ -28,5 +28,11 @@ namespace Oblalin.SmartApp.View.Droid.Views.Start
         {
             // Nothing happens here.
         }
+
+        protected override void OnDestroy()
+        {
+            ViewModel.Clear();
+            base.OnDestroy();
+        }
     }
 }
