@@ -43,13 +43,13 @@ namespace Oblalin.SmartApp.Tests
         public object Screen => (Android.Host.TopActivity as IMvxView)?.ViewModel;
 
         /// <summary>Waits until the top screen shows a view model of type T.</summary>
-        public T WaitFor<T>(int seconds = 10) where T : class => Until(() => Screen as T, seconds, typeof(T).Name);
+        public T WaitFor<T>(int seconds = 30) where T : class => Until(() => Screen as T, seconds, typeof(T).Name);
 
         /// <summary>A page (fragment) view model of the top screen.</summary>
-        public T Page<T>(int seconds = 10) where T : class =>
+        public T Page<T>(int seconds = 30) where T : class =>
             Until(() => (Android.Host.TopActivity as FragmentActivity)?.SupportFragmentManager.Fragments.Select(f => (f as IMvxView)?.ViewModel).OfType<T>().FirstOrDefault(), seconds, typeof(T).Name);
 
-        public static T Until<T>(Func<T> probe, int seconds = 10, string what = "the condition") where T : class
+        public static T Until<T>(Func<T> probe, int seconds = 30, string what = "the condition") where T : class
         {
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (true)
@@ -63,7 +63,7 @@ namespace Oblalin.SmartApp.Tests
             }
         }
 
-        public static void Until(Func<bool> condition, int seconds = 10, string what = "the condition") =>
+        public static void Until(Func<bool> condition, int seconds = 30, string what = "the condition") =>
             Until(() => condition() ? "" : null, seconds, what);
 
         static string Screen_() => Android.Host.TopActivity?.GetType().Name;

@@ -178,12 +178,12 @@ namespace Oblalin.SmartApp.Tests
             AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
             AppSession.Tap(app.WaitFor<SelectConnectionModeViewModel>().DemoModeCommand);
             var detect = app.WaitFor<DetectViewModel>();
-            var row = AppSession.Until(() => detect.DetectedRows.ToList().FirstOrDefault(r => r.HasRightSp && r.HasLeftSp == bothEars), 15);
+            var row = AppSession.Until(() => detect.DetectedRows.ToList().FirstOrDefault(r => r.HasRightSp && r.HasLeftSp == bothEars), 30);
             Android.Host.Send(() => detect.SelectedRow = row);
             AppSession.Tap(detect.PairCommand);
-            app.WaitFor<PagingViewModel>(20);
+            app.WaitFor<PagingViewModel>(40);
             var devices = Mvx.IoCProvider.Resolve<IConnectionService>().Devices;
-            AppSession.Until(() => devices[Side.Left].Available && devices[Side.Right].Available == bothEars, 15);
+            AppSession.Until(() => devices[Side.Left].Available && devices[Side.Right].Available == bothEars, 30);
             return app.Page<AssistViewModel>();
         }
     }

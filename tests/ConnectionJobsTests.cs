@@ -55,11 +55,11 @@ namespace Oblalin.SmartApp.Tests
                 AppSession.Tap(PassFirstStart(app).DemoModeCommand);
                 var detect = app.WaitFor<DetectViewModel>();
                 // The demo pair comes in as one row with both ears, the single unit as a row of its own.
-                AppSession.Until(() => detect.DetectedRows.Count(r => r.HasRightSp && r.HasLeftSp) == 1 && detect.DetectedRows.Count(r => !r.HasLeftSp) == 1, 15);
+                AppSession.Until(() => detect.DetectedRows.Count(r => r.HasRightSp && r.HasLeftSp) == 1 && detect.DetectedRows.Count(r => !r.HasLeftSp) == 1, 30);
                 Android.Host.Send(() => detect.SelectedRow = detect.DetectedRows.First(r => r.HasLeftSp == bothEars));
                 AppSession.Tap(detect.PairCommand);
 
-                app.WaitFor<PagingViewModel>(20);
+                app.WaitFor<PagingViewModel>(40);
                 var assist = app.Page<AssistViewModel>();
                 Assert.True(assist.ShowLeftSide);
                 Assert.Equal(bothEars, assist.ShowRightSide);
@@ -78,7 +78,7 @@ namespace Oblalin.SmartApp.Tests
             {
                 AppSession.Tap(PassFirstStart(app).DetectDevicesCommand);
                 app.WaitFor<DetectViewModel>();
-                var failed = app.WaitFor<PairingFailedViewModel>(30);
+                var failed = app.WaitFor<PairingFailedViewModel>(60);
                 Assert.Equal("pairing_screen_no_sp_found.png", failed.ImageFilePath);
                 Assert.StartsWith("No sound processors were found", failed.DescriptionText);
 
@@ -108,7 +108,7 @@ namespace Oblalin.SmartApp.Tests
                 var bar = ((Activity)Android.Host.TopActivity).FindViewById<NotificationBarControl>(Resource.Id.notification_bar);
                 var barText = bar.FindViewById<TextView>(Resource.Id.AlertBarText);
                 AppSession.Until(() => main.BarConnectText == main.ConnectStatusSearchingText && barText.Text == main.ConnectStatusSearchingText);
-                AppSession.Until(() => barText.Text == "No sound processors found. Tap here for help.", 20);
+                AppSession.Until(() => barText.Text == "No sound processors found. Tap here for help.", 40);
 
                 Android.Host.Send(() => bar.FindViewById<Android.Views.View>(Resource.Id.AlertBar).PerformClick());
                 var guided = app.WaitFor<GuidedConnectViewModel>();

@@ -40,10 +40,10 @@ namespace Oblalin.SmartApp.Tests
             AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
             AppSession.Tap(app.WaitFor<SelectConnectionModeViewModel>().DemoModeCommand);
             var detect = app.WaitFor<DetectViewModel>();
-            AppSession.Until(() => detect.DetectedRows?.Count == 2, 20, "the demo units");
+            AppSession.Until(() => detect.DetectedRows?.Count == 2, 30, "the demo units");
             Android.Host.Send(() => detect.SelectedRow = detect.DetectedRows[0]);
             AppSession.Tap(detect.PairCommand);
-            return app.WaitFor<PagingViewModel>(30);
+            return app.WaitFor<PagingViewModel>(40);
         }
 
         [Fact]

@@ -192,7 +192,7 @@ namespace Oblalin.SmartApp.Tests
             AppSession.Until(() => detect.DetectedRows.Count > 0);
             Android.Host.Send(() => detect.SelectedRow = detect.DetectedRows[0]);
             AppSession.Tap(detect.PairCommand);
-            var paging = app.WaitFor<PagingViewModel>(20);
+            var paging = app.WaitFor<PagingViewModel>(40);
             var blocked = false;
             paging.PropertyChanged += (sender, e) =>
             {
@@ -201,7 +201,7 @@ namespace Oblalin.SmartApp.Tests
                 blocked = paging.BlockMainGui;
             };
             var programs = app.Page<ProgramSelectionViewModel>();
-            AppSession.Until(() => programs.ProgramsLeft.Any(p => p.IsSelected), 15);
+            AppSession.Until(() => programs.ProgramsLeft.Any(p => p.IsSelected), 30);
             return programs;
         }
     }

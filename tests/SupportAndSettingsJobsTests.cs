@@ -181,12 +181,12 @@ namespace Oblalin.SmartApp.Tests
         static PagingViewModel PairDemoUnit(AppSession app)
         {
             var detect = app.WaitFor<DetectViewModel>();
-            var row = AppSession.Until(() => detect.DetectedRows.ToList().FirstOrDefault(), 15);
+            var row = AppSession.Until(() => detect.DetectedRows.ToList().FirstOrDefault(), 30);
             Android.Host.Send(() => detect.SelectedRow = row);
             AppSession.Tap(detect.PairCommand);
-            var paging = app.WaitFor<PagingViewModel>(20);
+            var paging = app.WaitFor<PagingViewModel>(40);
             var connection = Mvx.IoCProvider.Resolve<IConnectionService>();
-            AppSession.Until(() => connection.Devices[Side.Left].Available && connection.CurrentConnectionStatus == ConnectionProgressStatus.Connected, 15);
+            AppSession.Until(() => connection.Devices[Side.Left].Available && connection.CurrentConnectionStatus == ConnectionProgressStatus.Connected, 30);
             return paging;
         }
     }

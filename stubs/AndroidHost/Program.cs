@@ -31,6 +31,7 @@ namespace AndroidHost
                 try
                 {
                     Launcher.Start();
+                    Thread.Sleep(1000);
                     Console.WriteLine(Usage);
                     string line;
                     while ((line = Console.ReadLine()) != null)
@@ -38,7 +39,14 @@ namespace AndroidHost
                         if (line.Trim().Length > 0)
                         {
                             Console.WriteLine("> " + line.Trim());
-                            Act(line.Trim());
+                            try
+                            {
+                                Act(line.Trim());
+                            }
+                            catch (Exception e)
+                            {
+                                Console.WriteLine("That did not work: " + e.GetBaseException().Message);
+                            }
                         }
                     }
                     Thread.Sleep(500);
