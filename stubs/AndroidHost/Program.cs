@@ -171,11 +171,12 @@ namespace AndroidHost
             return Label(value);
         }
 
-        // An item shows the text a row shows: its first name-like property, else its own text.
+        // An item shows the text a row shows: its first name-like property (or its Item's), else its own text.
         static string Label(object value)
         {
             var text = value?.GetType().GetProperties().FirstOrDefault(p => p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0 && new[] { "DisplayName", "Name", "Title", "Text" }.Contains(p.Name));
-            return text != null ? $"{text.GetValue(value)} ({value.GetType().Name})" : value?.ToString() ?? "null";
+            var item = text == null ? value?.GetType().GetProperty("Item") : null;
+            return text != null ? $"{text.GetValue(value)} ({value.GetType().Name})" : item != null ? Label(item.GetValue(value)) : value?.ToString() ?? "null";
         }
 
         // A value typed by the user; "#N" (or N, for a type that isn't a number) picks the Nth row of
