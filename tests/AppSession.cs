@@ -49,12 +49,13 @@ namespace Oblalin.SmartApp.Tests
         public T Page<T>(int seconds = 30) where T : class =>
             Until(() => (Android.Host.TopActivity as FragmentActivity)?.SupportFragmentManager.Fragments.Select(f => (f as IMvxView)?.ViewModel).OfType<T>().FirstOrDefault(), seconds, typeof(T).Name);
 
+        /// <summary>Waits until the probe, read on the main thread as the screen reads, gives a value.</summary>
         public static T Until<T>(Func<T> probe, int seconds = 30, string what = "the condition") where T : class
         {
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (true)
             {
-                var value = probe();
+                var value = Read(probe);
                 if (value != null)
                     return value;
                 if (DateTime.UtcNow > end)

@@ -11,7 +11,7 @@ namespace Oblalin.SmartApp.Tests
             using (var app = new AppSession())
             {
                 var privacy = app.WaitFor<FirstTimePrivacyViewModel>();
-                Assert.Contains("<h1>Privacy</h1>", privacy.HtmlContent);
+                Assert.Contains("<h1>Privacy</h1>", AppSession.Read(() => privacy.HtmlContent));
 
                 AppSession.Tap(privacy.GoToNextViewCommand);
                 AppSession.Tap(app.WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);

@@ -106,7 +106,7 @@ namespace Oblalin.SmartApp.Tests
                 app.WaitFor<FirstTimePrivacyViewModel>();
                 Mvx.IoCProvider.Resolve<ISettingsService>().SetContentSetting("Oblalin 5 SuperPower");
 
-                var html = new TroubleshootingViewModel().HtmlContent;
+                var html = AppSession.Read(() => new TroubleshootingViewModel().HtmlContent);
 
                 Assert.Contains("<h1>Troubleshooting: Thor</h1>", html);
                 Assert.DoesNotContain("{", html);

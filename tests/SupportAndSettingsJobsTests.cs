@@ -32,7 +32,8 @@ namespace Oblalin.SmartApp.Tests
                 AppSession.Tap(ReachDemoMainScreen(app).ButtonSettingsClick);
                 var settings = app.WaitFor<SettingsViewModel>();
                 AppSession.Tap(settings.NavigateAbout);
-                Assert.Contains("<h1>About</h1>", app.WaitFor<AboutViewModel>().HtmlContent);
+                var about = app.WaitFor<AboutViewModel>();
+                Assert.Contains("<h1>About</h1>", AppSession.Read(() => about.HtmlContent));
                 app.Back();
                 AppSession.Tap(app.WaitFor<SettingsViewModel>().NavigateRegulatory);
                 var regulatory = app.WaitFor<RegulatoryViewModel>();
