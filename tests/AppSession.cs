@@ -4,9 +4,13 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 using Android.Support.V4.App;
+using Audiology.General;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Views;
+using Oblalin.SmartApp.Core.Services.Connection;
+using Oblalin.SmartApp.Core.ViewModels;
+using Oblalin.SmartApp.Core.ViewModels.Start;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -71,6 +75,36 @@ namespace Oblalin.SmartApp.Tests
 
         /// <summary>Taps the control bound to a command, on the main thread.</summary>
         public static void Tap(ICommand command, object parameter = null) => Android.Host.Send(() => command.Execute(parameter));
+
+        /// <summary>Goes through the first-start screens to the choice of connection mode.</summary>
+        public SelectConnectionModeViewModel PassFirstStart()
+        {
+            Tap(WaitFor<FirstTimePrivacyViewModel>().GoToNextViewCommand);
+            Tap(WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);
+            Tap(WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
+            return WaitFor<SelectConnectionModeViewModel>();
+        }
+
+        /// <summary>From a first start, demo mode paired on both ears or on one, up to the connected main screen.</summary>
+        public PagingViewModel ReachDemoMainScreen(bool bothEars)
+        {
+            Tap(PassFirstStart().DemoModeCommand);
+            return PairDemo(bothEars);
+        }
+
+        /// <summary>On the detect screen, pairs the demo row with both ears or the single one and waits until it is connected.</summary>
+        public PagingViewModel PairDemo(bool bothEars)
+        {
+            var detect = WaitFor<DetectViewModel>();
+            var row = Until(() => detect.DetectedRows.ToList().FirstOrDefault(r => r.HasRightSp && r.HasLeftSp == bothEars), 30, "the demo row");
+            Android.Host.Send(() => detect.SelectedRow = row);
+            Tap(detect.PairCommand);
+            var paging = WaitFor<PagingViewModel>(40);
+            var connection = Mvx.IoCProvider.Resolve<IConnectionService>();
+            Until(() => connection.Devices[Side.Left].Available && connection.Devices[Side.Right].Available == bothEars
+                && connection.CurrentConnectionStatus == ConnectionProgressStatus.Connected, 30, "the demo connection");
+            return paging;
+        }
 
         /// <summary>Reads what the screen shows, on the main thread as the screen does.</summary>
         public static T Read<T>(Func<T> read)

@@ -23,12 +23,18 @@ namespace Oblalin.SmartApp.Tests
 {
     public class AssistJobsTests
     {
+        static AssistViewModel ReachDemoAssist(AppSession app, bool bothEars)
+        {
+            app.ReachDemoMainScreen(bothEars);
+            return app.Page<AssistViewModel>();
+        }
+
         [Fact]
         public void VolumeSlidersLinkAndMuteChangeTheDemoProcessors()
         {
             using (var app = new AppSession())
             {
-                ReachDemoMainScreen(app, true);
+                ReachDemoAssist(app, true);
                 var volume = app.Page<VolumeViewModel>();
                 var page = AppSession.Until(() => ((FragmentActivity)Android.Host.TopActivity).SupportFragmentManager.Fragments.OfType<VolumeFragment>().Single().View);
                 var leftSlider = page.FindViewById<VerticalSliderControl>(Resource.Id.SliderLeft);
@@ -54,7 +60,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(ReachDemoMainScreen(app, true).NavigateAudibleSignals);
+                AppSession.Tap(ReachDemoAssist(app, true).NavigateAudibleSignals);
                 var signals = app.WaitFor<MelodyViewModel>();
                 Assert.Equal(new[] { Melody.Program1Selected, Melody.Program2Selected, Melody.Program3Selected, Melody.VolumeChange, Melody.VolumeLimitReached,
                     Melody.LowBatteryWarning, Melody.SoundProcessorOn, Melody.StreamingEnabled, Melody.FlightModeSelected }, signals.MelodyList.Select(m => m.Melody));
@@ -73,7 +79,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                var assist = ReachDemoMainScreen(app, true);
+                var assist = ReachDemoAssist(app, true);
                 Assert.True(assist.EnableVisualIndicationButton);
                 Assert.All(new[] { Side.Left, Side.Right }, side => Assert.IsAssignableFrom<ISupportsVisualIndications>(Processor(side)));
 
@@ -93,7 +99,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(ReachDemoMainScreen(app, true).NavigateDailyCheck);
+                AppSession.Tap(ReachDemoAssist(app, true).NavigateDailyCheck);
                 var check = app.WaitFor<DailyCheckViewModel>();
                 foreach (var (side, card) in new[] { (Side.Left, check.SummarySideFirst), (Side.Right, check.SummarySideSecond) })
                 {
@@ -113,7 +119,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                var assist = ReachDemoMainScreen(app, false);
+                var assist = ReachDemoAssist(app, false);
                 var settings = Mvx.IoCProvider.Resolve<ISettingsService>();
                 settings.LastSeenRightAtLatitude = 55.676;
                 settings.LastSeenRightAtLongitude = 12.568;
@@ -138,7 +144,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(ReachDemoMainScreen(app, true).NavigateSpInfo);
+                AppSession.Tap(ReachDemoAssist(app, true).NavigateSpInfo);
                 var info = app.WaitFor<SoundprocessorInfoViewModel>();
                 foreach (var (side, card) in new[] { (Side.Left, info.SideFirst), (Side.Right, info.SideSecond) })
                 {
@@ -170,21 +176,5 @@ namespace Oblalin.SmartApp.Tests
             slider.CurrentValue = value;
             slider.TouchUpCommand.Execute(null);
         });
-
-        static AssistViewModel ReachDemoMainScreen(AppSession app, bool bothEars)
-        {
-            AppSession.Tap(app.WaitFor<FirstTimePrivacyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<SelectConnectionModeViewModel>().DemoModeCommand);
-            var detect = app.WaitFor<DetectViewModel>();
-            var row = AppSession.Until(() => detect.DetectedRows.ToList().FirstOrDefault(r => r.HasRightSp && r.HasLeftSp == bothEars), 30);
-            Android.Host.Send(() => detect.SelectedRow = row);
-            AppSession.Tap(detect.PairCommand);
-            app.WaitFor<PagingViewModel>(40);
-            var devices = Mvx.IoCProvider.Resolve<IConnectionService>().Devices;
-            AppSession.Until(() => devices[Side.Left].Available && devices[Side.Right].Available == bothEars, 30);
-            return app.Page<AssistViewModel>();
-        }
     }
 }

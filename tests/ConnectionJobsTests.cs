@@ -52,7 +52,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(PassFirstStart(app).DemoModeCommand);
+                AppSession.Tap(app.PassFirstStart().DemoModeCommand);
                 var detect = app.WaitFor<DetectViewModel>();
                 // The demo pair comes in as one row with both ears, the single unit as a row of its own.
                 AppSession.Until(() => detect.DetectedRows.Count(r => r.HasRightSp && r.HasLeftSp) == 1 && detect.DetectedRows.Count(r => !r.HasLeftSp) == 1, 30);
@@ -76,7 +76,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(PassFirstStart(app).DetectDevicesCommand);
+                AppSession.Tap(app.PassFirstStart().DetectDevicesCommand);
                 app.WaitFor<DetectViewModel>();
                 var failed = app.WaitFor<PairingFailedViewModel>(60);
                 Assert.Equal("pairing_screen_no_sp_found.png", failed.ImageFilePath);
@@ -95,7 +95,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                PassFirstStart(app);
+                app.PassFirstStart();
                 // As an earlier real pairing left the phone: a left processor known, the app started before.
                 var settings = Mvx.IoCProvider.Resolve<ISettingsService>();
                 settings.DemoMode = false;
@@ -114,14 +114,6 @@ namespace Oblalin.SmartApp.Tests
                 var guided = app.WaitFor<GuidedConnectViewModel>();
                 Assert.False(guided.IsLeftSoundProcessorConnected);
             }
-        }
-
-        static SelectConnectionModeViewModel PassFirstStart(AppSession app)
-        {
-            AppSession.Tap(app.WaitFor<FirstTimePrivacyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
-            return app.WaitFor<SelectConnectionModeViewModel>();
         }
     }
 }

@@ -33,19 +33,6 @@ namespace Oblalin.SmartApp.Tests
             return new SettingsService(Application.Context);
         }
 
-        static PagingViewModel DemoMainScreen(AppSession app)
-        {
-            AppSession.Tap(app.WaitFor<FirstTimePrivacyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<SelectConnectionModeViewModel>().DemoModeCommand);
-            var detect = app.WaitFor<DetectViewModel>();
-            AppSession.Until(() => detect.DetectedRows?.Count == 2, 30, "the demo units");
-            Android.Host.Send(() => detect.SelectedRow = detect.DetectedRows[0]);
-            AppSession.Tap(detect.PairCommand);
-            return app.WaitFor<PagingViewModel>(40);
-        }
-
         [Fact]
         public void FirstStartSwitchesOnDemoModeAndStampsTheManifestVersion()
         {
@@ -118,7 +105,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                var main = DemoMainScreen(app);
+                var main = app.ReachDemoMainScreen(true);
                 AppSession.Tap(main.ButtonSettingsClick);
                 var settings = app.WaitFor<SettingsViewModel>();
                 var shown = new List<object>();

@@ -184,15 +184,7 @@ namespace Oblalin.SmartApp.Tests
 
         ProgramSelectionViewModel ReachDemoProgramPage(AppSession app)
         {
-            AppSession.Tap(app.WaitFor<FirstTimePrivacyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<SelectConnectionModeViewModel>().DemoModeCommand);
-            var detect = app.WaitFor<DetectViewModel>();
-            AppSession.Until(() => detect.DetectedRows.Count > 0);
-            Android.Host.Send(() => detect.SelectedRow = detect.DetectedRows[0]);
-            AppSession.Tap(detect.PairCommand);
-            var paging = app.WaitFor<PagingViewModel>(40);
+            var paging = app.ReachDemoMainScreen(false);
             var blocked = false;
             paging.PropertyChanged += (sender, e) =>
             {

@@ -29,7 +29,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(ReachDemoMainScreen(app).ButtonSettingsClick);
+                AppSession.Tap(app.ReachDemoMainScreen(false).ButtonSettingsClick);
                 var settings = app.WaitFor<SettingsViewModel>();
                 AppSession.Tap(settings.NavigateAbout);
                 var about = app.WaitFor<AboutViewModel>();
@@ -59,7 +59,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(ReachDemoMainScreen(app).ButtonSupportClick);
+                AppSession.Tap(app.ReachDemoMainScreen(false).ButtonSupportClick);
                 AppSession.Tap(app.WaitFor<SupportViewModel>().NavigateTutorial);
                 AppSession.Tap(app.WaitFor<TutorialViewModel>().TutorialTapCommand);
                 var slides = app.WaitFor<TutorialSlideViewModel>();
@@ -94,7 +94,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                var paging = ReachDemoMainScreen(app);
+                var paging = app.ReachDemoMainScreen(false);
                 AppSession.Tap(paging.ButtonSupportClick);
                 AppSession.Tap(app.WaitFor<SupportViewModel>().NavigateNotifications);
                 var tips = app.WaitFor<NotificationsViewModel>().Notifications;
@@ -123,7 +123,7 @@ namespace Oblalin.SmartApp.Tests
         {
             using (var app = new AppSession())
             {
-                AppSession.Tap(ReachDemoMainScreen(app).ButtonSettingsClick);
+                AppSession.Tap(app.ReachDemoMainScreen(false).ButtonSettingsClick);
                 var settingsService = Mvx.IoCProvider.Resolve<ISettingsService>();
                 var devices = Mvx.IoCProvider.Resolve<IConnectionService>().Devices;
                 var settings = app.WaitFor<SettingsViewModel>();
@@ -137,7 +137,7 @@ namespace Oblalin.SmartApp.Tests
                 AppSession.Tap(app.WaitFor<PagingViewModel>().ButtonSettingsClick);
                 settings = app.WaitFor<SettingsViewModel>();
                 Android.Host.Send(() => settings.DemoModeEnabled = true);
-                var paging = PairDemoUnit(app);
+                var paging = app.PairDemo(false);
                 Assert.True(settingsService.DemoMode);
                 // One main screen comes up, over the first one.
                 Assert.Equal(2, Android.Host.Activities.Count(a => a is PagingView));
@@ -155,7 +155,7 @@ namespace Oblalin.SmartApp.Tests
             using (var app = new AppSession())
             {
                 var tracking = Mvx.IoCProvider.Resolve<ITrackingService>();
-                AppSession.Tap(ReachDemoMainScreen(app).ButtonSettingsClick);
+                AppSession.Tap(app.ReachDemoMainScreen(false).ButtonSettingsClick);
                 var settings = app.WaitFor<SettingsViewModel>();
                 Assert.False(settings.TrackingEnabled);
                 Assert.True(tracking.DisableTracking);
@@ -168,27 +168,6 @@ namespace Oblalin.SmartApp.Tests
                 // The program data log is read only from real processors.
                 Assert.False(System.IO.File.Exists(System.IO.Path.Combine(app.DataPath, "dataLogRepository.json")));
             }
-        }
-
-        static PagingViewModel ReachDemoMainScreen(AppSession app)
-        {
-            AppSession.Tap(app.WaitFor<FirstTimePrivacyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeCustomerServiceViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<FirstTimeJoinCallanoFamilyViewModel>().GoToNextViewCommand);
-            AppSession.Tap(app.WaitFor<SelectConnectionModeViewModel>().DemoModeCommand);
-            return PairDemoUnit(app);
-        }
-
-        static PagingViewModel PairDemoUnit(AppSession app)
-        {
-            var detect = app.WaitFor<DetectViewModel>();
-            var row = AppSession.Until(() => detect.DetectedRows.ToList().FirstOrDefault(), 30);
-            Android.Host.Send(() => detect.SelectedRow = row);
-            AppSession.Tap(detect.PairCommand);
-            var paging = app.WaitFor<PagingViewModel>(40);
-            var connection = Mvx.IoCProvider.Resolve<IConnectionService>();
-            AppSession.Until(() => connection.Devices[Side.Left].Available && connection.CurrentConnectionStatus == ConnectionProgressStatus.Connected, 30);
-            return paging;
         }
     }
 }
