@@ -120,18 +120,19 @@ namespace AlveTro.SoundProcessors.Demo
     /// <summary>
     /// Adds to the collections from a background thread, so CollectionChanged handlers run on that
     /// thread. The first and third entries name each other as the other side, forming a left/right
-    /// pair. The second entry gets a current-millisecond id with no partner.
+    /// pair. The second entry gets a current-millisecond id with no partner. Runs overlap, so each
+    /// add holds the collection's lock: two adds at once could leave a null entry in it.
     /// </summary>
     private void AddDemoUnpairedPeripherals()
     {
       ThreadingHelper.Sleep(2000);
       // The constructor takes the model before the name, so "Oblalin 5" becomes the model and
       // demoModelName becomes the Name.
-      if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName, "address 3", Side.Right, "ownId1", "ownId2"));
+      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName, "address 3", Side.Right, "ownId1", "ownId2"));
       ThreadingHelper.Sleep(1500);
-      if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 1", Side.Right, DateTime.Now.Millisecond.ToString(), ""));
+      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 1", Side.Right, DateTime.Now.Millisecond.ToString(), ""));
       ThreadingHelper.Sleep(1700);
-      if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 2", Side.Left, "ownId2", "ownId1"));
+      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 2", Side.Left, "ownId2", "ownId1"));
     }
 
     public void StartMonitoringSoundProcessor(string soundProcessorIdentifier)
