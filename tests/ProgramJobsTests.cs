@@ -49,6 +49,11 @@ namespace Oblalin.SmartApp.Tests
                 var programs = ReachDemoProgramPage(app);
                 var edit = OpenEdit(app, programs.ProgramsLeft[0]);
                 Assert.True(edit.IsNewProgram);
+                AppSession.Tap(edit.CloseCommand);
+                var warning = Assert.IsType<Android.App.AlertDialog>(Android.Host.ShownDialog);
+                Assert.Equal((edit.WarningEmptyProgramNameTitle, edit.WarningEmptyProgramNameText), (warning.Title, warning.Message));
+                warning.Tap(edit.WarningEmptyProgramNameAcknowledgeButtonText);
+                Assert.Same(edit, app.Screen);
                 edit.ProgramName = "Quiet room";
                 CloseEdit(app, edit);
                 var personal = AppSession.Until(() => programs.ProgramsLeft.FirstOrDefault(p => p.Item.Name == "Quiet room" && p.IsSelected));

@@ -15,7 +15,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        const string Usage = "Actions: CommandName [argument] | Property = value | show | back | wait N (ViewModelName.Member for a page's view model; Member.#N.Member for a row's or a part's member)";
+        const string Usage = "Actions: CommandName [argument] | Property = value | show | back | tap ButtonText | wait N (ViewModelName.Member for a page's view model; Member.#N.Member for a row's or a part's member)";
 
         public static int Main(string[] args)
         {
@@ -24,6 +24,8 @@ namespace AndroidHost
                 : Environment.GetEnvironmentVariable("ANDROIDHOST_DATA") ?? System.IO.Path.GetFullPath("androidhost-data");
             Launcher.Configure(System.IO.Path.GetFullPath(dataPath));
             Android.Host.ActivityShown += activity => Console.WriteLine($"== Screen: {activity.GetType().Name} ({ViewModelOf(activity)?.GetType().Name ?? "no view model"})");
+            Android.Host.DialogShown += dialog => Console.WriteLine(dialog is AlertDialog alert
+                ? $"== Dialog: {alert.Title} / {alert.Message} / buttons: {string.Join(", ", alert.Buttons.Keys)}" : "== Dialog");
 
             var stop = new CancellationTokenSource();
             Task.Run(() =>
@@ -88,6 +90,18 @@ namespace AndroidHost
             if (line == "back")
             {
                 Android.Host.Back();
+            }
+            else if (line.StartsWith("tap "))
+            {
+                // A tap on a button of the dialog on top, by its text.
+                var button = line.Substring(4).Trim();
+                if (!(Android.Host.ShownDialog is AlertDialog dialog) || !dialog.Buttons.ContainsKey(button))
+                {
+                    Console.WriteLine($"No dialog button '{button}' here.");
+                    return;
+                }
+                dialog.Tap(button);
+                Console.WriteLine($"== Dialog closed, on {Android.Host.TopActivity?.GetType().Name}");
             }
             else if (line.StartsWith("wait "))
             {

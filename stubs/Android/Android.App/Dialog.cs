@@ -1,4 +1,4 @@
-// Stand-in for Android's Dialog (Android.App): a dialog window; nothing is drawn, a shown dialog is the host's ShownDialog.
+// Stand-in for Android's Dialog (Android.App): a dialog window; nothing is drawn, a shown dialog is the host's ShownDialog until a tap closes it.
 using Android.Content;
 
 namespace Android.App
@@ -7,6 +7,6 @@ namespace Android.App
     {
         public Dialog(Context context) { }
 
-        public virtual void Show() => Android.Host.ShownDialog = this;
+        public virtual void Show() => Android.Host.ShowDialog(this);
     }
 }

@@ -1,36 +1,27 @@
-// Stand-in for Android's support AlertDialog (Android.Support.V7.App): a dialog built from title, message and buttons; nothing is drawn, the user's side reads them and taps a button by its text.
+// Stand-in for Android's support AlertDialog (Android.Support.V7.App): the Android.App stand-in's dialog, with buttons that take click handlers.
 using System;
-using System.Collections.Generic;
-using Android.App;
 using Android.Content;
 
 namespace Android.Support.V7.App
 {
-    public class AlertDialog : Dialog
+    public class AlertDialog : Android.App.AlertDialog
     {
         public AlertDialog(Context context) : base(context) { }
 
-        public string Title { get; private set; }
-        public string Message { get; private set; }
-        public Dictionary<string, EventHandler<DialogClickEventArgs>> Buttons { get; } = new Dictionary<string, EventHandler<DialogClickEventArgs>>();
-
-        public void Tap(string button) => Android.Host.Send(() => Buttons[button]?.Invoke(this, new DialogClickEventArgs()));
-
-        public class Builder : Java.Lang.Object
+        public new class Builder : Android.App.AlertDialog.Builder
         {
-            private readonly AlertDialog dialog;
+            public Builder(Context context) : base(new AlertDialog(context)) { }
 
-            public Builder(Context context)
-            {
-                dialog = new AlertDialog(context);
-            }
-
-            public Builder SetTitle(string title) { dialog.Title = title; return this; }
-            public Builder SetMessage(string message) { dialog.Message = message; return this; }
             public Builder SetCancelable(bool cancelable) => this;
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[text] = handler; return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[text] = handler; return this; }
-            public AlertDialog Create() => dialog;
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(text, handler);
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(text, handler);
+            public new AlertDialog Create() => (AlertDialog)dialog;
+
+            private Builder SetButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                dialog.Buttons[text] = handler == null ? null : () => handler(dialog, new DialogClickEventArgs());
+                return this;
+            }
         }
     }
 }

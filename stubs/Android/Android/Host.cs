@@ -159,8 +159,16 @@ namespace Android
         // Starts the service the intent names, as Context.StartService does: a new IntentService handles it on a worker thread.
         public static Task StartService(Intent intent) => Task.Run(() => ((IntentService)Activator.CreateInstance(intent.ComponentType, true)).HandleIntent(intent));
 
-        // The last dialog shown (what the user sees on top of the screen).
+        public static event Action<Dialog> DialogShown;
+
+        // The last dialog shown and not yet closed (what the user sees on top of the screen).
         public static Dialog ShownDialog { get; internal set; }
+
+        internal static void ShowDialog(Dialog dialog)
+        {
+            ShownDialog = dialog;
+            DialogShown?.Invoke(dialog);
+        }
 
         internal static void Finish(Activity activity)
         {
