@@ -19,7 +19,8 @@ namespace Android.App
         public void Tap(string button) => Android.Host.Send(() =>
         {
             var listener = Buttons[button];
-            Android.Host.ShownDialog = Android.Host.ShownDialog == this ? null : Android.Host.ShownDialog;
+            if (Android.Host.ShownDialog == this)
+                Android.Host.ShownDialog = null;
             listener?.Invoke();
         });
 
