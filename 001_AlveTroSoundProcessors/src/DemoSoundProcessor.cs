@@ -372,14 +372,14 @@ namespace AlveTro.SoundProcessors
 			StopReadingRssiLevel();
 
 			readRssiLevelCancellationToken = new CancellationTokenSource();
+			var token = readRssiLevelCancellationToken.Token;
 			var previousRssiLevel = 0;
 
 			Task.Run(() =>
 						{
-							// Reads the field rather than a captured token, so a restart that
-							// swaps the field also drives this loop. After Stop sets it to null,
-							// the loop ends.
-							while (readRssiLevelCancellationToken != null && !readRssiLevelCancellationToken.IsCancellationRequested)
+							// Uses the token captured at start, so only the matching Stop or a
+							// restart ends this loop.
+							while (!token.IsCancellationRequested)
 							{
 								var rssiLevel = this.RssiLevel;
 								if (previousRssiLevel != rssiLevel)
