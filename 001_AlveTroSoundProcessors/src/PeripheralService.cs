@@ -50,20 +50,19 @@ namespace AlveTro.SoundProcessors
             IPeripheral peripheral,
             int waitForEventInMs = ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME)
         {
-            // Removing before adding keeps exactly one subscription of the shared handler per
-            // peripheral, so repeated calls do not stack handlers.
+            // Each call waits on its own event and removes its handler after the wait, so
+            // repeated calls do not stack handlers and callers do not signal each other.
+            var waiter = new ServicesDiscoveredWaiter();
             peripheral.ServicesDiscovered -= PeripheralOnServicesDiscovered;
-            peripheral.ServicesDiscovered += PeripheralOnServicesDiscovered;
+            peripheral.ServicesDiscovered += waiter.OnServicesDiscovered;
 
-            // The event is static and shared by every caller, so it must be reset before starting
-            // discovery; otherwise a signal left from an earlier peripheral would end the wait at
-            // once.
-            DiscoveredServicesManualResetEvent.Reset();
             peripheral.DiscoverServicesAsync();
 
             // The wait is always 15000 ms; the waitForEventInMs argument is not used here. A
             // completed discovery with an empty or null service list is still reported as null.
-            if (DiscoveredServicesManualResetEvent.WaitOne(15000) && peripheral.Services != null &&
+            var discovered = waiter.Event.WaitOne(15000);
+            peripheral.ServicesDiscovered -= waiter.OnServicesDiscovered;
+            if (discovered && peripheral.Services != null &&
                 peripheral.Services.Any())
                 return peripheral.Services.ToArray();
 
@@ -74,6 +73,16 @@ namespace AlveTro.SoundProcessors
         private static void PeripheralOnServicesDiscovered(object sender, EventArgs e)
         {
             DiscoveredServicesManualResetEvent.Set();
+        }
+
+        private sealed class ServicesDiscoveredWaiter
+        {
+            public readonly ManualResetEvent Event = new ManualResetEvent(false);
+
+            public void OnServicesDiscovered(object sender, EventArgs e)
+            {
+                Event.Set();
+            }
         }
 
         /// <summary>
