@@ -162,6 +162,7 @@ namespace AlveTro.SoundProcessors
                 byte trebleLevel = Convert.ToByte(trebleSbyteValue.ToString("X"), 16);
                 byte bassLevel = Convert.ToByte(bassSbyteValue.ToString("X"), 16);
                 byte cutoffFrequency = Convert.ToByte(cutoffFlatSbyteValue.ToString("X"), 16);
+                SetProgramDataSelectorToProgramNumber();
                 SetTrebleBassAndCutoffFrequency(trebleLevel, bassLevel, cutoffFrequency);
             }
         }
