@@ -26,7 +26,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid
         /// <summary>
         /// These locks are static, so they are shared by all manager instances.
         /// </summary>
-        private static readonly object detectionLock = new object(), pairedPeripheralConnectedLock = new object(), pairedPeripheralDisconnectedLock = new object(), discoverLock = new object();
+        private static readonly object detectionLock = new object(), pairedPeripheralConnectedLock = detectionLock, pairedPeripheralDisconnectedLock = detectionLock, discoverLock = detectionLock;
 
         public BluetoothLEManager()
         {
@@ -208,6 +208,11 @@ namespace Oblalin.SmartApp.LowLevel.Droid
             {
                 bluetoothLeScanner = bluetoothManager.Adapter.BluetoothLeScanner;
             }
+            if (bluetoothLeScanner == null)
+            {
+                IsScanning = false;
+                return;
+            }
             bluetoothLeScanner.StartScan(new List<ScanFilter> { CreateScanFilter() }, CreateScanSettings(), this);
         }
 
@@ -239,9 +244,12 @@ namespace Oblalin.SmartApp.LowLevel.Droid
             var peripheral = (IPeripheral)sender;
             // The sender must be a Peripheral raised from the unpaired list. A newly paired device
             // is added to the accessible list by address.
-            if (peripheral.IsPaired && !pairedAndAccessablePeripherals.Exists(p => p.Address == peripheral.Address))
+            if (peripheral.IsPaired)
             {
-                pairedAndAccessablePeripherals.Add(peripheral);
+                if (!pairedAndAccessablePeripherals.Exists(p => p.Address == peripheral.Address))
+                {
+                    pairedAndAccessablePeripherals.Add(peripheral);
+                }
                 return;
             }
             pairedAndAccessablePeripherals.RemoveAll(p => p.Address == peripheral.Address);
@@ -271,6 +279,12 @@ namespace Oblalin.SmartApp.LowLevel.Droid
                 {
                     peripheral.DisconnectAsync(false, false);
                     ((Peripheral)peripheral).Dispose();
+                }
+                lock (detectionLock)
+                {
+                    pairedAndAccessablePeripherals.RemoveAll(p => pairedPeripherals.Contains(p));
+                    peripheralsExcludedFromScanning.RemoveAll(p => pairedPeripherals.Contains(p));
+                    pairedPeripherals.Clear();
                 }
 
                 bluetoothLeScanner = null;
