@@ -143,11 +143,10 @@ namespace Oblalin.SmartApp.LowLevel.Droid
 
 			bluetoothGatt.SetCharacteristicNotification(bluetoothGattCharacteristic, true);
 
-			if (bluetoothGattCharacteristic.Descriptors.Count > 0)
+			// Writing the client configuration descriptor is what makes the device send notifications.
+			var bluetoothGattDescriptor = bluetoothGattCharacteristic.GetDescriptor(Java.Util.UUID.FromString("00002902-0000-1000-8000-00805f9b34fb"));
+			if (bluetoothGattDescriptor != null)
 			{
-				// Assumes the first descriptor is the client configuration descriptor. Writing it
-				// is what makes the device send notifications.
-				var bluetoothGattDescriptor = bluetoothGattCharacteristic.Descriptors[0];
 				bluetoothGattDescriptor.SetValue(BluetoothGattDescriptor.EnableNotificationValue.ToArray());
 
 				var waitHandle = new ManualResetEvent(false);

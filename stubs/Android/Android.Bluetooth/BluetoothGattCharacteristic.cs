@@ -1,5 +1,6 @@
 // Stand-in for Android's BluetoothGattCharacteristic (Android.Bluetooth): a value of a device service; keeps the value last set.
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Java.Util;
 
@@ -12,6 +13,8 @@ namespace Android.Bluetooth
         public virtual UUID Uuid { get; }
 
         public virtual IList<BluetoothGattDescriptor> Descriptors { get; } = new List<BluetoothGattDescriptor>();
+
+        public virtual BluetoothGattDescriptor GetDescriptor(UUID uuid) => Descriptors.FirstOrDefault(d => d.Uuid?.ToString() == uuid.ToString());
 
         public virtual byte[] GetValue() => value;
 

@@ -4,5 +4,7 @@ namespace Java.Util
     public sealed class UUID : Java.Lang.Object
     {
         internal UUID(System.Guid value) : base(value.ToString("D")) { }
+
+        public static UUID FromString(string name) => new UUID(System.Guid.Parse(name));
     }
 }
