@@ -44,6 +44,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 		private System.Timers.Timer pairingModeTimer;
         private int numberOfConnectRetries;
         private bool connectionLost;
+        private bool isConnectingSilently;
 
 		#endregion
 
@@ -216,7 +217,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 		/// </summary>
 		public void DiscoverServicesAsync() {
 			// Services discovered earlier are reused. They are cleared by the Disconnected branch
-			// of RaiseConnectionChangedEvent.
+			// of RaiseConnectionChangedEvent and when the connection is lost.
 			if (Services != null && Services.Length > 0) {
 				RaiseServicesDiscoveredEvent();
 				return;
@@ -306,12 +307,17 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 								return;
 							}
 							isConnecting = true;
-                            gattCallback.PeripheralConnected -= HandlePeripheralConnectedEvent;
-                            gattCallback.PeripheralConnected += HandlePeripheralConnectedEvent;
+                            if (isConnectingSilently == false) {
+                                gattCallback.PeripheralConnected -= HandlePeripheralConnectedEvent;
+                                gattCallback.PeripheralConnected += HandlePeripheralConnectedEvent;
+                            }
                             numberOfConnectRetries++;
 							// autoConnect is true, so Android keeps trying in the background and
 							// PeripheralConnected may fire much later. isConnecting is cleared
 							// right after the call, not on connection.
+							if (bluetoothGatt != null) {
+								bluetoothGatt.Close();
+							}
 							bluetoothGatt = bluetoothDevice.ConnectGatt(Android.App.Application.Context, true, gattCallback);
 							isConnecting = false;
 						});
@@ -493,6 +499,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 			gattCallback.PeripheralConnected += handler;
 			try {
 				peripheralConnectedWhenPairingResetEvent.Reset();
+				isConnectingSilently = true;
 				ConnectAsync();
 				// The 7000 ms wait runs on the caller's thread. ConnectAsync only queues work, so
 				// bluetoothGatt may still be the instance passed to the constructor at this point.
@@ -502,6 +509,8 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 			}
 			finally {
 				gattCallback.PeripheralConnected -= handler;
+				isConnectingSilently = false;
+				gattCallback.PeripheralConnected -= HandlePeripheralConnectedEvent;
 				gattCallback.PeripheralConnected += HandlePeripheralConnectedEvent;
 			}
 		}
@@ -593,6 +602,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
             gattCallback.PeripheralDisconnected -= HandleUserInitiatedDisconnect;
             gattCallback.PeripheralDisconnected -= HandlePeripheralDisconnectedEvent;
 			if (connectionLost) {
+				Services = null;
 				gattCallback.PeripheralConnected += HandlePeripheralConnectedEvent;
 				RaiseDisconnectedEventDueToConnectionLoss();
 			}
