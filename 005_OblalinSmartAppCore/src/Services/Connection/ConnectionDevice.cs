@@ -726,6 +726,11 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             {
                 // Any processor state other than Connecting or Connected, including unknown future
                 // states, is reported as Disconnected.
+                if (this.SoundProcessor == null)
+                {
+                    return SoundProcessorState.Disconnected;
+                }
+
                 switch (this.SoundProcessor.State)
                 {
                     case AlveTro.ISoundProcessors.State.Connecting:
@@ -786,9 +791,9 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                         this.messenger.Publish(new DeviceUpdateMessage(this) { Status = DeviceUpdateState.ProgramWillChange, Side = this.Side });
 
                         // If newly selected program is linked to current program just set levels, don't need to notify that sound processor is in use.
-                        if ((!string.IsNullOrEmpty(currentProgram.ParentId) && currentProgram.ParentId == program.Id) ||
+                        if (currentProgram != null && ((!string.IsNullOrEmpty(currentProgram.ParentId) && currentProgram.ParentId == program.Id) ||
                             (!string.IsNullOrEmpty(program.ParentId) && program.ParentId == currentProgram.Id) ||
-                            (!string.IsNullOrEmpty(currentProgram.ParentId) && !string.IsNullOrEmpty(program.ParentId) && currentProgram.ParentId == program.ParentId))
+                            (!string.IsNullOrEmpty(currentProgram.ParentId) && !string.IsNullOrEmpty(program.ParentId) && currentProgram.ParentId == program.ParentId)))
                         {
                             // Because no device switch happens, the beep and light pattern are
                             // triggered here by the app itself.
@@ -810,9 +815,9 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                     else
                     {
                         // If newly selected program is linked to current program just set levels, don't need to notify that sound processor is in use.
-                        if ((!string.IsNullOrEmpty(currentProgram.ParentId) && currentProgram.ParentId == program.Id) ||
+                        if (currentProgram != null && ((!string.IsNullOrEmpty(currentProgram.ParentId) && currentProgram.ParentId == program.Id) ||
                             (!string.IsNullOrEmpty(program.ParentId) && program.ParentId == currentProgram.Id) ||
-                            (!string.IsNullOrEmpty(currentProgram.ParentId) && !string.IsNullOrEmpty(program.ParentId) && currentProgram.ParentId == program.ParentId))
+                            (!string.IsNullOrEmpty(currentProgram.ParentId) && !string.IsNullOrEmpty(program.ParentId) && currentProgram.ParentId == program.ParentId)))
                         {
                             // Same linked-program rule as above, but the device was not asked to
                             // switch, so the levels and indications are still applied locally.
