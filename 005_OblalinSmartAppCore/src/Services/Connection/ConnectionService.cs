@@ -1014,8 +1014,8 @@ namespace Oblalin.SmartApp.Core.Services.Connection
         }
 
         /// <summary>
-        /// detectedDevices is read and modified inside Parallel.ForEach while it is being
-        /// enumerated. soundProcessorIsSupported becomes false if any processor type is
+        /// Parallel.ForEach runs over a copy of detectedDevices, and removals from the list are
+        /// locked. soundProcessorIsSupported becomes false if any processor type is
         /// unsupported, and then the post-connect steps are skipped.
         /// </summary>
         private void ConnectToDetectedSoundProcessors(bool pauseAndRestartDetection, bool releaseAndRestartDetectionOnFailure)
@@ -1031,7 +1031,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             var soundProcessorIsSupported = true;
             soundProcessorDetector.DetectAsyncCancel();
 
-            Parallel.ForEach(detectedDevices, detectInformation =>
+            Parallel.ForEach(detectedDevices.ToList(), detectInformation =>
             {
                 ISoundProcessor soundProcessor;
                 try
@@ -1055,14 +1055,20 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                 {
                     if (e is SoundProcessorTypeNotSupportedException)
                     {
-                        detectedDevices.Remove(detectInformation);
+                        lock (detectedDevices)
+                        {
+                            detectedDevices.Remove(detectInformation);
+                        }
                         soundProcessorIsSupported = false;
                         return;
                     }
 
                     StopDetecting();
                     StartDetecting();
-                    detectedDevices.Remove(detectInformation);
+                    lock (detectedDevices)
+                    {
+                        detectedDevices.Remove(detectInformation);
+                    }
                     return;
                 }
 
