@@ -77,9 +77,9 @@ namespace Oblalin.SmartApp.Core.Services.Locations
 
         public void Update(Location location)
         {
-            // First throws when no item has that id, so the null check below never catches a
+            // FirstOrDefault returns null when no item has that id, so the null check below skips a
             // missing location.
-            var pairLocation = internalRepository.DataSource.First(x => x.Id == location.Id);
+            var pairLocation = internalRepository.DataSource.FirstOrDefault(x => x.Id == location.Id);
 
             if (pairLocation != null)
             {
