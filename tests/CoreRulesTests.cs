@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 using AlveTro.ISoundProcessors;
 using Audiology.General;
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Programs;
+using Oblalin.SmartApp.Core.Services.Timers;
 using Xunit;
 
 namespace Oblalin.SmartApp.Tests
@@ -27,6 +29,22 @@ namespace Oblalin.SmartApp.Tests
             var device = Fake.Of<IConnectionDevice>(("Side", side));
 
             Assert.Equal(expected, CallInternal("Services.Connection.ConnectionServiceHelper", "GetProgramSideForDevice", device, mode));
+        }
+
+        [Fact]
+        public void ADiscardedTimeoutDoesNotFireAndTheNextOneDoes()
+        {
+            var timer = new DiscardableTimer();
+            var fired = 0;
+            timer.Timeout += (sender, e) => Interlocked.Increment(ref fired);
+
+            timer.SetTimeoutAndDiscardOldTimeouts(TimeSpan.FromMilliseconds(100));
+            timer.DiscardOldTimeouts();
+            Thread.Sleep(500);
+            Assert.Equal(0, fired);
+
+            timer.SetTimeoutAndDiscardOldTimeouts(TimeSpan.FromMilliseconds(100));
+            AppSession.Until(() => fired == 1, 5, "the new timeout");
         }
 
         [Fact]

@@ -28,8 +28,8 @@ namespace Oblalin.SmartApp.Core.Services.Timers
                 // Cancelling before raising stops the 10-second repeat, so the event fires once
                 // per call.
                 _timer.Cancel();
-                OnTimeout(_timeoutId);
-            }, null, Convert.ToInt32(span.TotalMilliseconds), 10000);
+                OnTimeout((int)parameter);
+            }, _timeoutId, Convert.ToInt32(span.TotalMilliseconds), 10000);
         }
 
         void OnTimeout(int timeoutId)
