@@ -32,8 +32,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			// same side object for its whole life.
 			this.currentDevice = this.connectionService.Devices[side];
 
-			// Can be null when the program id is not in the repository. Only ProgramIconImage and
-			// Program guard against that; the other program-based getters read it directly.
+			// Can be null when the program id is not in the repository. The program-based getters
+			// guard against that.
 			this.currentProgram = this.programRepository.GetById(this.currentDevice.ProgramId);
 
 			this.deviceUpdateToken = this.messenger.SubscribeOnMainThread<DeviceUpdateMessage>(this.OnDeviceUpdate);
@@ -101,7 +101,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			set { }
 		}
 
-		public bool StreamingProgram => this.currentProgram.ProgramType == ProgramType.Streaming || this.currentProgram.ProgramType == ProgramType.PlusStreaming;
+		public bool StreamingProgram => this.currentProgram != null && (this.currentProgram.ProgramType == ProgramType.Streaming || this.currentProgram.ProgramType == ProgramType.PlusStreaming);
 
 		public string BatteryStatusImage
 		{
@@ -154,7 +154,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				if (this.currentDevice.Available)
 				{
-					if (this.currentProgram.ProgramType == ProgramType.Streaming || this.currentProgram.ProgramType == ProgramType.PlusStreaming)
+					if (this.currentProgram != null && (this.currentProgram.ProgramType == ProgramType.Streaming || this.currentProgram.ProgramType == ProgramType.PlusStreaming))
 					{
 						// For streaming programs both levels are shown, microphone volume on the
 						// first line and streaming level on the second, e.g. "5\n3".
@@ -199,7 +199,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				if (this.currentDevice.Available)
 				{
-					if (this.currentProgram.ProgramType == ProgramType.Streaming || this.currentProgram.ProgramType == ProgramType.PlusStreaming)
+					if (this.currentProgram != null && (this.currentProgram.ProgramType == ProgramType.Streaming || this.currentProgram.ProgramType == ProgramType.PlusStreaming))
 					{
 						return this.currentDevice.StreamingMute;
 					}
@@ -219,7 +219,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				if (this.currentDevice.Available)
 				{
-					if (this.currentProgram.ProgramType == ProgramType.Plus || this.currentProgram.ProgramType == ProgramType.PlusStreaming)
+					if (this.currentProgram != null && (this.currentProgram.ProgramType == ProgramType.Plus || this.currentProgram.ProgramType == ProgramType.PlusStreaming))
 					{
 						return this.currentProgram.BassLevel.ToString();
 					}
@@ -235,7 +235,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				if (this.currentDevice.Available)
 				{
-					if (this.currentProgram.ProgramType == ProgramType.Plus || this.currentProgram.ProgramType == ProgramType.PlusStreaming)
+					if (this.currentProgram != null && (this.currentProgram.ProgramType == ProgramType.Plus || this.currentProgram.ProgramType == ProgramType.PlusStreaming))
 					{
 						return this.currentProgram.TrebleLevel.ToString();
 					}
