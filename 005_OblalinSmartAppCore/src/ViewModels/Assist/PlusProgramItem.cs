@@ -10,7 +10,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 {
     /// <summary>
     /// Row for a plus program; icon comes from the matching original or streaming program with the
-    /// same number and side.
+    /// same number, on the same side where there is one.
     /// </summary>
     public class PlusProgramItem : ViewModelBase
     {
@@ -29,16 +29,17 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             programRepository = Mvx.IoCProvider.Resolve<IProgramRepository>();
 
             currentProgram = program;
-            // Null when no original or streaming program shares the number and side, and
-            // ProgramIcon then throws on read.
-            originalProgram = programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming) && x.Side == currentProgram.Side) as Program;
+            // Falls back to a program with the same number on any side; null when no original or
+            // streaming program shares the number.
+            originalProgram = (programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming) && x.Side == currentProgram.Side)
+                ?? programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming))) as Program;
             // Locations are captured once here; later repository changes are not reflected.
             Locations = locationRepository.Locations.Where(x => x.ProgramId == program.Id).Select(x => new LocationItem { Name = x.Name }).ToList();
             this.parentModel = parentModel;
         }
 
         public string Name => currentProgram.Name;
-        public string ProgramIcon => $"program_icon_{originalProgram.Icon}_off@2x.png";
+        public string ProgramIcon => $"program_icon_{originalProgram?.Icon}_off@2x.png";
         public string Bass => currentProgram.BassLevel.ToString();
         public string Treble => currentProgram.TrebleLevel.ToString();
         public string Id => currentProgram.Id;
