@@ -17,6 +17,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         Program currentProgram;
         ObservableCollection<LocationListItem> locations;
         readonly IMvxNavigationService navigationService;
+        ILocationRepository locationRepository;
+        System.Collections.Specialized.NotifyCollectionChangedEventHandler locationsChangedHandler;
 
         public ProgramEditSelectLocationsViewModel()
         {
@@ -30,8 +32,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
             {
                 currentProgram = value;
                 RaisePropertyChanged(() => CurrentProgram);
-                // Each assignment rebuilds the list and adds one more CollectionChanged handler to
-                // the repository, so setting the program twice leaves two handlers.
+                // Each assignment rebuilds the list and replaces the CollectionChanged handler on
+                // the repository, so only one handler is attached at a time.
                 DataSourceSetup();
             }
         }
@@ -50,12 +52,28 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
 
         public async Task Close()
         {
+            Clear();
             await navigationService.Close(this);
+        }
+
+        /// <summary>
+        /// Detaches the CollectionChanged handler from the shared repository, so a closed screen
+        /// no longer reacts to location changes.
+        /// </summary>
+        public override void Clear()
+        {
+            if (locationRepository != null && locationsChangedHandler != null)
+            {
+                locationRepository.DataSource.CollectionChanged -= locationsChangedHandler;
+            }
+            locationsChangedHandler = null;
         }
 
         void DataSourceSetup()
         {
+            Clear();
             var locationsObservable = Mvx.IoCProvider.Resolve<ILocationRepository>();
+            locationRepository = locationsObservable;
             // Locations already tied to the program start out selected; a match needs exactly
             // equal ids, case included.
             var items = locationsObservable.Locations
@@ -70,7 +88,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
 
             // The handler reads CurrentProgram when each event fires, not when it is attached, so
             // it filters by whichever program is current at that time.
-            locationsObservable.DataSource.CollectionChanged += (sender, e) =>
+            locationsChangedHandler = (sender, e) =>
             {
                 // The add and remove checks are separate because a Replace event can carry both
                 // new and old items.
@@ -105,6 +123,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
                     }
                 }
             };
+            locationsObservable.DataSource.CollectionChanged += locationsChangedHandler;
         }
     }
 }

@@ -110,6 +110,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
                 messenger.Unsubscribe<ConnectStatusMessage>(connectionStatusToken);
                 connectionStatusToken = null;
             }
+
+            SelectLocationsViewModel?.Clear();
         }
 
         public bool IsNewProgram{ get; private set; }
