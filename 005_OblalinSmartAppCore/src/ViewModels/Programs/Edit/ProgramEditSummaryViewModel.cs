@@ -46,6 +46,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
             set
             {
                 currentOriginalProgram = value;
+                programSummaryText = null;
                 // This raises CurrentProgram rather than CurrentOriginalProgram, so views bound to
                 // CurrentOriginalProgram get no change notice from here.
                 RaisePropertyChanged(() => CurrentProgram);
@@ -57,9 +58,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         {
             get
             {
-                // The text is worked out once and cached, so a later change of
-                // CurrentOriginalProgram does not change it, even though ProgramSummaryText is
-                // raised again.
+                // The text is worked out once and cached until CurrentOriginalProgram changes.
                 if (programSummaryText == null)
                 {
                     if (CurrentOriginalProgram == null)
