@@ -226,8 +226,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
                         }
                     }
                     
-                    // Locations listed by the selection view model are deleted outright, not just
-                    // unlinked from the program.
+                    // Locations linked to this program are deleted outright, not just unlinked
+                    // from the program.
                     DeleteLocations();
                     
                     var programType = "Program Type Plus";
@@ -397,7 +397,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         {
             // Copied with ToList so deleting from the repository cannot disturb the enumeration.
             // The sync is skipped when there is nothing to delete.
-            var locationList = SelectLocationsViewModel.Locations.ToList();
+            var locationList = SelectLocationsViewModel.Locations.Where(x => x.LocationItem.ProgramId == currentProgram.Id).ToList();
             if (locationList.Any())
             {
                 foreach (var item in locationList)
