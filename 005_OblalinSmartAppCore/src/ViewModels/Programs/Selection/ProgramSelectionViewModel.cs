@@ -124,11 +124,15 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
 
         /// <summary>
         /// Unsubscribes from the messenger and detaches the connection-service events. It also runs
-        /// when an unpair message arrives. The repository CollectionChanged handler is left
-        /// attached.
+        /// when an unpair message arrives. The repository CollectionChanged handler is detached
+        /// too.
         /// </summary>
         public override void Clear()
         {
+            if (programRepository != null)
+            {
+                programRepository.DataSource.CollectionChanged -= HandleProgramChanges;
+            }
             if (deviceUpdateToken != null)
             {
                 messenger.Unsubscribe<DeviceUpdateMessage>(deviceUpdateToken);
@@ -695,25 +699,19 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
         }
 
         /// <summary>
-        /// A program for Both gets a separate wrapper in each list. Any other side value is
-        /// dropped.
+        /// A program gets a separate wrapper in each list whose side filter from GetProgramSide
+        /// matches it. Any other side value is dropped.
         /// </summary>
         private void AddProgramToProgramCollection(Services.Programs.Program program)
         {
-            switch (program.Side)
+            if (program.Side == GetProgramSide(Side.Left))
             {
-                case Services.Programs.ProgramSide.Left:
-                    ProgramsLeft.Add(new ProgramWrapItem(program, this.ActivateProgramCommand, PersonalizeButtonClick));
-                    break;
-                case Services.Programs.ProgramSide.Right:
-                    ProgramsRight.Add(new ProgramWrapItem(program, this.ActivateProgramCommand, PersonalizeButtonClick));
-                    break;
-                case Services.Programs.ProgramSide.Both:
-                    ProgramsLeft.Add(new ProgramWrapItem(program, this.ActivateProgramCommand, PersonalizeButtonClick));
-                    ProgramsRight.Add(new ProgramWrapItem(program, this.ActivateProgramCommand, PersonalizeButtonClick));
-                    break;
-                default:
-                    return;
+                ProgramsLeft.Add(new ProgramWrapItem(program, this.ActivateProgramCommand, PersonalizeButtonClick));
+            }
+
+            if (program.Side == GetProgramSide(Side.Right))
+            {
+                ProgramsRight.Add(new ProgramWrapItem(program, this.ActivateProgramCommand, PersonalizeButtonClick));
             }
         }
 
