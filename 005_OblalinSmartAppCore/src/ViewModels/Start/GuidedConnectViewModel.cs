@@ -1059,7 +1059,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                             this.DetectStepLabelTextColor = this.diagnostics.HasInformationAboutPairedState() ? TEXT_COLOR_STEP_NOT_RUN : TEXT_COLOR_STEP_FAILED;
                             this.ConnectStepLabelTextColor = TEXT_COLOR_STEP_NOT_RUN;
                         }
-                        else if (!this.diagnostics.IsSoundProcessorDetectedOnSide(Side.Right) || !this.diagnostics.IsSoundProcessorDetectedOnSide(Side.Left)) {
+                        else if ((this.diagnostics.IsSoundProcessorPresentOnSide(Side.Right) && !this.diagnostics.IsSoundProcessorDetectedOnSide(Side.Right))
+                            || (this.diagnostics.IsSoundProcessorPresentOnSide(Side.Left) && !this.diagnostics.IsSoundProcessorDetectedOnSide(Side.Left))) {
                             // Not detected
                             // In case of not detected, it can be due to pair fail, pls show correct error 
                             if (this.diagnostics.HasInformationAboutPairedState()) this.ShowSoundProcessorNotDetectedView();
