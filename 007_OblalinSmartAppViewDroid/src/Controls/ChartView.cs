@@ -20,7 +20,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
     {
         private List<float> sliceValues;
 
-        private List<float> normalizedValues;
+        private List<float> normalizedValues = new List<float>();
 
         private readonly Paint pieCharPaint;
 
@@ -116,9 +116,8 @@ namespace Oblalin.SmartApp.View.Droid.Controls
 
             List<PointF> points = new List<PointF>();
 
-            // This throws if SliceValues was never assigned, because normalizedValues stays null
-            // until the setter runs. No data, or values summing to 0 or less, draw a single grey
-            // disc with one divider at 0°.
+            // No data, including SliceValues never assigned, or values summing to 0 or less, draw
+            // a single grey disc with one divider at 0°.
             if(normalizedValues.Any() == false)
             {
                 var disabledColor = Constants.GetDisabledDiagramColor();
