@@ -24,11 +24,17 @@ namespace Oblalin.SmartApp.View.Droid.Controls
         private ViewGroup rootLayout;
 
         /// <summary>
-        /// The JNI handle constructor inflates the layout too, unlike the scroll view above.
+        /// The JNI handle constructor wraps a view that is already inflated, so it only looks up
+        /// the existing children and sets up the animator.
         /// </summary>
         protected RssiLevelControl(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
-            InflateViewAndSetupAnimator();
+            levelView = FindViewById<Android.Views.View>(Resource.Id.LevelIndicator);
+            rootLayout = (ViewGroup)levelView?.Parent;
+
+            animator = new ValueAnimator();
+            animator.AddUpdateListener(this);
+            animator.SetDuration(500);
         }
 
         public RssiLevelControl(Context context) : base(context)
