@@ -84,11 +84,11 @@ namespace Oblalin.SmartApp.View.Droid
             var intenReq = request as MvxViewModelInstanceRequest;
             var currentView = this.CurrentActivity as MvvmCross.Views.IMvxView;
             // Only instance requests shown over a current MvvmCross view are tracked; anything
-            // else reports false and is not shown.
+            // else is shown without tracking.
             if (intenReq == null
                 || currentView == null)
             {
-                return Task.FromResult(false);
+                return base.ShowActivity(view, attribute, request);
             }
 
             // The view model being shown is the key and the view model of the activity currently
