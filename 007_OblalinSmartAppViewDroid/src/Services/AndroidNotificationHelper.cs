@@ -17,7 +17,7 @@ namespace Oblalin.SmartApp.View.Droid.Services
             DateTime? fireDate = null, String refereceId=null)
         { 
             // When the app is active a toast is shown instead, and fireDate is ignored.
-            if (showAlertIfApplicationIsActive)
+            if (showAlertIfApplicationIsActive && isApplicationActive())
             {
                 Toast.MakeText(Android.App.Application.Context, cnotification.Description, ToastLength.Long)
                     .Show();
@@ -64,6 +64,13 @@ namespace Oblalin.SmartApp.View.Droid.Services
             scheduledIntents.ForEach(alarmManager.Cancel);
             scheduledIntents.Clear();
             ((NotificationManager) Android.App.Application.Context.GetSystemService(Context.NotificationService)).CancelAll();
+        }
+
+        private static bool isApplicationActive()
+        {
+            var processInfo = new ActivityManager.RunningAppProcessInfo();
+            ActivityManager.GetMyMemoryState(processInfo);
+            return processInfo.Importance == Importance.Foreground;
         }
 
         private Android.App.Notification getNotification(Notification content)
