@@ -111,6 +111,10 @@ namespace Oblalin.SmartApp.Tests
                     Assert.Equal("9", card.Volume);
                     Assert.False(card.VolumeMuted);
                 }
+
+                // The header's back button closes the screen, as the system back key does.
+                Android.Host.Send(() => ((Android.App.Activity)Android.Host.TopActivity).FindViewById<ImageButton>(Resource.Id.BackButton).PerformClick());
+                app.Page<AssistViewModel>(5);
             }
         }
 

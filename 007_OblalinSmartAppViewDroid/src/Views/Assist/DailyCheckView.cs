@@ -58,7 +58,7 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 		    var backButton = FindViewById<ImageButton>(Resource.Id.BackButton);
             backButton.Click += (o, e) =>
             {
-                TransitionHelper.OverrideBackTransition(this);
+                OnBackPressed();
             };
 
 		    // Both views must be found before bindingSet.Apply(), because applying the bindings
