@@ -37,11 +37,11 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 			titleImageView.SetImageResource(Resource.Drawable.melody_screen_header);
 
 		    var backButton = FindViewById<ImageButton>(Resource.Id.BackButton);
-			// The back button only applies the back transition animation; it does not close the
-			// view model.
+			// The back button behaves like the hardware back key, closing the view model and
+			// applying the back transition animation.
 			backButton.Click += (o, e) =>
 			{
-				TransitionHelper.OverrideBackTransition(this);
+				OnBackPressed();
 			};
 		}
 
