@@ -30,11 +30,10 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 
             // wire up toolbar back button
             var toolbarBackButton = FindViewById<ImageButton>(Resource.Id.toolbarBackButton);
-            // The toolbar button only sets the back transition and does not close the screen by
-            // itself.
+            // The toolbar button closes the screen the same way as the system back.
             toolbarBackButton.Click += (o, e) =>
             {
-                TransitionHelper.OverrideBackTransition(this);
+                OnBackPressed();
             };
         }
 
