@@ -38,11 +38,10 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 			titleImageView.SetImageResource(Resource.Drawable.alarms_screen_header);
 
 		    var backButton = FindViewById<ImageButton>(Resource.Id.BackButton);
-		    // The back button only plays the back transition; the close command runs only from the
-		    // system back key.
+		    // The back button runs the same back handling as the system back key.
 		    backButton.Click += (o, e) =>
 		    {
-				TransitionHelper.OverrideBackTransition(this);
+				OnBackPressed();
 			};
         }
 
