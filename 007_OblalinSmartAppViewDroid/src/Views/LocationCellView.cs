@@ -44,9 +44,15 @@ namespace Oblalin.SmartApp.View.Droid.Views
 
         private bool isScrolling;
 
+        /// <summary>
+        /// The JNI handle constructor wraps a view that is already inflated, so it only looks up
+        /// the existing children.
+        /// </summary>
         public LocationCellView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
-            InflateView();
+            layoutBehindImageAndLocationsControl = FindViewById(Resource.Id.viewLocationCellFrameLayoutImageAndLocationsRedLocationImageAndText);
+            textViewLocationName = (TextView)FindViewById(Resource.Id.viewLocationCellTextViewLocationName);
+            buttonDeleteLocation = FindViewById(Resource.Id.viewLocationCellImageButtonDelete);
             SetOnTouchListener(this);
         }
 
@@ -138,6 +144,7 @@ namespace Oblalin.SmartApp.View.Droid.Views
                     if (Math.Abs(currentXpositionOnTouchDown - currentPosition) > TOUCH_TOLERANCE)
                     {
                         MoveLayoutBehindImageAndLocationsToPosition(currentPosition);
+                        currentXpositionOnTouchDown = currentPosition;
                         isScrolling = true;
                     }
                     else
