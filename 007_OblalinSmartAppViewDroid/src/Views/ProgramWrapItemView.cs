@@ -47,9 +47,16 @@ namespace Oblalin.SmartApp.View.Droid.Views
         private float touchDownPositionInX;
         private float touchUpPositionInX;
 
+        /// <summary>
+        /// The JNI handle constructor wraps a view that is already inflated, so it only looks up
+        /// the existing children and listens to the view again.
+        /// </summary>
         public ProgramWrapItemView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
-            InflateViewAndSetDefaultUiSettings();
+            imageView = FindViewById<ImageView>(Resource.Id.imageView);
+            textView = FindViewById<TextView>(Resource.Id.textView);
+            this.SetOnTouchListener(this);
+            this.SetOnLongClickListener(this);
         }
 
         public ProgramWrapItemView(Context context) : base(context)
@@ -195,9 +202,9 @@ namespace Oblalin.SmartApp.View.Droid.Views
                     break;
             }
 
-            // Returning true for every other action consumes it, so the tile keeps receiving the
-            // rest of the gesture up to Up.
-            return true;
+            // Returning false lets the view's own touch handling run as well, so long-press
+            // detection works and the clickable tile keeps receiving the rest of the gesture up to Up.
+            return false;
         }
 
         protected override void Dispose(bool disposing)
