@@ -504,11 +504,12 @@ namespace AlveTro.SoundProcessors
             // StopReadingRssiLevel sets the readRssiLevelCancellationToken to null defensively
             peripheral.RssiLevelChanged += HandleRssiLevelChanged;
             readRssiLevelCancellationToken = new CancellationTokenSource();
+            var token = readRssiLevelCancellationToken.Token;
             Task.Run((() =>
             {
                 // The loop polls every 1.3 seconds and ends once the processor leaves Connected or
-                // the token is cancelled or cleared.
-                while (State == State.Connected && readRssiLevelCancellationToken != null && !readRssiLevelCancellationToken.IsCancellationRequested)
+                // the token captured at start is cancelled, so a restart does not keep it running.
+                while (State == State.Connected && !token.IsCancellationRequested)
                 {
                     ReadRssi();
                     Task.Delay(1300).Wait();
