@@ -87,7 +87,7 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 			var backButton = FindViewById<ImageButton>(Resource.Id.BackButton);
 			backButton.Click += (o, e) =>
 			{
-				TransitionHelper.OverrideBackTransition(this);
+				OnBackPressed();
 			};
 		}
 
