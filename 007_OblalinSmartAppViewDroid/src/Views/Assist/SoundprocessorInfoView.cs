@@ -32,7 +32,7 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 			SetContentView(Resource.Layout.SoundProcessorInfoView);
 			RequestedOrientation = ScreenOrientation.Portrait;
 			FindViewById<ImageView>(Resource.Id.sp_close_button).SetImageResource(Resource.Drawable.close);
-			FindViewById<ImageButton>(Resource.Id.button_back).Click += (sender, e) => TransitionHelper.OverrideBackTransition(this);
+			FindViewById<ImageButton>(Resource.Id.button_back).Click += (sender, e) => OnBackPressed();
 			MvxFluentBindingDescriptionSet<SoundprocessorInfoView, SoundprocessorInfoViewModel> set = this.CreateBindingSet<SoundprocessorInfoView, SoundprocessorInfoViewModel>();
 			ViewGroup parent = FindViewById<ViewGroup>(Resource.Id.sp_information_scrollableView);
 		    var applicationContext = ApplicationContext;
