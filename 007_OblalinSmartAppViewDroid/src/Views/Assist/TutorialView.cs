@@ -38,10 +38,10 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
             titleImageView.SetImageResource(Resource.Drawable.tutorial_screen_header);
 
 			var backButton = FindViewById<ImageButton>(Resource.Id.BackButton);
-		    // The back button only applies the back transition; it does not run the close command.
+		    // The back button runs the same back handling as the system back key.
 		    backButton.Click += (o, e) =>
 		    {
-				TransitionHelper.OverrideBackTransition(this);
+				OnBackPressed();
 			};
 		}
 
