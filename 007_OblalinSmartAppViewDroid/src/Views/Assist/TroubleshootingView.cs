@@ -47,11 +47,10 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 		    webView.LoadDataWithBaseURL(ViewModel.BaseUrl, ViewModel.HtmlContent, null, null, null);
 
 			var backButton = FindViewById<ImageButton>(Resource.Id.BackButton);
-			// The back button only applies the back transition; it does not finish the activity or
-			// run the close command.
+			// The back button runs the same back handling as the system back key.
 			backButton.Click += (o, e) =>
 			{
-				TransitionHelper.OverrideBackTransition(this);
+				OnBackPressed();
 			};
 		}
 
