@@ -169,7 +169,7 @@ namespace AlveTro.SoundProcessors
                 var firmwareRevisionCharacteristic =
                 deviceInformationCharacteristics.GetCharacteristicByKey("2A26");
 
-                var softwareRevisionCharacteristic =
+                var hardwareRevisionCharacteristic =
                 deviceInformationCharacteristics.GetCharacteristicByKey("2A27");
 
                 // Any standard device information value that is absent becomes "Unknown", so the
@@ -190,15 +190,15 @@ namespace AlveTro.SoundProcessors
                 ? firmwareRevisionCharacteristic.ReadStringValue(true)
                 : "Unknown";
 
-                var softwareRevision = softwareRevisionCharacteristic != null
-                ? softwareRevisionCharacteristic.ReadStringValue(true)
+                var hardwareRevision = hardwareRevisionCharacteristic != null
+                ? hardwareRevisionCharacteristic.ReadStringValue(true)
                 : "Unknown";
 
                 var deviceName = "";
 
-                var firmwareVersion = "";
+                var ownId = "";
 
-                var soundProcessorModelName = "";
+                var otherId = "";
 
                 var side = Side.Unknown;
 
@@ -209,17 +209,17 @@ namespace AlveTro.SoundProcessors
                 var sideCharacteristic = oblalinSoundProcessorCharacteristics.GetCharacteristicByKey(
                     "75861404-5156-D0F2-CD91-45B41F8BB832");
 
-                var firmwareVersionCharacteristic =
+                var ownIdCharacteristic =
                     oblalinSoundProcessorCharacteristics.GetCharacteristicByKey(
                     "12D5340C-2973-82BC-B8DC-DB77316D345D");
 
-                var modelNumberCharacteristic2 =
+                var otherIdCharacteristic =
                     oblalinSoundProcessorCharacteristics.GetCharacteristicByKey(
                     "D358BB3A-F56E-59C4-76D9-B668DF6AE448");
 
                 side = sideCharacteristic.ReadIntValue(true).ConvertToSide();
-                firmwareVersion = firmwareVersionCharacteristic.ReadStringValue(true);
-                soundProcessorModelName = modelNumberCharacteristic2.ReadStringValue(true);
+                ownId = ownIdCharacteristic.ReadStringValue(true);
+                otherId = otherIdCharacteristic.ReadStringValue(true);
                 }
 
                 // Without GAP characteristics the device name stays an empty string.
@@ -228,7 +228,7 @@ namespace AlveTro.SoundProcessors
                 .ReadStringValue(true);
 
                 return new DetectInformation(manufacturerName, modelName, serialNumber, firmwareRevision,
-                softwareRevision, side, firmwareVersion, soundProcessorModelName, deviceName, isPaired, peripheral,
+                hardwareRevision, side, ownId, otherId, deviceName, isPaired, peripheral,
                 peripheral.Identifier);
             }
             catch (CouldNotReadCharacteristicValueException)

@@ -827,10 +827,10 @@ namespace AlveTro.SoundProcessors
         {
             // Program numbers are 1-based and assigned in slot order only for slots marked '1';
             // e.g. "1011" yields program 1 = slot 0, program 2 = slot 2, program 3 = slot 3.
-            var availableProgramsCount = availablePrograms.Length;
+            var slotCount = availablePrograms.Length;
             programs.Clear();
             int programNumber = 1;
-            for (int slotNumber = 0; slotNumber < availableProgramsCount; slotNumber++)
+            for (int slotNumber = 0; slotNumber < slotCount; slotNumber++)
             {
                 // Checked for each slot, so a drop during the build stops it with the list partly
                 // filled.
@@ -950,7 +950,7 @@ namespace AlveTro.SoundProcessors
                     // for a second before raising its event.
                     Task.Run(() =>
                     {
-                        int lastKnownSlotNumber = this.lastKnownActiveSlotNumber;
+                        int previousActiveSlotNumber = this.lastKnownActiveSlotNumber;
                         this.lastKnownActiveSlotNumber = characteristic.ReadIntValue(false);
                         this.SetLastKnownProgramNumber();
                         // A program switch clears the ignore flag so a later device-side volume
@@ -966,7 +966,7 @@ namespace AlveTro.SoundProcessors
                             // A direct switch between the two streaming slots is reported as an
                             // end followed by a new start, so the streaming program is recreated
                             // for the new slot.
-                            if ((lastKnownSlotNumber == 9 && lastKnownActiveSlotNumber == 10) || (lastKnownSlotNumber == 10 && lastKnownActiveSlotNumber == 9))
+                            if ((previousActiveSlotNumber == 9 && lastKnownActiveSlotNumber == 10) || (previousActiveSlotNumber == 10 && lastKnownActiveSlotNumber == 9))
                             {
                                 HandleLiveListenModeEnded();
                                 HandleLiveListenModeStarted();

@@ -160,16 +160,16 @@ namespace AlveTro.SoundProcessors
         Disconnect();
         return null;
       }
-      IService outpatientService = services.GetOblalinSoundProcessorService();
-      ICharacteristic[] outpatientCharacteristics =
-        PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(outpatientService);
-      while (outpatientCharacteristics == null && i++ < NUMBER_OF_RETRIES_WHEN_DISCOVERING_SERVICES_AND_CHARACTERISTICS && State == State.Connected)
+      IService oblalinSoundProcessorService = services.GetOblalinSoundProcessorService();
+      ICharacteristic[] oblalinSoundProcessorCharacteristics =
+        PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(oblalinSoundProcessorService);
+      while (oblalinSoundProcessorCharacteristics == null && i++ < NUMBER_OF_RETRIES_WHEN_DISCOVERING_SERVICES_AND_CHARACTERISTICS && State == State.Connected)
       {
         manualResetEventSlim.Wait(SLEEP_TIME_BETWEEN_READING_DETECT_INFO_IN_MS*(i + 1));
-        outpatientCharacteristics =
-          PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(outpatientService);
+        oblalinSoundProcessorCharacteristics =
+          PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(oblalinSoundProcessorService);
       }
-      if (outpatientCharacteristics == null)
+      if (oblalinSoundProcessorCharacteristics == null)
       {
         Disconnect();
         return null;
@@ -190,7 +190,7 @@ namespace AlveTro.SoundProcessors
         return null;
       }
       return PeripheralService.GetDetectInformationFromDeviceInformationCharacteristics(deviceInformationCharacteristics,
-                                                                       outpatientCharacteristics,
+                                                                       oblalinSoundProcessorCharacteristics,
                                                                        gapInformationCharacteristics, peripheral, false);
     }
 

@@ -390,9 +390,9 @@ namespace Oblalin.SmartApp.LowLevel.Droid
                         // Nothing signals this event, so WaitOne always returns after 1200 ms.
                         // Because this runs under detectionLock, connect attempts are spaced 1.2 s
                         // apart per bonded device.
-                        var autoResetEvent = new System.Threading.ManualResetEvent(false);
+                        var connectSpacingEvent = new System.Threading.ManualResetEvent(false);
                         peripheral.ConnectAsync();
-                        autoResetEvent.WaitOne(1200);
+                        connectSpacingEvent.WaitOne(1200);
                     }
                 }
             }

@@ -348,7 +348,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 			// The pairing-mode timer is stopped so it cannot drop the connection while bonding is
 			// in progress.
 			pairingModeTimer.Stop();
-			var wasConnected = false;
+			var connectedByThisCall = false;
 			if (State != PeripheralState.Connected) {
 				try {
 					ConnectSilantly();
@@ -357,9 +357,8 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 					DisconnectSilantly();
 					throw new CouldNotPairPeripheralException("Failed to connect to the peripheral.");
 				}
-				// Despite its name, wasConnected means this call made the connection itself and
-				// must undo it afterwards.
-				wasConnected = true;
+				// This call made the connection itself and must undo it afterwards.
+				connectedByThisCall = true;
 			}
 			if (IsPaired == false) {						
                 if (setPairingConfirmation) {
@@ -371,7 +370,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 				// makes 10 checks, so a bond that lands just at the end can be reported as a
 				// failure.
 				if (createBondSucceeded == false || isPairedManualResetEvent.WaitOne(PAIRING_UNPAIRING_TIME_SPAN_IN_MS) == false) {
-					if (wasConnected) {
+					if (connectedByThisCall) {
 						DisconnectSilantly();
 					}
                     throw new CouldNotPairPeripheralException("Failed to create bond.");
@@ -380,7 +379,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 				// state.
 				RefreshGattAfterPairing();
 			}
-			if (wasConnected) {
+			if (connectedByThisCall) {
 				DisconnectSilantly();
 			}
 			RaisePairedStateChangedEvent();
@@ -492,11 +491,11 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 		private void ConnectSilantly() {
 			gattCallback.PeripheralConnected -= HandlePeripheralConnectedEvent;
 			var peripheralConnectedWhenPairingResetEvent = new ManualResetEvent(false);
-			EventHandler<BluetoothGatt> handler = (sender, gatt) => {
+			EventHandler<BluetoothGatt> connectedDuringPairingHandler = (sender, gatt) => {
 				state = PeripheralState.Connected;
 				peripheralConnectedWhenPairingResetEvent.Set();
 			};
-			gattCallback.PeripheralConnected += handler;
+			gattCallback.PeripheralConnected += connectedDuringPairingHandler;
 			try {
 				peripheralConnectedWhenPairingResetEvent.Reset();
 				isConnectingSilently = true;
@@ -508,7 +507,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 				}
 			}
 			finally {
-				gattCallback.PeripheralConnected -= handler;
+				gattCallback.PeripheralConnected -= connectedDuringPairingHandler;
 				isConnectingSilently = false;
 				gattCallback.PeripheralConnected -= HandlePeripheralConnectedEvent;
 				gattCallback.PeripheralConnected += HandlePeripheralConnectedEvent;
@@ -519,12 +518,12 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 			if (State == PeripheralState.Connected) {
 				gattCallback.PeripheralDisconnected -= HandlePeripheralDisconnectedEvent;
 				var peripheralDisconnectedWhenPairingResetEvent = new ManualResetEvent(false);
-				EventHandler<BluetoothGatt> handler = (sender, gatt) => {
+				EventHandler<BluetoothGatt> disconnectedDuringPairingHandler = (sender, gatt) => {
 					state = PeripheralState.Disconnected;
 					peripheralDisconnectedWhenPairingResetEvent.Set();
 				};
 
-				gattCallback.PeripheralDisconnected += handler;
+				gattCallback.PeripheralDisconnected += disconnectedDuringPairingHandler;
 				try {
 					DisconnectAsync(false, true);					
 					// The wait happens only if the disconnect has not already been seen. It is
@@ -536,7 +535,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 				finally {
 					// The normal disconnect handler is restored with -= then +=, so it is never
 					// subscribed twice.
-					gattCallback.PeripheralDisconnected -= handler;
+					gattCallback.PeripheralDisconnected -= disconnectedDuringPairingHandler;
 					gattCallback.PeripheralDisconnected -= HandlePeripheralDisconnectedEvent;
 					gattCallback.PeripheralDisconnected += HandlePeripheralDisconnectedEvent;
 				}
