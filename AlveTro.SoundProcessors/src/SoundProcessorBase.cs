@@ -693,8 +693,7 @@ namespace AlveTro.SoundProcessors
         {
             try
             {
-                var side = OblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.WirelessDeviceSideCharacteristicUuid).ReadIntValue(true);
-                return CharacteristicValueConverter.ConvertToSide(side);
+                return CharacteristicValueConverter.ConvertToSide(OblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.WirelessDeviceSideCharacteristicUuid).ReadIntValue(true));
             }
             catch
             {

@@ -192,8 +192,7 @@ namespace AlveTro.SoundProcessors
 
         public bool HasInformationAboutPairedState()
         {
-            bool hasInformationAbouPairedState = bluetoothLeAdapter.HasInformationAboutPairedState;
-            return hasInformationAbouPairedState;
+            return bluetoothLeAdapter.HasInformationAboutPairedState;
         }
 
         private void StartMonitoringSoundProcessors()

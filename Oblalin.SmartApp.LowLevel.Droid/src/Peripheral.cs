@@ -161,11 +161,9 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 				return rssiLevel;
 			}
 			private set {
-                var currentRssiLevel = rssiLevel;
-                var valueRssiLevel = value;
 				// The event is raised only on a real change. Null means not applicable after a
 				// disconnect.
-				if (currentRssiLevel != valueRssiLevel) {
+				if (rssiLevel != value) {
 					rssiLevel = value;
 					RaiseRssiLevelChangedEvent();
 				}
