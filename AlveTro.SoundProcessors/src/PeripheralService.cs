@@ -158,19 +158,19 @@ namespace AlveTro.SoundProcessors
                 return null;
 
                 var manufacturerCharacteristic =
-                deviceInformationCharacteristics.GetCharacteristicByKey("2A29");
+                deviceInformationCharacteristics.GetCharacteristicByKey(CharacteristicConstants.MANUFACTURER_NAME);
 
                 var modelNumberCharacteristic =
-                deviceInformationCharacteristics.GetCharacteristicByKey("2A24");
+                deviceInformationCharacteristics.GetCharacteristicByKey(CharacteristicConstants.SOUND_PROCESSOR_MODEL);
 
                 var serialNumberCharacteristic =
-                deviceInformationCharacteristics.GetCharacteristicByKey("2A25");
+                deviceInformationCharacteristics.GetCharacteristicByKey(CharacteristicConstants.SOUND_PROCESSOR_SERIAL_NUMBER);
 
                 var firmwareRevisionCharacteristic =
-                deviceInformationCharacteristics.GetCharacteristicByKey("2A26");
+                deviceInformationCharacteristics.GetCharacteristicByKey(CharacteristicConstants.SOUND_PROCESSOR_FW_REVISION);
 
                 var hardwareRevisionCharacteristic =
-                deviceInformationCharacteristics.GetCharacteristicByKey("2A27");
+                deviceInformationCharacteristics.GetCharacteristicByKey(CharacteristicConstants.SOUND_PROCESSOR_HW_REVISION);
 
                 // Any standard device information value that is absent becomes "Unknown", so the
                 // record can be built even from a partial service.
@@ -207,15 +207,15 @@ namespace AlveTro.SoundProcessors
                 if (oblalinSoundProcessorCharacteristics != null)
                 {
                 var sideCharacteristic = oblalinSoundProcessorCharacteristics.GetCharacteristicByKey(
-                    "75861404-5156-D0F2-CD91-45B41F8BB832");
+                    CharacteristicConstants.SOUND_PROCESSOR_SIDE);
 
                 var ownIdCharacteristic =
                     oblalinSoundProcessorCharacteristics.GetCharacteristicByKey(
-                    "12D5340C-2973-82BC-B8DC-DB77316D345D");
+                    CharacteristicConstants.OWN_ID);
 
                 var otherIdCharacteristic =
                     oblalinSoundProcessorCharacteristics.GetCharacteristicByKey(
-                    "D358BB3A-F56E-59C4-76D9-B668DF6AE448");
+                    CharacteristicConstants.OTHER_ID);
 
                 side = sideCharacteristic.ReadIntValue(true).ConvertToSide();
                 ownId = ownIdCharacteristic.ReadStringValue(true);
@@ -224,7 +224,7 @@ namespace AlveTro.SoundProcessors
 
                 // Without GAP characteristics the device name stays an empty string.
                 if (gapServiceCharacteristics != null)
-                deviceName = gapServiceCharacteristics.GetCharacteristicByKey("2A00")
+                deviceName = gapServiceCharacteristics.GetCharacteristicByKey(CharacteristicConstants.DEVICE_NAME)
                 .ReadStringValue(true);
 
                 return new DetectInformation(manufacturerName, modelName, serialNumber, firmwareRevision,
@@ -291,7 +291,7 @@ namespace AlveTro.SoundProcessors
 
             // Only peripherals that advertise service FEFE are handled further; any other device
             // is disconnected.
-            if (services.GetServiceByUuid("FEFE") == null)
+            if (services.GetServiceByUuid(ServiceConstants.GN_SERVICE) == null)
             {
                 DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, 7000);
                 return null;

@@ -16,7 +16,7 @@ namespace AlveTro.SoundProcessors
 		public static IService GetOblalinSoundProcessorService(this IService[] services)
 		{
 			// Returns null when the list is null, empty, or has no matching service.
-			return services.GetServiceByUuid("FEFE");
+			return services.GetServiceByUuid(ISoundProcessors.ServiceConstants.GN_SERVICE);
 		}
 
 		/// <summary>
@@ -26,7 +26,7 @@ namespace AlveTro.SoundProcessors
 		/// <returns>Oblalin PFive specific service</returns>
 		public static IService GetOblalinPFiveSoundProcessorService(this IService[] services)
 		{
-			return services.GetServiceByUuid("4D56D4F5-AF39-4885-9525-9F68C18FF451");
+			return services.GetServiceByUuid(ISoundProcessors.ServiceConstants.GN_P_FIVE_SERVICE);
 		}
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace AlveTro.SoundProcessors
 		{
 			// 180A and 1800 are the Bluetooth SIG short UUIDs for Device Information and Generic
 			// Access.
-			return services.GetServiceByUuid("180A");
+			return services.GetServiceByUuid(ISoundProcessors.ServiceConstants.DEVICE_INFORMATION_SERVICE);
 		}
 
 		/// <summary>
@@ -48,7 +48,7 @@ namespace AlveTro.SoundProcessors
 		/// <returns>The generic access service is connected.</returns>
 		public static IService GetGapService(this IService[] services)
 		{
-			return services.GetServiceByUuid("1800");
+			return services.GetServiceByUuid(ISoundProcessors.ServiceConstants.GAP_SERVICE);
 		}
 
 		/// <summary>
@@ -60,7 +60,7 @@ namespace AlveTro.SoundProcessors
 		{
 			// Despite the name, this is a 128-bit custom UUID, not the SIG Generic Attribute
 			// service.
-			return services.GetServiceByUuid("7D74F4BD-C74A-4431-862C-CCE884371592");
+			return services.GetServiceByUuid(ISoundProcessors.ServiceConstants.GATT_SERVICE);
 		}
 
 		/// <summary>

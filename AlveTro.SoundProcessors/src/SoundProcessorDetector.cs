@@ -143,7 +143,7 @@ namespace AlveTro.SoundProcessors
             DetectedSoundProcessors.Clear();
             // "FEFE" is the service filter used for every paired-device query in this class.
             // Failures to unpair one unit are swallowed so the rest are still tried.
-            IList<IPeripheral> peripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.All);
+            IList<IPeripheral> peripherals = bluetoothLEManager.GetPairedPeripherals(ServiceConstants.GN_SERVICE, PeripheralAccessState.All);
             foreach (IPeripheral peripheral in peripherals)
             {
                 try
@@ -216,7 +216,7 @@ namespace AlveTro.SoundProcessors
                         bluetoothLEManager = (IBluetoothLEManager)bluetoothLeAdapter.CreateInstance();
                     }
 
-                    IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.Available);
+                    IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals(ServiceConstants.GN_SERVICE, PeripheralAccessState.Available);
 
                     foreach (IPeripheral pairedPeripheral in pairedPeripherals)
                     {
@@ -351,7 +351,7 @@ namespace AlveTro.SoundProcessors
 
         private void AddAllPairedSoundProcessorsToDetectedSoundProcessorList(IList<string> excludedSoundProcessorIdentifiers)
         {
-            IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.Available);
+            IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals(ServiceConstants.GN_SERVICE, PeripheralAccessState.Available);
             foreach (IPeripheral pairedSoundProcessor in pairedPeripherals)
             {
                 // Empty or null exclusion entries never match, so they exclude nothing.
@@ -412,7 +412,7 @@ namespace AlveTro.SoundProcessors
 
         private int GetNumberOfPairedSoundProcessors(PeripheralAccessState state)
         {
-            return bluetoothLEManager.GetNumberOfPairedPeripherals("FEFE", state);
+            return bluetoothLEManager.GetNumberOfPairedPeripherals(ServiceConstants.GN_SERVICE, state);
         }
 
         private void DetectPairedSoundProcessorsAsync(IList<string> knownSoundProcessorIdentifiers, IList<string> excludedSoundProcessorIdentifiers)
@@ -443,14 +443,14 @@ namespace AlveTro.SoundProcessors
                             }
 
                             IsDetecting = true;
-                            int numberOfPairedSoundProcessors = bluetoothLEManager.GetNumberOfPairedPeripherals("FEFE", PeripheralAccessState.Available);
+                            int numberOfPairedSoundProcessors = bluetoothLEManager.GetNumberOfPairedPeripherals(ServiceConstants.GN_SERVICE, PeripheralAccessState.Available);
                             if (numberOfPairedSoundProcessors == 0)
                             {
                                 DetectedSoundProcessors.Clear();
                             }
                             else if (numberOfPairedSoundProcessors > 2 && !SoundProcessorsShouldBePairedBeforeDetect)
                             {
-                                IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals("FEFE", PeripheralAccessState.Available);
+                                IList<IPeripheral> pairedPeripherals = bluetoothLEManager.GetPairedPeripherals(ServiceConstants.GN_SERVICE, PeripheralAccessState.Available);
                                 foreach (IPeripheral pairedPeripheral in pairedPeripherals)
                                 {
                                     if (!knownSoundProcessorIdentifiers.Contains(pairedPeripheral.Identifier))

@@ -95,13 +95,13 @@ namespace AlveTro.SoundProcessors
             {
                 SetProgramDataSelectorToProgramNumber();
 
-                name = oblalinCharacteristics.GetCharacteristicByKey("75BB97E1-7A25-BE3F-761F-347A4EAC0ECE").ReadStringValue(true);
+                name = oblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.PROGRAM_NAME).ReadStringValue(true);
                 
                 // A value of 201 marks the program as wireless.
-                IsWireless = oblalinCharacteristics.GetCharacteristicByKey("D6709E73-DF85-2BBF-1A32-B84F217BA6AD").ReadIntValue(true) == 201;
+                IsWireless = oblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.PROGRAM_CATEGORY).ReadIntValue(true) == 201;
                 if (!IsStreaming)
                 {
-                    gainDataCache = oblalinCharacteristics.GetCharacteristicByKey("9062FD9D-153C-487F-ACB8-6A5FE8AABCEF").ReadBytesValue(true);
+                    gainDataCache = oblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.GAIN_DATA).ReadBytesValue(true);
 
                     // The gain record has treble at index 10 and bass at index 9, each stored as a
                     // signed byte holding four times the level.
@@ -123,7 +123,7 @@ namespace AlveTro.SoundProcessors
             }
             try
             {
-                oblalinCharacteristics.GetCharacteristicByKey("23E2FAF2-EE21-4A38-9A9A-9AF67E44AE09").WriteIntValue(5);
+                oblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.MELODY_PLAYER).WriteIntValue(5);
             }
             catch
             {
@@ -140,7 +140,7 @@ namespace AlveTro.SoundProcessors
 
             try
             {
-                oblalinCharacteristics.GetCharacteristicByKey("9062FD9D-153C-487F-ACB8-6A5FE8AABCEF").WriteBytesValue(gainDataCharacteristicValue);
+                oblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.GAIN_DATA).WriteBytesValue(gainDataCharacteristicValue);
             }
             catch
             {
@@ -200,7 +200,7 @@ namespace AlveTro.SoundProcessors
 
         private void SetProgramDataSelectorToProgramNumber()
         {
-            ICharacteristic characteristic = oblalinCharacteristics.GetCharacteristicByKey("30F2AF33-8C1E-6C27-AA38-A3C842D355AD");
+            ICharacteristic characteristic = oblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.PROGRAM_DATA_SELECTOR);
 
             try
             {

@@ -21,7 +21,7 @@ namespace AlveTro.SoundProcessors
     {
       if(this.State == State.Connected)
       {
-        ICharacteristic characteristic = OblalinCharacteristics.GetCharacteristicByKey("92EE3BF1-C224-41A9-BD00-B56904D0A081");
+        ICharacteristic characteristic = OblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.LED_INDICATOR);
         characteristic.WriteIntValue((int)visualIndication);
       }
     }
@@ -32,7 +32,7 @@ namespace AlveTro.SoundProcessors
     protected override void ReadAllSoundProcessorCharacteristics()
     {
       base.ReadAllSoundProcessorCharacteristics();
-      ICharacteristic visualIndication = OblalinCharacteristics.GetCharacteristicByKey("92EE3BF1-C224-41A9-BD00-B56904D0A081");
+      ICharacteristic visualIndication = OblalinCharacteristics.GetCharacteristicByKey(CharacteristicConstants.LED_INDICATOR);
       visualIndication.ReadData();
     }
   }

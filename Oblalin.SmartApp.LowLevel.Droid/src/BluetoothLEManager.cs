@@ -220,7 +220,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid
         {
             var builder = new ScanFilter.Builder();
             // Only advertisers of this service UUID are reported by the scan.
-            var parcelUuid = ParcelUuid.FromString("0000fefe-0000-1000-8000-00805f9b34fb");
+            var parcelUuid = ParcelUuid.FromString(Constants.GN_SERVICE_UUID);
             builder.SetServiceUuid(parcelUuid);
             return builder.Build();
         }

@@ -63,7 +63,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid
 		public string ReadStringValue(bool forceRead)
 		{
 			// This one characteristic is always returned as hex instead of as text.
-			if (UUID == "3E251569-9A5E-4B05-8E97-D6420AE28BE4")
+			if (UUID == AlveTro.ISoundProcessors.CharacteristicConstants.DATA_LOGGING)
 			{
 				return ReadHexValue(forceRead);
 			}
