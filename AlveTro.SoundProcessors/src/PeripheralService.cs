@@ -260,32 +260,32 @@ namespace AlveTro.SoundProcessors
             while (peripheral.State != PeripheralState.Connected && tryCounter++ < 1)
             {
                 waitHandler.Wait(100);
-                ConnectToPeripheralAndWaitForConnectedEvent(peripheral, 7000);
+                ConnectToPeripheralAndWaitForConnectedEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
 
             // Disconnecting on failure leaves the peripheral in a defined state even when a
             // connect is still pending.
             if (peripheral.State != PeripheralState.Connected)
             {
-                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, 7000);
+                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
                 return null;
             }           
 
             // Suche nach den Services.
             tryCounter = 0;
-            var services = GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, 7000);
+            var services = GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             // Only one retry is made, and only while the link is still up, since discovering on a
             // dropped link can only time out.
             while (services == null && tryCounter++ < 1 &&
                 peripheral.State == PeripheralState.Connected)
             {
                 waitHandler.Wait(100 * (tryCounter + 1));
-                services = GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, 7000);
+                services = GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
 
             if (services == null)
             {
-                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, 7000);
+                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
                 return null;
             }
 
@@ -293,7 +293,7 @@ namespace AlveTro.SoundProcessors
             // is disconnected.
             if (services.GetServiceByUuid(ServiceConstants.GN_SERVICE) == null)
             {
-                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, 7000);
+                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
                 return null;
             }
 
@@ -305,7 +305,7 @@ namespace AlveTro.SoundProcessors
             tryCounter = 0;
             var deviceInformationCharacteristics =
                 GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
-                    deviceInformationService, 7000);
+                    deviceInformationService, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
 
             while (deviceInformationCharacteristics == null && tryCounter++ < 1 &&
                 peripheral.State == PeripheralState.Connected)
@@ -314,19 +314,19 @@ namespace AlveTro.SoundProcessors
 
                 deviceInformationCharacteristics =
                     GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
-                        deviceInformationService, 7000);
+                        deviceInformationService, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
 
             if (deviceInformationCharacteristics == null)
             {
-                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, 7000);
+                DisconnectFromPeripheralAndWaitForDisconnectedEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
                 return null;
             }
 
             tryCounter = 0;
             var oblalinSoundProcessorCharacteristics =
                 GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
-                oblalinSoundProcessorService, 7000);
+                oblalinSoundProcessorService, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
 
             // Unlike the other retries, this loop does not check the connection state.
             while (oblalinSoundProcessorCharacteristics == null && tryCounter++ < 1)
@@ -334,7 +334,7 @@ namespace AlveTro.SoundProcessors
                 waitHandler.Wait(100 * (tryCounter + 1));
                 oblalinSoundProcessorCharacteristics =
                     GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
-                    oblalinSoundProcessorService, 7000);
+                    oblalinSoundProcessorService, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
 
             // Unlike the earlier failures, this path returns without disconnecting, so the

@@ -341,7 +341,7 @@ namespace AlveTro.SoundProcessors
                         peripheral.Connected += (sender, e) => evt.Set();
                         peripheral.ConnectAsync();
                         // Waits at most 7 seconds for the connected event.
-                        var connectionSuccess = evt.WaitOne(7 * 1000);
+                        var connectionSuccess = evt.WaitOne(ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
                         if (!connectionSuccess)
                         {
                             isConnecting = false;
@@ -1026,7 +1026,7 @@ namespace AlveTro.SoundProcessors
             CheckPeripheralStateAndThrowNotConnectedExceptionIfNotConnected();
             var oblalinPFiveCharacteristics =
                 PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
-                    discoveredServices.GetOblalinPFiveSoundProcessorService(), 7000);
+                    discoveredServices.GetOblalinPFiveSoundProcessorService(), ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             // One retry only, after a 200 ms wait; the event is created signalled, so this wait
             // returns immediately.
             while (oblalinPFiveCharacteristics == null && retryCount++ < 1)
@@ -1034,7 +1034,7 @@ namespace AlveTro.SoundProcessors
                 CheckPeripheralStateAndThrowNotConnectedExceptionIfNotConnected();
                 // With the event already set, this wait does not pause.
                 resetEvent.Wait(100 * (retryCount + 1));
-                oblalinPFiveCharacteristics = PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(discoveredServices.GetOblalinPFiveSoundProcessorService(), 7000);
+                oblalinPFiveCharacteristics = PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(discoveredServices.GetOblalinPFiveSoundProcessorService(), ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
             if (oblalinPFiveCharacteristics == null)
                 throw new CouldNotConnectToSoundProcessorException("Could not discover palpatine 5 characteristics of oblalin sound processor service.");
@@ -1050,13 +1050,13 @@ namespace AlveTro.SoundProcessors
             CheckPeripheralStateAndThrowNotConnectedExceptionIfNotConnected();
             var oblalinCharacteristics =
                 PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(
-                    discoveredServices.GetOblalinSoundProcessorService(), 7000);
+                    discoveredServices.GetOblalinSoundProcessorService(), ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             while (oblalinCharacteristics == null && retryCount++ < 1)
             {
                 CheckPeripheralStateAndThrowNotConnectedExceptionIfNotConnected();
                 resetEvent.Wait(100 * (retryCount + 1));
                 oblalinCharacteristics =
-                    PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(discoveredServices.GetOblalinSoundProcessorService(), 7000);
+                    PeripheralService.GetDiscoveredCharacteristicsAndWaitForDiscoveredCharacteristicsEvent(discoveredServices.GetOblalinSoundProcessorService(), ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
             if (oblalinCharacteristics == null)
                 throw new CouldNotConnectToSoundProcessorException("Could not discover characteristics of oblalin sound processor service.");
@@ -1080,13 +1080,13 @@ namespace AlveTro.SoundProcessors
         {
             ManualResetEventSlim resetEvent = new ManualResetEventSlim(true);
             int retryCount = 0;
-            var services = PeripheralService.GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, 7000);
+            var services = PeripheralService.GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             // One retry only when the service list is null, empty or holds a null entry; the list
             // may still be unreadable when returned.
             while (!AreServicesReadable(services) && retryCount++ < 1)
             {
                 resetEvent.Wait(100);
-                services = PeripheralService.GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, 7000);
+                services = PeripheralService.GetDiscoveredServicesAndWaitForDiscoveredServiceEvent(peripheral, ISoundProcessors.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
             }
             return services;
         }

@@ -500,7 +500,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 				ConnectAsync();
 				// The 7000 ms wait runs on the caller's thread. ConnectAsync only queues work, so
 				// bluetoothGatt may still be the instance passed to the constructor at this point.
-				if (bluetoothGatt == null || peripheralConnectedWhenPairingResetEvent.WaitOne(7000) == false) {
+				if (bluetoothGatt == null || peripheralConnectedWhenPairingResetEvent.WaitOne(Common.Constants.PERIPHERAL_EVENTS_WAITING_TIME) == false) {
 					throw new CouldNotConnectToPeripheralException("Failed to connect to peripheral during pairing.");
 				}
 			}
@@ -527,7 +527,7 @@ namespace Oblalin.SmartApp.LowLevel.Droid {
 					// The wait happens only if the disconnect has not already been seen. It is
 					// capped at 7000 ms, and a timeout is ignored.
 					if (State == PeripheralState.Connected) {
-						peripheralDisconnectedWhenPairingResetEvent.WaitOne(7000);
+						peripheralDisconnectedWhenPairingResetEvent.WaitOne(Common.Constants.PERIPHERAL_EVENTS_WAITING_TIME);
 					}
 				}
 				finally {
