@@ -441,10 +441,10 @@ namespace AlveTro.SoundProcessors
 		{
 			this.demoPrograms = new List<ISoundProcessorProgram>
 				{
-					 new DemoProgram(1){Name = "Everyday"},
-					 new DemoProgram(2){Name = "Music"},
-					 new DemoProgram(3){Name = "Noise"},
-					 new DemoProgram(4, isWireless: true){Name = "Tv streamer"}
+					 new DemoProgram(1){Name = ProgramName.EVERYDAY},
+					 new DemoProgram(2){Name = ProgramName.MUSIC},
+					 new DemoProgram(3){Name = ProgramName.NOISE},
+					 new DemoProgram(4, isWireless: true){Name = ProgramName.TV_STREAMING}
 				};
 		}
 
@@ -468,7 +468,7 @@ namespace AlveTro.SoundProcessors
 		{
 			this.demoSoundProcessorInformation = new SoundProcessorInformation(
 				"Northwind Hearing",
-				"Demo",
+				Constants.DEMO_SOUNDPROCESSOR_MODEL,
 				DEMO_SERIAL_NUMBER,
 				DEMO_LAST_FITTED_ID,
 				DEMO_FIRMWARE_REVISION,

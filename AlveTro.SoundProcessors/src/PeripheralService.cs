@@ -176,23 +176,23 @@ namespace AlveTro.SoundProcessors
                 // record can be built even from a partial service.
                 var manufacturerName = manufacturerCharacteristic != null
                 ? manufacturerCharacteristic.ReadStringValue(true)
-                : "Unknown";
+                : ISoundProcessors.Constants.UNKNOWN;
 
                 var modelName = modelNumberCharacteristic != null
                 ? modelNumberCharacteristic.ReadStringValue(true)
-                : "Unknown";
+                : ISoundProcessors.Constants.UNKNOWN;
 
                 var serialNumber = serialNumberCharacteristic != null
                 ? serialNumberCharacteristic.ReadStringValue(true)
-                : "Unknown";
+                : ISoundProcessors.Constants.UNKNOWN;
 
                 var firmwareRevision = firmwareRevisionCharacteristic != null
                 ? firmwareRevisionCharacteristic.ReadStringValue(true)
-                : "Unknown";
+                : ISoundProcessors.Constants.UNKNOWN;
 
                 var hardwareRevision = hardwareRevisionCharacteristic != null
                 ? hardwareRevisionCharacteristic.ReadStringValue(true)
-                : "Unknown";
+                : ISoundProcessors.Constants.UNKNOWN;
 
                 var deviceName = "";
 

@@ -376,7 +376,7 @@ namespace AlveTro.SoundProcessors
             IDetectInformation detectInformation = PeripheralService.GetDetectInformationFromPeripheral(detectedSoundProcessor);
             // Only units not in use and reporting manufacturer "Callano" are listed. A null
             // detect result is skipped.
-            if (detectInformation != null && detectedSoundProcessor.State == PeripheralState.Disconnected && detectInformation.ManufacturerName == "Callano")
+            if (detectInformation != null && detectedSoundProcessor.State == PeripheralState.Disconnected && detectInformation.ManufacturerName == ISoundProcessors.Constants.CALLANO)
             {
                 AddDetectionInfoToDetectedSoundProcessorList(detectInformation);
             }

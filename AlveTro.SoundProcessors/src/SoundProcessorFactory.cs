@@ -29,21 +29,21 @@ namespace AlveTro.SoundProcessors
                 throw new ArgumentNullException("detectInformation");
             }
 
-            if (detectInformation.ManufacturerName == "Callano")
+            if (detectInformation.ManufacturerName == Constants.CALLANO)
             {
                 // "Oblalin 5" must match exactly, including case. The other two model names are
                 // compared case-insensitively.
-                if (detectInformation.SoundProcessorModel == "Oblalin 5")
+                if (detectInformation.SoundProcessorModel == Constants.JOE_SOUNDPROCESSOR_MODEL)
                 {
                     return new Joe(detectInformation);
                 }
 
-                if (detectInformation.SoundProcessorModel.ToLower() == "Oblalin 5 SuperPower".ToLower())
+                if (detectInformation.SoundProcessorModel.ToLower() == Constants.THOR_SOUNDPROCESSOR_MODEL.ToLower())
                 {
                     return new Thor(detectInformation);
                 }
 
-                if (detectInformation.SoundProcessorModel.ToLower() == "Oblalin 5 Power".ToLower())
+                if (detectInformation.SoundProcessorModel.ToLower() == Constants.AVERELL_SOUNDPROCESSOR_MODEL.ToLower())
                 {
                     return new Averell(detectInformation);
                 }
@@ -69,9 +69,9 @@ namespace AlveTro.SoundProcessors
 
         private static ISoundProcessor CreateDebugSoundProcessor(IDetectInformation detectInformation)
         {
-            if (detectInformation.SoundProcessorModel == "LiNX 961" ||
-                detectInformation.SoundProcessorModel == "LS961-DRW" ||
-                detectInformation.SoundProcessorModel == "LS962-DRW")
+            if (detectInformation.SoundProcessorModel == Constants.LINX_SOUNDPROCESSOR_MODEL ||
+                detectInformation.SoundProcessorModel == Constants.LINX2_SOUNDPROCESSOR_MODEL ||
+                detectInformation.SoundProcessorModel == Constants.LINX2_1_SOUNDPROCESSOR_MODEL)
             {
                 return new Linx(detectInformation);
             }
@@ -85,12 +85,12 @@ namespace AlveTro.SoundProcessors
 
             // This returns true for any model from this manufacturer. CreateSoundProcessor can
             // still throw for an unknown model.
-            if (detectionInformation.ManufacturerName == "Callano")
+            if (detectionInformation.ManufacturerName == Constants.CALLANO)
             {
                 return true;
             }
 
-            if (isInDebuggingMode && detectionInformation.ManufacturerName == "ReSound")
+            if (isInDebuggingMode && detectionInformation.ManufacturerName == Constants.GN_RESOUND)
             {
                 return true;
             }

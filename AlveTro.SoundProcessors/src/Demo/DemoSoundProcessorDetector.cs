@@ -128,11 +128,11 @@ namespace AlveTro.SoundProcessors.Demo
       ThreadingHelper.Sleep(2000);
       // The constructor takes the model before the name, so "Oblalin 5" becomes the model and
       // demoModelName becomes the Name.
-      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName, "address 3", Side.Right, "ownId1", "ownId2"));
+      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral(Constants.JOE_SOUNDPROCESSOR_MODEL, demoModelName, "address 3", Side.Right, "ownId1", "ownId2"));
       ThreadingHelper.Sleep(1500);
-      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 1", Side.Right, DateTime.Now.Millisecond.ToString(), ""));
+      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral(Constants.JOE_SOUNDPROCESSOR_MODEL, demoModelName,  "address 1", Side.Right, DateTime.Now.Millisecond.ToString(), ""));
       ThreadingHelper.Sleep(1700);
-      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral("Oblalin 5", demoModelName,  "address 2", Side.Left, "ownId2", "ownId1"));
+      lock (DetectedUpairedPeripherals) if (IsDetecting) DetectedUpairedPeripherals.Add(new DemoUnpairedPeripheral(Constants.JOE_SOUNDPROCESSOR_MODEL, demoModelName,  "address 2", Side.Left, "ownId2", "ownId1"));
     }
 
     public void StartMonitoringSoundProcessor(string soundProcessorIdentifier)

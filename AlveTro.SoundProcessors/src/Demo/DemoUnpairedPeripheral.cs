@@ -43,7 +43,7 @@ namespace AlveTro.SoundProcessors.Demo
     {
       Connect();
       Disconnect(false);
-      return new DetectInformation("Callano", soundProcessorModel, "00000000", "firmware version", "hardware version", side, ownId,
+      return new DetectInformation(Constants.CALLANO, soundProcessorModel, "00000000", "firmware version", "hardware version", side, ownId,
                                    otherId, Name, false, null, Address, null);
     }
 
