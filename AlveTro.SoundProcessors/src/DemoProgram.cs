@@ -68,7 +68,7 @@ namespace AlveTro.SoundProcessors
 		public void UnmuteMicrophone()
 		{
 			// A stored level of 0 would unmute into silence, so 171 is used in that case.
-			this.MicrophoneVolumeLevel = micLevelValueBeforeMute == 0 ? 171 : micLevelValueBeforeMute;
+			this.MicrophoneVolumeLevel = micLevelValueBeforeMute == 0 ? Constants.DEFAULT_VOLUME_AND_STREAM_WHEN_SP_UNMUTED : micLevelValueBeforeMute;
 		}
 
 		public void MuteStream()
@@ -79,7 +79,7 @@ namespace AlveTro.SoundProcessors
 
 		public void UnmuteStream()
 		{
-			this.StreamVolumeLevel = streamLevelValueBeforeMute == 0 ? 171 : streamLevelValueBeforeMute;
+			this.StreamVolumeLevel = streamLevelValueBeforeMute == 0 ? Constants.DEFAULT_VOLUME_AND_STREAM_WHEN_SP_UNMUTED : streamLevelValueBeforeMute;
 		}
 	}
 }

@@ -390,7 +390,7 @@ namespace AlveTro.SoundProcessors
 
 								// Polls every 1.3 s and raises the event only when the value
 								// differs from the previous one.
-								Task.Delay(1300).Wait();
+								Task.Delay(Constants.RSSI_LEVEL_READING_TIME).Wait();
 							}
 						});
 		}

@@ -257,7 +257,7 @@ namespace AlveTro.SoundProcessors
             var liveListenProgram = programs.FirstOrDefault(program => program.IsStreaming);
             var liveListenProgramAsProgramBase = liveListenProgram as SoundProcessorProgramBase;
             // deviceHardwareName is only needed for live listen program with slot number = 9
-            if (liveListenProgram != null && liveListenProgramAsProgramBase.SlotNumber == 9)
+            if (liveListenProgram != null && liveListenProgramAsProgramBase.SlotNumber == ISoundProcessors.Constants.LIVE_LISTEN_SLOT_NUMBER)
                 liveListenProgramAsProgramBase.Name = deviceHardwareName;
             return liveListenProgram;
         }
@@ -301,7 +301,7 @@ namespace AlveTro.SoundProcessors
             if (MicrophoneMuted)
             {
                 // With no remembered level (0), unmute falls back to 171.
-                MicrophoneVolumeLevel = (micLevelValueBeforeMute == 0 ? 171 : micLevelValueBeforeMute);
+                MicrophoneVolumeLevel = (micLevelValueBeforeMute == 0 ? ISoundProcessors.Constants.DEFAULT_VOLUME_AND_STREAM_WHEN_SP_UNMUTED : micLevelValueBeforeMute);
                 RaiseMuteStateChangedEvent();
             }
         }
@@ -315,7 +315,7 @@ namespace AlveTro.SoundProcessors
         public void UnmuteStream()
         {
             if (StreamMuted)
-                StreamVolumeLevel = (streamLevelValueBeforeMute == 0 ? 171 : streamLevelValueBeforeMute);
+                StreamVolumeLevel = (streamLevelValueBeforeMute == 0 ? ISoundProcessors.Constants.DEFAULT_VOLUME_AND_STREAM_WHEN_SP_UNMUTED : streamLevelValueBeforeMute);
         }
 
         public void Connect()
@@ -512,7 +512,7 @@ namespace AlveTro.SoundProcessors
                 while (State == State.Connected && !token.IsCancellationRequested)
                 {
                     ReadRssi();
-                    Task.Delay(1300).Wait();
+                    Task.Delay(ISoundProcessors.Constants.RSSI_LEVEL_READING_TIME).Wait();
                 }
             }));
         }
@@ -635,7 +635,7 @@ namespace AlveTro.SoundProcessors
         bool IsLiveListenOn()
         {
             // Slots 9 and 10 are the two streaming slots; any other slot is a normal program.
-            return lastKnownActiveSlotNumber == 9 || lastKnownActiveSlotNumber == 10;
+            return lastKnownActiveSlotNumber == ISoundProcessors.Constants.LIVE_LISTEN_SLOT_NUMBER || lastKnownActiveSlotNumber == ISoundProcessors.Constants.PHONE_CLIP_SLOT_NUMBER;
         }
 
         private void HandleRssiLevelChanged(object sender, EventArgs eventArgs)
@@ -965,7 +965,7 @@ namespace AlveTro.SoundProcessors
                             // A direct switch between the two streaming slots is reported as an
                             // end followed by a new start, so the streaming program is recreated
                             // for the new slot.
-                            if ((previousActiveSlotNumber == 9 && lastKnownActiveSlotNumber == 10) || (previousActiveSlotNumber == 10 && lastKnownActiveSlotNumber == 9))
+                            if ((previousActiveSlotNumber == ISoundProcessors.Constants.LIVE_LISTEN_SLOT_NUMBER && lastKnownActiveSlotNumber == ISoundProcessors.Constants.PHONE_CLIP_SLOT_NUMBER) || (previousActiveSlotNumber == ISoundProcessors.Constants.PHONE_CLIP_SLOT_NUMBER && lastKnownActiveSlotNumber == ISoundProcessors.Constants.LIVE_LISTEN_SLOT_NUMBER))
                             {
                                 HandleLiveListenModeEnded();
                                 HandleLiveListenModeStarted();
