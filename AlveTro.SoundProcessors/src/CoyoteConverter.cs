@@ -119,7 +119,7 @@ namespace AlveTro.SoundProcessors
 		private static string GetConvertedCoyoteArchitectureSpecificHexString(string str)
 		{
 			// "1234" becomes pairs "21","43", which reversed gives "3412".
-			return new string(GetReversedCharPairsList(GetStringChunks(str, 2)).ToArray().Reverse().ToArray());
+			return new string(GetReversedCharPairsList(GetStringChunks(str, NIBBLE_LENGTH)).ToArray().Reverse().ToArray());
 		}
 
 		/// <summary>
@@ -140,10 +140,10 @@ namespace AlveTro.SoundProcessors
 		private static byte[] GetByteArrayFromString(string hex)
 		{
 			// An odd-length string makes the last Substring throw.
-			byte[] bytes = new byte[hex.Length / 2];
-			for (int i = 0; i < hex.Length; i += 2)
+			byte[] bytes = new byte[hex.Length / NIBBLE_LENGTH];
+			for (int i = 0; i < hex.Length; i += NIBBLE_LENGTH)
 			{
-				bytes[i / 2] = Convert.ToByte(hex.Substring(i, 2), 16);
+				bytes[i / NIBBLE_LENGTH] = Convert.ToByte(hex.Substring(i, NIBBLE_LENGTH), 16);
 			}
 
 			return bytes;

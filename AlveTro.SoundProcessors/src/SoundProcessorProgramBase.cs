@@ -32,7 +32,7 @@ namespace AlveTro.SoundProcessors
             SlotNumber = slotNumber;
             // Slots 9 and 10 are streaming programs. They have no gain data, and every gain read
             // and write is skipped for them.
-            IsStreaming = (slotNumber == 9) || (slotNumber == 10);
+            IsStreaming = (slotNumber == ISoundProcessors.Constants.LIVE_LISTEN_SLOT_NUMBER) || (slotNumber == ISoundProcessors.Constants.PHONE_CLIP_SLOT_NUMBER);
             IsDemo = false;
 
             // The data selector must point at this slot before the characteristics read below are
@@ -105,8 +105,8 @@ namespace AlveTro.SoundProcessors
 
                     // The gain record has treble at index 10 and bass at index 9, each stored as a
                     // signed byte holding four times the level.
-                    trebleLevelCache = GetGainDataValueAtIndex(10);
-                    bassLevelCache = GetGainDataValueAtIndex(9);
+                    trebleLevelCache = GetGainDataValueAtIndex(ISoundProcessors.Constants.GAIN_DATA_TREBLE_LEVEL_OFFSET);
+                    bassLevelCache = GetGainDataValueAtIndex(ISoundProcessors.Constants.GAIN_DATA_BASS_LEVEL_OFFSET);
                 }
             }
             catch
@@ -156,8 +156,8 @@ namespace AlveTro.SoundProcessors
                 int trebleBassCutoffFlatIndication = (trebleLevelCache == 0 && bassLevelCache == 0) ? 0 : 4;
                 // Convert.ToSByte throws outside -128..127, so levels must stay within -32..31.
                 // For example, level -2 becomes -8, which the hex round-trip turns into byte 0xF8.
-                sbyte trebleSbyteValue = Convert.ToSByte(trebleLevelCache * 4);
-                sbyte bassSbyteValue = Convert.ToSByte(bassLevelCache * 4);
+                sbyte trebleSbyteValue = Convert.ToSByte(trebleLevelCache * ISoundProcessors.Constants.GAIN_RESOLUTION_COEFFICIENT);
+                sbyte bassSbyteValue = Convert.ToSByte(bassLevelCache * ISoundProcessors.Constants.GAIN_RESOLUTION_COEFFICIENT);
                 sbyte cutoffFlatSbyteValue = Convert.ToSByte(trebleBassCutoffFlatIndication);
                 byte trebleLevel = Convert.ToByte(trebleSbyteValue.ToString("X"), 16);
                 byte bassLevel = Convert.ToByte(bassSbyteValue.ToString("X"), 16);
@@ -171,10 +171,10 @@ namespace AlveTro.SoundProcessors
         {
             // Only bytes 9 to 11 are set, and the rest are sent as zero. The 200 ms sleep gives
             // the device time to apply the write.
-            byte[] gainDataCharacteristicValue = new byte[12];
-            gainDataCharacteristicValue[10] = trebleLevel;
-            gainDataCharacteristicValue[9] = bassLevel;
-            gainDataCharacteristicValue[11] = cutoffFrequency;
+            byte[] gainDataCharacteristicValue = new byte[ISoundProcessors.Constants.NUMBER_OF_GAIN_DATA_BYTES];
+            gainDataCharacteristicValue[ISoundProcessors.Constants.GAIN_DATA_TREBLE_LEVEL_OFFSET] = trebleLevel;
+            gainDataCharacteristicValue[ISoundProcessors.Constants.GAIN_DATA_BASS_LEVEL_OFFSET] = bassLevel;
+            gainDataCharacteristicValue[ISoundProcessors.Constants.GAIN_DATA_CUTOFF_FREQUENCY_SELECTOR_OFFSET] = cutoffFrequency;
             SetGainDataCharacteristicValue(gainDataCharacteristicValue);
             ThreadingHelper.Sleep(200);
         }
@@ -192,10 +192,10 @@ namespace AlveTro.SoundProcessors
             {
                 // Any byte formats as decimal digits, so this branch always runs. The byte is read
                 // as a signed byte: 0xF8 gives -8, and -8 / 4 gives -2.
-                return ((sbyte)(gainDataCache[gainDataIndex])) / 4;
+                return ((sbyte)(gainDataCache[gainDataIndex])) / ISoundProcessors.Constants.GAIN_RESOLUTION_COEFFICIENT;
             }
 
-            return Convert.ToSByte(valueAsString, 16) / 4;
+            return Convert.ToSByte(valueAsString, 16) / ISoundProcessors.Constants.GAIN_RESOLUTION_COEFFICIENT;
         }
 
         private void SetProgramDataSelectorToProgramNumber()
