@@ -29,8 +29,8 @@ namespace Oblalin.SmartApp.View.Droid
         public Presenter(IEnumerable<Assembly> androidViewAssemblies)
             : base(androidViewAssemblies)
         {
-            // Maps a parent view model to the one modal child currently shown over it; each parent
-            // has at most one child.
+            // Maps a modal child view model to the parent view model on screen under it; each child
+            // has at most one parent.
             this.modalStack = new Dictionary<IMvxViewModel, IMvxViewModel>();
         }
 
@@ -45,8 +45,8 @@ namespace Oblalin.SmartApp.View.Droid
             // parent never closes under an open modal.
             if (this.modalStack.ContainsValue(viewModel))
             {
-                // Only the first matching entry is taken; a view model that is the child of
-                // several parents has only one of those entries handled here.
+                // Only the first matching entry is taken; a view model that is the parent of
+                // several children has only one of those entries handled here.
                 var child = this.modalStack.FirstOrDefault(x => x.Value == viewModel).Key;
                 await base.Close(child);
                 // The short pause gives the child time to close before the parent is closed.
@@ -54,8 +54,8 @@ namespace Oblalin.SmartApp.View.Droid
                 this.modalStack.Remove(child);
             }
 
-            // Removes the entry when the closing view model is itself a parent; if it is only a
-            // child, its entry stays under its parent's key.
+            // Removes the entry when the closing view model is itself a child; if it is only a
+            // parent, its entry stays under its child's key.
             this.modalStack.Remove(viewModel);
             return await base.Close(viewModel);
         }
@@ -81,11 +81,11 @@ namespace Oblalin.SmartApp.View.Droid
                 this.modalStack.Clear();
             }
 
-            var intenReq = request as MvxViewModelInstanceRequest;
+            var instanceRequest = request as MvxViewModelInstanceRequest;
             var currentView = this.CurrentActivity as MvvmCross.Views.IMvxView;
             // Only instance requests shown over a current MvvmCross view are tracked; anything
             // else is shown without tracking.
-            if (intenReq == null
+            if (instanceRequest == null
                 || currentView == null)
             {
                 return base.ShowActivity(view, attribute, request);
@@ -93,24 +93,24 @@ namespace Oblalin.SmartApp.View.Droid
 
             // The view model being shown is the key and the view model of the activity currently
             // on screen is stored as its value.
-            var parent = intenReq.ViewModelInstance;
-            var child = currentView.ViewModel;
-            if (child == null || parent == null)
+            var child = instanceRequest.ViewModelInstance;
+            var parent = currentView.ViewModel;
+            if (parent == null || child == null)
             {
                 return Task.FromResult(false);
             }
 
             if (request.PresentationValues["DISPLAY_TARGET"] == "MODAL")
             {
-                // The indexer alone would cover both cases; a repeated parent has its old child
+                // The indexer alone would cover both cases; a repeated child has its old parent
                 // replaced, not added twice.
-                if (this.modalStack.ContainsKey(parent))
+                if (this.modalStack.ContainsKey(child))
                 {
-                    this.modalStack[parent] = child;
+                    this.modalStack[child] = parent;
                 }
                 else
                 {
-                    this.modalStack.Add(parent, child);
+                    this.modalStack.Add(child, parent);
                 }
             }
 
