@@ -43,9 +43,9 @@ namespace Oblalin.SmartApp.View.Droid.Views
             {
                 editMode = value;
                 // The button shows the edit image while in edit mode and the add image otherwise.
-                var id = editMode ? "program_selection_edit_button" : "program_selection_add_button";
-                int resource = ImageHelper.GetAndroidDrawableResourceIdByName(id, Activity);
-                personalizeButton.SetImageResource(resource);
+                var drawableName = editMode ? "program_selection_edit_button" : "program_selection_add_button";
+                int drawableId = ImageHelper.GetAndroidDrawableResourceIdByName(drawableName, Activity);
+                personalizeButton.SetImageResource(drawableId);
             }
         }
 
@@ -217,10 +217,9 @@ namespace Oblalin.SmartApp.View.Droid.Views
 
             // Update program selection grid views
             var views = new List<Android.Views.View>();
-            var context = viewContext;
             foreach (var programWrapItem in programWrapItems)
             {
-                var view = new ProgramWrapItemView(context);
+                var view = new ProgramWrapItemView(viewContext);
                 var bindingContext = new MvxBindingContext(programWrapItem);
                 view.BindingContext = bindingContext;
                 view.ViewModel = programWrapItem;
@@ -255,10 +254,10 @@ namespace Oblalin.SmartApp.View.Droid.Views
 
         private void UpdateConstraintsAndProgramCollectionVisibility()
         {
-            int widthMeasureSpec = Android.Views.View.MeasureSpec.MakeMeasureSpec(int.MaxValue, MeasureSpecMode.AtMost);
-            var infinity = int.MaxValue;
-            gridViewProgramSelectionLeft.Measure(infinity, widthMeasureSpec);
-            gridViewProgramSelectionRight.Measure(infinity, widthMeasureSpec);
+            int heightMeasureSpec = Android.Views.View.MeasureSpec.MakeMeasureSpec(int.MaxValue, MeasureSpecMode.AtMost);
+            var widthMeasureSpec = int.MaxValue;
+            gridViewProgramSelectionLeft.Measure(widthMeasureSpec, heightMeasureSpec);
+            gridViewProgramSelectionRight.Measure(widthMeasureSpec, heightMeasureSpec);
 
             var measuredHeightLeftGrid = gridViewProgramSelectionLeft.MeasuredHeight;
             var measuredHeightRightGrid = gridViewProgramSelectionRight.MeasuredHeight;
