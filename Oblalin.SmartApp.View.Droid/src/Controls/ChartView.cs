@@ -112,7 +112,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
         {
             base.OnDraw(canvas);
 
-            float offsetDegree = 0;
+            float offsetFraction = 0;
 
             List<PointF> points = new List<PointF>();
 
@@ -131,9 +131,9 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                 for (int i = 0; i < normalizedValues.Count; i++)
                 {
                     var value = normalizedValues[i];
-                    // offsetDegree accumulates fractions. For example, values 1 and 3 normalise to
+                    // offsetFraction accumulates fractions. For example, values 1 and 3 normalise to
                     // 0.25 and 0.75, giving arcs 0–90° and 90–360°.
-                    var startAngle = 360 * offsetDegree;
+                    var startAngle = 360 * offsetFraction;
                     var angle = 360 * value;
 
                     pieCharPaint.Color = GetColorForSliceIndex(i);
@@ -144,7 +144,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                     var radian = GetRadianFromDegree(startAngle + angle);
                     points.Add(new PointF((float)(centerX + radius * Math.Cos(radian)), (float)(centerY + radius * Math.Sin(radian))));
 
-                    offsetDegree = offsetDegree + value;
+                    offsetFraction = offsetFraction + value;
                 }
             }
 
