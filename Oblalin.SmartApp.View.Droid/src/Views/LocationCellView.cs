@@ -40,7 +40,7 @@ namespace Oblalin.SmartApp.View.Droid.Views
 
         private View buttonDeleteLocation;
 
-        private float currentXpositionOnTouchDown;
+        private float lastTouchX;
 
         private bool isScrolling;
 
@@ -137,14 +137,14 @@ namespace Oblalin.SmartApp.View.Droid.Views
                 case MotionEventActions.Move:
                 case MotionEventActions.Scroll:
                     // Adding v.Left puts the touch into the parent's coordinates, the same space
-                    // currentXpositionOnTouchDown is stored in.
+                    // lastTouchX is stored in.
                     float currentPosition = v.Left + e.GetX();
                     // Example: down at 100 and now at 105 stays under 10.9, so nothing moves and
                     // isScrolling stays false; at 115 the layout follows the finger.
-                    if (Math.Abs(currentXpositionOnTouchDown - currentPosition) > TOUCH_TOLERANCE)
+                    if (Math.Abs(lastTouchX - currentPosition) > TOUCH_TOLERANCE)
                     {
                         MoveLayoutBehindImageAndLocationsToPosition(currentPosition);
-                        currentXpositionOnTouchDown = currentPosition;
+                        lastTouchX = currentPosition;
                         isScrolling = true;
                     }
                     else
@@ -208,7 +208,7 @@ namespace Oblalin.SmartApp.View.Droid.Views
                 case MotionEventActions.Scroll:
                     // The reference point is reset on each Move too, so OnTouch measures the step
                     // since the last event, not since the finger went down.
-                    currentXpositionOnTouchDown = Left + ev.GetX();
+                    lastTouchX = Left + ev.GetX();
                     return true;
                 default:
                     return true;
@@ -262,7 +262,7 @@ namespace Oblalin.SmartApp.View.Droid.Views
         {
             // Shifts the layout by the finger's step since the last reference point; a negative
             // step moves it left.
-            float finalPosition = layoutBehindImageAndLocationsControl.GetX() - (currentXpositionOnTouchDown - position);
+            float finalPosition = layoutBehindImageAndLocationsControl.GetX() - (lastTouchX - position);
             float rightPosition = layoutBehindImageAndLocationsControl.Right + finalPosition;
             // Clamped between the closed position at Left and fully open, where its right edge
             // meets the delete button.
