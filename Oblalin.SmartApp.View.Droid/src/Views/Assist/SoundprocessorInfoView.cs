@@ -35,19 +35,16 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
 			FindViewById<ImageButton>(Resource.Id.button_back).Click += (sender, e) => OnBackPressed();
 			MvxFluentBindingDescriptionSet<SoundprocessorInfoView, SoundprocessorInfoViewModel> set = this.CreateBindingSet<SoundprocessorInfoView, SoundprocessorInfoViewModel>();
 			ViewGroup parent = FindViewById<ViewGroup>(Resource.Id.sp_information_scrollableView);
-		    var applicationContext = ApplicationContext;
-		    TextView uiElement = FindViewById<TextView>(Resource.Id.build_version_text_view);
-		    set.Bind(uiElement).To((SoundprocessorInfoViewModel vm) => vm.HardwareFirmwareRevision);
-		    ProcessorInfoViewHolder processorInfoViewHolder = new ProcessorInfoViewHolder(applicationContext, set);
+		    TextView firmwareRevisionTextView = FindViewById<TextView>(Resource.Id.build_version_text_view);
+		    set.Bind(firmwareRevisionTextView).To((SoundprocessorInfoViewModel vm) => vm.HardwareFirmwareRevision);
+		    ProcessorInfoViewHolder processorInfoViewHolder = new ProcessorInfoViewHolder(ApplicationContext, set);
 			// The first side is always shown as Right and the second as Left; a null side inflates
 			// no panel.
-			bool flag = ViewModel.SideFirst != null;
-			if (flag)
+			if (ViewModel.SideFirst != null)
 			{
 				processorInfoViewHolder.InflateInfo(Side.Right, parent, false);
 			}
-			bool flag2 = ViewModel.SideSecond != null;
-			if (flag2)
+			if (ViewModel.SideSecond != null)
 			{
 				// The last argument is true only for this second panel.
 				processorInfoViewHolder.InflateInfo(Side.Left, parent, true);
