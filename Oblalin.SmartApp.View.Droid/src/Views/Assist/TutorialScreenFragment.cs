@@ -36,9 +36,9 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
             {
 				// Maps the page's image name to a drawable field name by reflection. A name with
 				// no matching field makes GetField return null, and the next call throws.
-				var resourceFilePath = ImageHelper.GetResourceFilePathWithoutIosCharacters(tutorialPageItem.ImageName);
-				var fieldIdName = typeof(Resource.Drawable).GetField(resourceFilePath).GetValue(null);
-				customImage.SetImageResource((int)fieldIdName);
+				var drawableName = ImageHelper.GetResourceFilePathWithoutIosCharacters(tutorialPageItem.ImageName);
+				var drawableId = typeof(Resource.Drawable).GetField(drawableName).GetValue(null);
+				customImage.SetImageResource((int)drawableId);
 			}
 		}
 	}
