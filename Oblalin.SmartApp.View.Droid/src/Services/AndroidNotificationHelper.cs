@@ -13,18 +13,18 @@ namespace Oblalin.SmartApp.View.Droid.Services
     {
         private readonly List<PendingIntent> scheduledIntents = new List<PendingIntent>();
 
-        public void ScheduleNotification(Notification cnotification, bool showAlertIfApplicationIsActive = true, 
+        public void ScheduleNotification(Notification notificationContent, bool showAlertIfApplicationIsActive = true, 
             DateTime? fireDate = null, String refereceId=null)
         { 
             // When the app is active a toast is shown instead, and fireDate is ignored.
             if (showAlertIfApplicationIsActive && isApplicationActive())
             {
-                Toast.MakeText(Android.App.Application.Context, cnotification.Description, ToastLength.Long)
+                Toast.MakeText(Android.App.Application.Context, notificationContent.Description, ToastLength.Long)
                     .Show();
             }
             else
             {
-                var notification = getNotification(cnotification);
+                var notification = getNotification(notificationContent);
 
                 var notificationIntent = new Intent(Android.App.Application.Context, typeof(NotificationPublisher));
                 // Each pending schedule gets its own request code and notification id, so a
