@@ -122,7 +122,7 @@ namespace Oblalin.SmartApp.View.Droid
 
             set.Apply();
 
-            viewPager.PageSelected += (b, c) => UpdateIcons();
+            viewPager.PageSelected += (sender, args) => UpdateIcons();
             viewPager.SetPageTransformer(true, new FadePageTransformer());
 
             var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
