@@ -183,10 +183,10 @@ namespace Oblalin.SmartApp.View.Droid.Controls
         {
             base.OnWindowFocusChanged(hasFocus);
 
-            ReInvalidate();
+            UpdateSliderHandleLayout();
         }
 
-        private void ReInvalidate()
+        private void UpdateSliderHandleLayout()
         {
             //The click event is triggered when touching the image. However, i wanted the whole slider control to be clickable. Therefore, let all the object fill the whole layout.
             var layoutParams = (RelativeLayout.LayoutParams)sliderHandle.LayoutParameters;
@@ -258,15 +258,15 @@ namespace Oblalin.SmartApp.View.Droid.Controls
         {
             // Margin 0 gives 0 % (MaxValue), and the lowest margin gives 100 % (MinValue). Divides
             // by zero if the handle fills the track.
-            var sliderKnobPositionPercentage = (double)sliderHandleTopMargin / (double)(totalHeight - sliderHandleHeight);
+            var sliderKnobPositionFraction = (double)sliderHandleTopMargin / (totalHeight - sliderHandleHeight);
             // Example: Min 0, Max 10, track 300, handle 100, margin 50: 50 / 200 = 0.25, so 10 -
             // Round(2.5) = 8, since the rounding goes to even.
-            return MaxValue - (int)System.Math.Round((MaxValue - MinValue) * sliderKnobPositionPercentage);
+            return MaxValue - (int)System.Math.Round((MaxValue - MinValue) * sliderKnobPositionFraction);
         }
 
         private int CalculateSliderKnobTopMargin(int totalHeight, int sliderHandleHeight, int currentValue)
         {
-            var pixelsPerValueUnit = (double)(totalHeight - sliderHandleHeight) / (double)(MaxValue - MinValue);
+            var pixelsPerValueUnit = (double)(totalHeight - sliderHandleHeight) / (MaxValue - MinValue);
             // Inverse of CalculateCurrentValue: with Min 0, Max 10, track 300, handle 100 and
             // value 8, the margin is 200 - 160 = 40.
             return totalHeight - sliderHandleHeight - (int)System.Math.Round((currentValue - MinValue) * pixelsPerValueUnit);
