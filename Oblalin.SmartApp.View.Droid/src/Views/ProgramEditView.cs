@@ -109,13 +109,13 @@ namespace Oblalin.SmartApp.View.Droid.Views
 
             AddButtonClickEvents();
 
-            var programLocationsMedium = ViewModel.SelectLocationsViewModel.Locations;
+            var programLocations = ViewModel.SelectLocationsViewModel.Locations;
 
             // Removing first prevents a double subscription.
-            programLocationsMedium.CollectionChanged -= HandleProgramLocationItemsCollectionChanged;
-            programLocationsMedium.CollectionChanged += HandleProgramLocationItemsCollectionChanged;
+            programLocations.CollectionChanged -= HandleProgramLocationItemsCollectionChanged;
+            programLocations.CollectionChanged += HandleProgramLocationItemsCollectionChanged;
 
-            UpdateProgramLocations(programLocationsMedium);
+            UpdateProgramLocations(programLocations);
 
             AnimateSlideInOutTransition();
         }
@@ -208,10 +208,10 @@ namespace Oblalin.SmartApp.View.Droid.Views
             foreach (LocationListItem programLocationItem in programLocationItems)
             {
                 var locationCell = new LocationCellView(BaseContext);
-                var context = new MvxBindingContext(programLocationItem);
-                locationCell.BindingContext = context;
+                var bindingContext = new MvxBindingContext(programLocationItem);
+                locationCell.BindingContext = bindingContext;
                 locationCell.ViewModel = programLocationItem;
-                locationCell.DataContext = context;
+                locationCell.DataContext = bindingContext;
                 locationCell.SetBindings();
 
                 views.Add(locationCell);
