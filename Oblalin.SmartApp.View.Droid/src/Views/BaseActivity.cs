@@ -41,12 +41,12 @@ namespace Oblalin.SmartApp.View.Droid.Views
             Intent intent = this.PackageManager.GetLaunchIntentForPackage(this.PackageName);
             // CancelCurrent replaces any earlier pending intent with request code 100, so repeated
             // restarts schedule only one launch.
-            PendingIntent displayIntent = PendingIntent.GetActivity(this, 100, intent, PendingIntentFlags.CancelCurrent);
+            PendingIntent pendingIntent = PendingIntent.GetActivity(this, 100, intent, PendingIntentFlags.CancelCurrent);
             AlarmManager alarmManager;
             alarmManager = (AlarmManager)this.GetSystemService(Context.AlarmService);
             // The launch is scheduled one second after now on wall-clock time; the process is
             // killed right after, so the alarm is what starts the app again.
-            alarmManager.Set(AlarmType.Rtc, JavaSystem.CurrentTimeMillis() + 1000, displayIntent);
+            alarmManager.Set(AlarmType.Rtc, JavaSystem.CurrentTimeMillis() + 1000, pendingIntent);
 
             // For the application to not look like it is restarting for > 1 second, everything must be closed.
             FinishAffinity();
