@@ -55,12 +55,12 @@ namespace Oblalin.SmartApp.View.Droid.Repositories
         {
             if(Notifications.Any())
             {
-                var list = this.Notifications.Where(x => x.NotificationType == NotificationType.DailyLiving).ToList();
-                // Random.Next(0) returns 0, so with no DailyLiving notifications list[0] throws.
+                var dailyLivingNotifications = this.Notifications.Where(x => x.NotificationType == NotificationType.DailyLiving).ToList();
+                // Random.Next(0) returns 0, so with no DailyLiving notifications dailyLivingNotifications[0] throws.
                 // The Any() check above looks at every type, not only DailyLiving.
-                var number = new System.Random().Next(list.Count);
+                var randomIndex = new System.Random().Next(dailyLivingNotifications.Count);
                 // The notification fires ten seconds from now.
-                Mvx.IoCProvider.Resolve<INotificationHelper>().ScheduleNotification(list[number], false, System.DateTime.Now.AddSeconds(10), null);
+                Mvx.IoCProvider.Resolve<INotificationHelper>().ScheduleNotification(dailyLivingNotifications[randomIndex], false, System.DateTime.Now.AddSeconds(10), null);
             }
         }
     }
