@@ -161,16 +161,16 @@ namespace Oblalin.SmartApp.View.Droid.Services
                     else
                     {
                         List<Side> sides = new List<Side>() { Side.Right, Side.Left };
-                        string side = DEFAULT_VALUE;
+                        string sideName = DEFAULT_VALUE;
                         string model = DEFAULT_VALUE;
                         string serialNumber = DEFAULT_VALUE;
-                        foreach (Side s in sides)
+                        foreach (Side side in sides)
                         {
-                            if (connectionService.Devices[s].Available)
+                            if (connectionService.Devices[side].Available)
                             {
-                                model = connectionService.Devices[s].Model;
-                                side = s.ToString();
-                                serialNumber = DeidentifySerialNumber(connectionService.Devices[s].SerialNumber);
+                                model = connectionService.Devices[side].Model;
+                                sideName = side.ToString();
+                                serialNumber = DeidentifySerialNumber(connectionService.Devices[side].SerialNumber);
 
                                 break;
                             }
@@ -183,7 +183,7 @@ namespace Oblalin.SmartApp.View.Droid.Services
                         }
 
                         eventBuilder.SetCustomDimension(1, model)
-                                    .SetCustomDimension(2, side)
+                                    .SetCustomDimension(2, sideName)
                                     .SetCustomDimension(4, serialNumber);
                     }
                 }
