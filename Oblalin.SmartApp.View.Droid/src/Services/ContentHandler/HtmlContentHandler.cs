@@ -21,19 +21,15 @@ namespace Oblalin.SmartApp.View.Droid.Services.ContentHandler
 
         public override string BaseUrlFor(HtmlContentType type)
         {
-            var hcType = type;
-
             // This always uses Default. For Troubleshooting the base URL can therefore
             // point to a different file than the one Load reads for another device type.
-            return new Uri(ANDROID_ASSETS_PREFIX + FilePathFor(hcType, ContentSetting.Default)).ToString();
+            return new Uri(ANDROID_ASSETS_PREFIX + FilePathFor(type, ContentSetting.Default)).ToString();
         }
 
         public override string Load(HtmlContentType type, ContentSetting deviceType)
         {
-            var htmlContentType = type;
-
             // AssetManager.Open throws if the asset path does not exist.
-            using (var stream = assetManager.Open(FilePathFor(htmlContentType, deviceType)))
+            using (var stream = assetManager.Open(FilePathFor(type, deviceType)))
             using (var streamReader = new StreamReader(stream))
                 return streamReader.ReadToEnd();
         }
