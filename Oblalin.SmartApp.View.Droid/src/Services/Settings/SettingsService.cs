@@ -418,8 +418,7 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
         public override Core.Services.Connection.ContentSetting GetContentSetting()
         {
             // The value is stored as an int and cast back to the enum. An unset key reads as 0.
-            var currentDeviceContentType = (Core.Services.Connection.ContentSetting)(int)CurrentContentSetting;
-            return currentDeviceContentType;
+            return (Core.Services.Connection.ContentSetting)CurrentContentSetting;
         }
 
         public override void SetContentSetting(string fromModel)
@@ -437,8 +436,7 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
                     break;
             }
 
-            var devInt = (int)deviceType;
-            CurrentContentSetting = devInt;
+            CurrentContentSetting = (int)deviceType;
         }
 
         #endregion
