@@ -38,7 +38,7 @@ namespace Oblalin.SmartApp.View.Droid.Views.Start
         {
             get { return
                     ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.BluetoothPrivileged) ==
-                    (int) Permission.Granted; }
+                    Permission.Granted; }
         }
 
         public bool IsAnimatingSpin {
