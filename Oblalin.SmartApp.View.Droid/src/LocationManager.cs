@@ -217,8 +217,7 @@ namespace Oblalin.SmartApp.View.Droid
 
         private void StartMonitoringGeofenceTransitions(IGeofence geofence)
         {
-            var geofencingRequest = GetGeofencingRequest(geofence);
-            LocationServices.GeofencingApi.AddGeofences(googleApiClient, geofencingRequest, pendingIntent);
+            LocationServices.GeofencingApi.AddGeofences(googleApiClient, GetGeofencingRequest(geofence), pendingIntent);
         }
 
         private void StopMonitoringGeofenceTransitions(IGeofence geofence)
@@ -280,7 +279,7 @@ namespace Oblalin.SmartApp.View.Droid
                 if (googleApiClient.IsConnected)
                 {
                     // This basically does a OneOf. As we don't know which providers are available, we let the system decide which to use.
-                    var result = await LocationServices.FusedLocationApi.RequestLocationUpdates(googleApiClient, LocationRequest.Create(), this);
+                    await LocationServices.FusedLocationApi.RequestLocationUpdates(googleApiClient, LocationRequest.Create(), this);
                 }
             }
         }
