@@ -81,9 +81,8 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                 Color = context.Resources.GetColor(Resource.Color.OblalinBackgroundColor),
             };
 
-            var colors = Constants.DiagramColors;
             ColorTable = new List<Color>();
-            foreach (DiagramColor c in colors)
+            foreach (DiagramColor c in Constants.DiagramColors)
             {
                 ColorTable.Add(new Color(c.Red, c.Green, c.Blue));
             }

@@ -57,8 +57,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
                     int attr = typedArray.GetIndex(i);
                     if (attr == Resource.Styleable.ClickableRowControl_ImageSource)
                     {
-                        Drawable d = ImageHelper.GetDrawableByName(typedArray.GetText(attr), Context);
-                        imageView.SetImageDrawable(d);
+                        imageView.SetImageDrawable(ImageHelper.GetDrawableByName(typedArray.GetText(attr), Context));
                     }
                 }
             }

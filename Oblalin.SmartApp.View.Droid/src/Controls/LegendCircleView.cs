@@ -50,8 +50,7 @@ namespace Oblalin.SmartApp.View.Droid.Controls
             circleColor = Color.Black;
             ColorTable = new List<Color>();
 
-            var colors = Constants.DiagramColors;
-            foreach (DiagramColor c in colors)
+            foreach (DiagramColor c in Constants.DiagramColors)
             {
                 ColorTable.Add(new Color(c.Red, c.Green, c.Blue));
             }
