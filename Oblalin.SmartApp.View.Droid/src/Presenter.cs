@@ -70,13 +70,13 @@ namespace Oblalin.SmartApp.View.Droid
         protected override Task<bool> ShowActivity(Type view, MvxActivityPresentationAttribute attribute, MvxViewModelRequest request)
         {
             // Requests without a DISPLAY_TARGET value bypass the modal bookkeeping entirely.
-            if (request.PresentationValues == null || !request.PresentationValues.ContainsKey("DISPLAY_TARGET"))
+            if (request.PresentationValues == null || !request.PresentationValues.ContainsKey(Core.PresentationHints.BundleKey))
             {
                 return base.ShowActivity(view, attribute, request);
             }
 
             // Showing a MAIN target drops every recorded parent-child pair.
-            if (request.PresentationValues["DISPLAY_TARGET"] == "MAIN")
+            if (request.PresentationValues[Core.PresentationHints.BundleKey] == Core.PresentationHints.Main)
             {
                 this.modalStack.Clear();
             }
@@ -100,7 +100,7 @@ namespace Oblalin.SmartApp.View.Droid
                 return Task.FromResult(false);
             }
 
-            if (request.PresentationValues["DISPLAY_TARGET"] == "MODAL")
+            if (request.PresentationValues[Core.PresentationHints.BundleKey] == Core.PresentationHints.Modal)
             {
                 // The indexer alone would cover both cases; a repeated child has its old parent
                 // replaced, not added twice.
