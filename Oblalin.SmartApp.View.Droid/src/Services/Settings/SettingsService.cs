@@ -65,14 +65,14 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override bool DemoMode
         {
-            get { return sharedPreferences.GetBoolean("DemoMode", false); }
-            set { sharedPreferences.Edit().PutBoolean("DemoMode", value).Commit(); }
+            get { return sharedPreferences.GetBoolean(Core.Constants.UserSettings.KeyDemoMode, false); }
+            set { sharedPreferences.Edit().PutBoolean(Core.Constants.UserSettings.KeyDemoMode, value).Commit(); }
         }
 
         public override bool DemoModeIsBilateral
         {
-            get { return sharedPreferences.GetBoolean("DemoModeIsBilateral", false); }
-            set { sharedPreferences.Edit().PutBoolean("DemoModeIsBilateral", value).Commit(); }
+            get { return sharedPreferences.GetBoolean(Core.Constants.UserSettings.KeyDemoModeIsBilateral, false); }
+            set { sharedPreferences.Edit().PutBoolean(Core.Constants.UserSettings.KeyDemoModeIsBilateral, value).Commit(); }
         }
 
         #endregion
@@ -81,8 +81,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override bool GoogleAnalyticsAreEnabled
         {
-            get { return sharedPreferences.GetBoolean("GoogleAnalytics", false); }
-            set { sharedPreferences.Edit().PutBoolean("GoogleAnalytics", value).Commit(); }
+            get { return sharedPreferences.GetBoolean(Core.Constants.UserSettings.KeyGoogleAnalyticsAreEnabled, false); }
+            set { sharedPreferences.Edit().PutBoolean(Core.Constants.UserSettings.KeyGoogleAnalyticsAreEnabled, value).Commit(); }
         }
 
         #endregion
@@ -117,10 +117,10 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override string UserReviewedCustomerServiceForAppVersion
         {
-            get { return sharedPreferences.GetString("UserReviewedCustomerServiceForApplicationVersion", null); }
+            get { return sharedPreferences.GetString(Core.Constants.UserSettings.KeyUserReviewedCustomerServiceForApplicationVersion, null); }
             set
             {
-                sharedPreferences.Edit().PutString("UserReviewedCustomerServiceForApplicationVersion", value).Commit();
+                sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyUserReviewedCustomerServiceForApplicationVersion, value).Commit();
             }
         }
 
@@ -153,10 +153,10 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override string UserReviewedCallanoFamilyForAppVersion
         {
-            get { return sharedPreferences.GetString("UserReviewedCallanoFamilyForApplicationVersion", null); }
+            get { return sharedPreferences.GetString(Core.Constants.UserSettings.KeyUserReviewedCallanoFamilyForApplicationVersion, null); }
             set
             {
-                sharedPreferences.Edit().PutString("UserReviewedCallanoFamilyForApplicationVersion", value).Commit();
+                sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyUserReviewedCallanoFamilyForApplicationVersion, value).Commit();
             }
         }
 
@@ -192,11 +192,11 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
         {
             get
             {
-                return sharedPreferences.GetString("UserHasSelectedShareInformationForAppVersion", null);
+                return sharedPreferences.GetString(Core.Constants.UserSettings.KeyUserHasSelectedShareInformationForApplicationVersion, null);
             }
             set
             {
-                sharedPreferences.Edit().PutString("UserHasSelectedShareInformationForAppVersion", value).Commit();
+                sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyUserHasSelectedShareInformationForApplicationVersion, value).Commit();
             }
         }
 
@@ -213,11 +213,11 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
             get
             {
                 if (DemoMode) return "DEMO_LEFT";
-                return sharedPreferences.GetString("SerialLeftSide", null);
+                return sharedPreferences.GetString(Core.Constants.UserSettings.KeySerialLeftSide, null);
             }
             set
             {
-                if (!DemoMode) { sharedPreferences.Edit().PutString("SerialLeftSide", value).Commit(); }
+                if (!DemoMode) { sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeySerialLeftSide, value).Commit(); }
             }
         }
 
@@ -226,11 +226,11 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
             get
             {
                 if (DemoMode) return "1";
-                return sharedPreferences.GetString("FittingIdLeftSide", null);
+                return sharedPreferences.GetString(Core.Constants.UserSettings.KeyFittingIdLeftSide, null);
             }
             set
             {
-                if (!DemoMode) { sharedPreferences.Edit().PutString("FittingIdLeftSide", value).Commit(); }
+                if (!DemoMode) { sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyFittingIdLeftSide, value).Commit(); }
             }
         }
 
@@ -247,11 +247,11 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
                     if (DemoModeIsBilateral == false) return string.Empty;
                     return "DEMO_RIGHT";
                 }
-                return sharedPreferences.GetString("SerialRightSide", null);
+                return sharedPreferences.GetString(Core.Constants.UserSettings.KeySerialRightSide, null);
             }
             set
             {
-                if (!DemoMode) { sharedPreferences.Edit().PutString("SerialRightSide", value).Commit(); }
+                if (!DemoMode) { sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeySerialRightSide, value).Commit(); }
             }
         }
 
@@ -264,11 +264,11 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
                     if (DemoModeIsBilateral == false) return string.Empty;
                     return "2";
                 }
-                return sharedPreferences.GetString("FittingIdRightSide", null);
+                return sharedPreferences.GetString(Core.Constants.UserSettings.KeyFittingIdRightSide, null);
             }
             set
             {
-                if (!DemoMode) { sharedPreferences.Edit().PutString("FittingIdRightSide", value).Commit(); }
+                if (!DemoMode) { sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyFittingIdRightSide, value).Commit(); }
             }
         }
         #endregion
@@ -281,8 +281,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
         /// </summary>
         public override int ApplicationStartCount
         {
-            get { return sharedPreferences.GetInt("ApplicationStartCount", 0); }
-            set { sharedPreferences.Edit().PutInt("ApplicationStartCount", value).Commit(); }
+            get { return sharedPreferences.GetInt(Core.Constants.UserSettings.KeyApplicationStartCount, 0); }
+            set { sharedPreferences.Edit().PutInt(Core.Constants.UserSettings.KeyApplicationStartCount, value).Commit(); }
         }
 
         /// <summary>
@@ -291,44 +291,44 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
         /// </summary>
         public override double LastSeenLeftAtLongitude
         {
-            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong("LastSeenLeftAtLongitude", 0L)); }
+            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong(Core.Constants.UserSettings.KeyLastSeenLeftAtLongitude, 0L)); }
             set
-            { sharedPreferences.Edit().PutLong("LastSeenLeftAtLongitude", System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
+            { sharedPreferences.Edit().PutLong(Core.Constants.UserSettings.KeyLastSeenLeftAtLongitude, System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
         }
 
         public override double LastSeenLeftAtLatitude
         {
-            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong("LastSeenLeftAtLatitude", 0L)); }
+            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong(Core.Constants.UserSettings.KeyLastSeenLeftAtLatitude, 0L)); }
             set
-            { sharedPreferences.Edit().PutLong("LastSeenLeftAtLatitude", System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
+            { sharedPreferences.Edit().PutLong(Core.Constants.UserSettings.KeyLastSeenLeftAtLatitude, System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
         }
 
         public override double LastSeenLeftAccuracy
         {
-            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong("LastSeenLeftAccuracy", 0L)); }
+            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong(Core.Constants.UserSettings.KeyLastSeenLeftAccuracy, 0L)); }
             set
-            { sharedPreferences.Edit().PutLong("LastSeenLeftAccuracy", System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
+            { sharedPreferences.Edit().PutLong(Core.Constants.UserSettings.KeyLastSeenLeftAccuracy, System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
         }
 
         public override double LastSeenRightAtLongitude
         {
-            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong("LastSeenRightAtLongitude", 0L)); }
+            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong(Core.Constants.UserSettings.KeyLastSeenRightAtLongitude, 0L)); }
             set
-            { sharedPreferences.Edit().PutLong("LastSeenRightAtLongitude", System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
+            { sharedPreferences.Edit().PutLong(Core.Constants.UserSettings.KeyLastSeenRightAtLongitude, System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
         }
 
         public override double LastSeenRightAtLatitude
         {
-            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong("LastSeenRightAtLatitude", 0L)); }
+            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong(Core.Constants.UserSettings.KeyLastSeenRightAtLatitude, 0L)); }
             set
-            { sharedPreferences.Edit().PutLong("LastSeenRightAtLatitude", System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
+            { sharedPreferences.Edit().PutLong(Core.Constants.UserSettings.KeyLastSeenRightAtLatitude, System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
         }
 
         public override double LastSeenRightAccuracy
         {
-            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong("LastSeenRightAccuracy", 0L)); }
+            get { return System.BitConverter.Int64BitsToDouble(sharedPreferences.GetLong(Core.Constants.UserSettings.KeyLastSeenRightAccuracy, 0L)); }
             set
-            { sharedPreferences.Edit().PutLong("LastSeenRightAccuracy", System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
+            { sharedPreferences.Edit().PutLong(Core.Constants.UserSettings.KeyLastSeenRightAccuracy, System.BitConverter.DoubleToInt64Bits(value)).Commit(); }
         }
         #endregion
 
@@ -336,8 +336,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override string RepositoryVersion
         {
-            get { return sharedPreferences.GetString("RepositoryVersion", null); }
-            set { sharedPreferences.Edit().PutString("RepositoryVersion", value).Commit(); }
+            get { return sharedPreferences.GetString(Core.Constants.UserSettings.KeyRepositoryVersion, null); }
+            set { sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyRepositoryVersion, value).Commit(); }
         }
 
         #endregion
@@ -376,8 +376,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override bool NotificationsAreEnabled
         {
-            get { return sharedPreferences.GetBoolean("NotificationsAreEnabled", false); }
-            set { sharedPreferences.Edit().PutBoolean("NotificationsAreEnabled", value).Commit(); }
+            get { return sharedPreferences.GetBoolean(Core.Constants.UserSettings.KeyNotificationsAreEnabled, false); }
+            set { sharedPreferences.Edit().PutBoolean(Core.Constants.UserSettings.KeyNotificationsAreEnabled, value).Commit(); }
         }
         #endregion
 
@@ -392,9 +392,9 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
             switch (side)
             {
                 case Side.Right:
-                    return sharedPreferences.GetString("RightSoundProcessorIdentifier", null);
+                    return sharedPreferences.GetString(Core.Constants.UserSettings.KeyRightSoundProcessorIdentifier, null);
                 case Side.Left:
-                    return sharedPreferences.GetString("LeftSoundProcessorIdentifier", null);
+                    return sharedPreferences.GetString(Core.Constants.UserSettings.KeyLeftSoundProcessorIdentifier, null);
                 default:
                     return string.Empty;
             }
@@ -406,7 +406,7 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
             // key.
             if (!DemoMode && side != Side.Unknown)
             {
-                string keyString = side == Side.Right ? "RightSoundProcessorIdentifier" : "LeftSoundProcessorIdentifier";
+                string keyString = side == Side.Right ? Core.Constants.UserSettings.KeyRightSoundProcessorIdentifier : Core.Constants.UserSettings.KeyLeftSoundProcessorIdentifier;
                 sharedPreferences.Edit().PutString(keyString, identifier).Commit();
             }
         }
@@ -454,8 +454,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         public override string ConnectionMode
         {
-            get { return sharedPreferences.GetString("ConnectionMode", null); }
-            set { sharedPreferences.Edit().PutString("ConnectionMode", value).Commit(); }
+            get { return sharedPreferences.GetString(Core.Constants.UserSettings.KeyConnectionMode, null); }
+            set { sharedPreferences.Edit().PutString(Core.Constants.UserSettings.KeyConnectionMode, value).Commit(); }
         }
 
         #endregion
@@ -464,8 +464,8 @@ namespace Oblalin.SmartApp.View.Droid.Services.Settings
 
         private int CurrentContentSetting
         {
-            get { return sharedPreferences.GetInt("CurrentDeviceContentType", 0); }
-            set { sharedPreferences.Edit().PutInt("CurrentDeviceContentType", value).Commit(); }
+            get { return sharedPreferences.GetInt(Core.Constants.UserSettings.KeyCurrentDeviceContentType, 0); }
+            set { sharedPreferences.Edit().PutInt(Core.Constants.UserSettings.KeyCurrentDeviceContentType, value).Commit(); }
         }
 
         #endregion
