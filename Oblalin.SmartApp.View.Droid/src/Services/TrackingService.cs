@@ -106,7 +106,7 @@ namespace Oblalin.SmartApp.View.Droid.Services
                     if (connectionService.Devices[side].Available && 
                         connectionService.Devices[side].BatteryLevel == BatteryLevel.Low)
                     {
-                        SendEvent("Device Status", "Battery Low");
+                        SendEvent(TrackingEventCategory.DeviceStatus, TrackingEventAction.DeviceBatteryLow);
                     }
                 }
             }
@@ -122,9 +122,9 @@ namespace Oblalin.SmartApp.View.Droid.Services
                 {
                     // Demo connections use fixed dimension values, so real device data is never
                     // sent.
-                    eventBuilder.SetCustomDimension(1, "DEMO")
-                                .SetCustomDimension(2, Side.Right.ToString())
-                                .SetCustomDimension(4, "DEMO");
+                    eventBuilder.SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_MODEL, "DEMO")
+                                .SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_SIDE, Side.Right.ToString())
+                                .SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_CALLANO_ID, "DEMO");
                 }
                 else
                 {
@@ -154,9 +154,9 @@ namespace Oblalin.SmartApp.View.Droid.Services
                             serialNumber = serialNumber.Substring(1);
                         }
 
-                        eventBuilder.SetCustomDimension(1, model)
-                                    .SetCustomDimension(2, "Bilateral")
-                                    .SetCustomDimension(4, serialNumber);
+                        eventBuilder.SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_MODEL, model)
+                                    .SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_SIDE, "Bilateral")
+                                    .SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_CALLANO_ID, serialNumber);
                     }
                     else
                     {
@@ -182,20 +182,20 @@ namespace Oblalin.SmartApp.View.Droid.Services
                             return;
                         }
 
-                        eventBuilder.SetCustomDimension(1, model)
-                                    .SetCustomDimension(2, sideName)
-                                    .SetCustomDimension(4, serialNumber);
+                        eventBuilder.SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_MODEL, model)
+                                    .SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_SIDE, sideName)
+                                    .SetCustomDimension(Core.Constants.GoogleAnalytics.DIMENSION_INDEX_CALLANO_ID, serialNumber);
                     }
                 }
 
-                SendEvent(eventBuilder, "Device Status", "Connected");
+                SendEvent(eventBuilder, TrackingEventCategory.DeviceStatus, TrackingEventAction.DeviceConnected);
             }
             if (!this.settingsService.DemoMode)
             {
                 if (ConnectionProgressStatus.Disconnected == message.Status ||
                     ConnectionProgressStatus.Failed == message.Status)
                 {
-                    SendEvent("Device Status", "Disconnected");
+                    SendEvent(TrackingEventCategory.DeviceStatus, TrackingEventAction.DeviceDisconnected);
                 }
             }
 	        if (ConnectionProgressStatus.RefittingFinished == message.Status)
