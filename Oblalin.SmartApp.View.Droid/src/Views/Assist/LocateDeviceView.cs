@@ -160,7 +160,7 @@ namespace Oblalin.SmartApp.View.Droid.Views.Assist
             if (mapFragment == null)
             {
                 var mapOptions = new GoogleMapOptions()
-                    .InvokeMapType(1)
+                    .InvokeMapType(MAP_TYPE)
                     .InvokeZoomControlsEnabled(false)
                     .InvokeCompassEnabled(true);
                 var fragmentTransaction = FragmentManager.BeginTransaction();
