@@ -11,9 +11,9 @@ namespace Oblalin.SmartApp.View.Droid.Services
 
         public override void OnReceive(Context context, Intent intent)
         { 
-            // The constant Notification is "notification", which is also the name of the system
-            // notification service.
-            var notificationManager = (NotificationManager)context.GetSystemService(Notification);
+            // The system notification service is named "notification", the same string as the
+            // Notification extra key, but the two are unrelated.
+            var notificationManager = (NotificationManager)context.GetSystemService(Context.NotificationService);
 
             var notification = (Android.App.Notification)intent.GetParcelableExtra(Notification);
             // If no id extra is present, 0 is used.
