@@ -766,13 +766,13 @@ namespace Oblalin.SmartApp.Core.Services.Connection
         /// </summary>
         private void InsureActiveProgramNumberSyncedOnBilateralConnect(IConnectionDevice masterDevice)
         {
-            var leftDevice = Devices[Side.Right];
-            var rightDevice = Devices[Side.Left];
+            var rightDevice = Devices[Side.Right];
+            var leftDevice = Devices[Side.Left];
 
             if (ConnectionMode == ConnectionMode.BilateralSync)
             {
-                if (leftDevice.ActiveProgramNumber != masterDevice.ActiveProgramNumber
-                    || rightDevice.ActiveProgramNumber != masterDevice.ActiveProgramNumber)
+                if (rightDevice.ActiveProgramNumber != masterDevice.ActiveProgramNumber
+                    || leftDevice.ActiveProgramNumber != masterDevice.ActiveProgramNumber)
                 {
                     ChangeProgram(masterDevice.ProgramId);
                 }
@@ -1522,10 +1522,10 @@ namespace Oblalin.SmartApp.Core.Services.Connection
 
                 return true;
             }
-            var locationProgramLeft = programRepository.Programs.Where(p => p.Side == ProgramSide.Right && p.ProgramType == ProgramType.Original);
-            var locationProgramRight = programRepository.Programs.Where(p => p.Side == ProgramSide.Left && p.ProgramType == ProgramType.Original);
+            var rightOriginalPrograms = programRepository.Programs.Where(p => p.Side == ProgramSide.Right && p.ProgramType == ProgramType.Original);
+            var leftOriginalPrograms = programRepository.Programs.Where(p => p.Side == ProgramSide.Left && p.ProgramType == ProgramType.Original);
 
-            return (locationProgramLeft.Count() == locationProgramRight.Count());
+            return (rightOriginalPrograms.Count() == leftOriginalPrograms.Count());
         }
     }
 }

@@ -387,12 +387,9 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
         {
             InvokeOnMainThread(() =>
             {
-                // The variable names are crossed: isDisabledRight tracks the left device and
-                // isDisabledLeft tracks the right device. The two final assignments below undo the
-                // swap, so LeftProgramCollectionEnabled follows the left device.
-                var isDisabledRight = !connectionService.Devices[Side.Left].Available;
-                var isDisabledLeft = !connectionService.Devices[Side.Right].Available;
-                var isDisabledBilateral = isDisabledRight && isDisabledLeft;
+                var isDisabledLeft = !connectionService.Devices[Side.Left].Available;
+                var isDisabledRight = !connectionService.Devices[Side.Right].Available;
+                var isDisabledBilateral = isDisabledLeft && isDisabledRight;
 
                 var sides = new List<Side>() { Side.Left, Side.Right };
                 foreach (var side in sides)
@@ -401,7 +398,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
                     // whatever the connection mode.
                     if (connectionService.Devices[side].Available && connectionService.Devices[side].IsInLiveListenMode)
                     {
-                        isDisabledRight = isDisabledLeft = isDisabledBilateral = true;
+                        isDisabledLeft = isDisabledRight = isDisabledBilateral = true;
                         break;
                     }
                 }
@@ -415,8 +412,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
                 }
                 else
                 {
-                    LeftProgramCollectionEnabled = !isDisabledRight;
-                    RightProgramCollectionEnabled = !isDisabledLeft;
+                    LeftProgramCollectionEnabled = !isDisabledLeft;
+                    RightProgramCollectionEnabled = !isDisabledRight;
                 }
 
             }, true);
