@@ -1253,15 +1253,15 @@ namespace Oblalin.SmartApp.Core.Services.Connection
         /// <param name="program">Program.</param>
         private void IndicateVisualPatternWhenProgramSelected(Programs.Program program)
         {
-            var visualIndication = this.VisualIndicator;
-            if (visualIndication == null)
+            var visualIndicator = this.VisualIndicator;
+            if (visualIndicator == null)
             {
                 return;
             }
 
             if (program.ProgramType == ProgramType.PlusStreaming || program.ProgramType == ProgramType.Streaming)
             {
-                visualIndication.IndicatePattern(VisualIndication.ProgramStreamingSelected);
+                visualIndicator.IndicatePattern(VisualIndication.ProgramStreamingSelected);
                 return;
             }
 
@@ -1269,19 +1269,19 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             switch (program.ProgramNumber)
             {
                 case 1:
-                    visualIndication.IndicatePattern(VisualIndication.Program1Selected);
+                    visualIndicator.IndicatePattern(VisualIndication.Program1Selected);
                     break;
                 case 2:
-                    visualIndication.IndicatePattern(VisualIndication.Program2Selected);
+                    visualIndicator.IndicatePattern(VisualIndication.Program2Selected);
                     break;
                 case 3:
-                    visualIndication.IndicatePattern(VisualIndication.Program3Selected);
+                    visualIndicator.IndicatePattern(VisualIndication.Program3Selected);
                     break;
                 case 4:
-                    visualIndication.IndicatePattern(VisualIndication.Program4Selected);
+                    visualIndicator.IndicatePattern(VisualIndication.Program4Selected);
                     break;
                 case 5:
-                    visualIndication.IndicatePattern(VisualIndication.Program5Selected);
+                    visualIndicator.IndicatePattern(VisualIndication.Program5Selected);
                     break;
             }
         }

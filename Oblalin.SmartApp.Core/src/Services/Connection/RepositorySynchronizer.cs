@@ -194,8 +194,8 @@ namespace Oblalin.SmartApp.Core.Services.Connection
         /// </summary>
         private static void RemoveProgramAndRelatedLocationsFromRepository(Program program, IProgramRepository programRepository, ILocationRepository locationRepository)
         {
-            var locationsToRemove = locationRepository.Locations.Where(x => x.ProgramId == program.Id);
-            foreach (var item in locationsToRemove)
+            var linkedLocations = locationRepository.Locations.Where(x => x.ProgramId == program.Id);
+            foreach (var item in linkedLocations)
             {
                 item.ProgramId = string.Empty;
                 locationRepository.Update(item);
@@ -264,8 +264,8 @@ namespace Oblalin.SmartApp.Core.Services.Connection
             {
                 // True when no stored program has this Id as parent, which marks the Plus program
                 // as an orphan.
-                var parentPresent = programRepository.Programs.All(program => program.Id != updProgram.ParentId);
-                if (parentPresent)
+                var parentIsMissing = programRepository.Programs.All(program => program.Id != updProgram.ParentId);
+                if (parentIsMissing)
                 {
                     updProgramsWithoutParent.Add(updProgram);
                 }

@@ -41,8 +41,8 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
 
             try
             {
-                var upTime = connectionDevice.UpTimePerProgram.TryGetValue(programNumber, out hours);
-                if (!upTime)
+                var foundUpTime = connectionDevice.UpTimePerProgram.TryGetValue(programNumber, out hours);
+                if (!foundUpTime)
                 {
                     return hours;
                 }
@@ -52,19 +52,18 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
                 return hours;
             }
 
-            var oldHours = (float)0;
+            var addedHours = (float)0;
 
             DataLogItem dataLogItem = dataLogRepository.GetByProgramNumberAndSide(programNumber, side);
             if (dataLogItem == null)
             {
-                oldHours = hours;
+                addedHours = hours;
                 dataLogItem = new DataLogItem(programNumber, side, DateTime.UtcNow, hours);
                 dataLogRepository.Insert(dataLogItem);
             }
             else
             {
-                // oldHours actually holds the delta, not the previous value.
-                oldHours = hours - dataLogItem.Hours;
+                addedHours = hours - dataLogItem.Hours;
                 dataLogItem.Hours = hours;
                 dataLogItem.Date = DateTime.UtcNow;
                 dataLogRepository.Update(dataLogItem);
@@ -72,9 +71,9 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
 
             // A negative delta, where the device total dropped below the stored value, is reported
             // as 0, but the lower total is still saved.
-            if (oldHours > 0)
+            if (addedHours > 0)
             {
-                return oldHours;
+                return addedHours;
             }
             else
             {
