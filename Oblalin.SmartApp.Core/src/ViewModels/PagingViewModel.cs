@@ -144,11 +144,11 @@ namespace Oblalin.SmartApp.Core.ViewModels
             this.connectionService.NoSoundProcessorsDetected -= this.HandleNoSoundProcessorsDetected;
         }
 
-        public override void Prepare(NavigationParameterStartConnecting message)
+        public override void Prepare(NavigationParameterStartConnecting parameter)
         {
             // Connects only when the caller asks for it; otherwise the screen shows whatever state
             // the connection service already has.
-            if (message.ShouldStartConnecting)
+            if (parameter.ShouldStartConnecting)
             {
                 this.connectionService.Connect();
             }
@@ -576,14 +576,14 @@ namespace Oblalin.SmartApp.Core.ViewModels
         private bool IsOkToShowConnectingOrConnected()
         {
             // This cast throws if the connection service does not implement ISupportsDiagnostic.
-            var c = (ISupportsDiagnostic)this.connectionService;
+            var diagnostics = (ISupportsDiagnostic)this.connectionService;
             // A side with no stored processor data never blocks, so a one-sided fit can still show
             // connected.
-            foreach (var s in new[] { Audiology.General.Side.Right, Audiology.General.Side.Left })
+            foreach (var side in new[] { Audiology.General.Side.Right, Audiology.General.Side.Left })
             {
-                if (c.HasSoundProcessorDataInRepositoryOnSide(s))
+                if (diagnostics.HasSoundProcessorDataInRepositoryOnSide(side))
                 {
-                    if (!c.IsSoundProcessorConnectedOnSide(s) && !c.IsSoundProcessorDetectedOnSide(s))
+                    if (!diagnostics.IsSoundProcessorConnectedOnSide(side) && !diagnostics.IsSoundProcessorDetectedOnSide(side))
                     {
                         return false;
                     }

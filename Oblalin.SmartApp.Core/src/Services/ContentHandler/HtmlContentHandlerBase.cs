@@ -53,18 +53,18 @@ namespace Oblalin.SmartApp.Core.Services.ContentHandler
             var replaceText = new Dictionary<string, string>();
             // The lazy match takes each {key} up to the nearest closing brace.
             Regex regex = new Regex("{(.*?)}");
-            MatchCollection mTag = regex.Matches(html);
+            MatchCollection tagMatches = regex.Matches(html);
 
-            foreach (var tag in mTag)
+            foreach (var tag in tagMatches)
             {
                 var targetText = tag.ToString();
-                var translationText = targetText.TrimStart(new char[] { '{' }).TrimEnd(new char[] { '}' });
+                var textKey = targetText.TrimStart(new char[] { '{' }).TrimEnd(new char[] { '}' });
 
                 // Each distinct tag is looked up once. Tags with no translation (null) stay in the
                 // HTML as written.
                 if (!replaceText.ContainsKey(targetText))
                 {
-                    var languageText = languageBinder.GetText(translationText);
+                    var languageText = languageBinder.GetText(textKey);
 
                     if (languageText != null)
                     {

@@ -10,9 +10,9 @@ namespace Oblalin.SmartApp.Core.Services.Locations
 	{
 		IList<Location> Locations { get; }
 		Location GetById(string id);
-		void Update(Location program);
-		void Insert(Location program);
-		void Delete(Location program);
+		void Update(Location location);
+		void Insert(Location location);
+		void Delete(Location location);
 		ObservableCollection<Location> DataSource { get; }
 
         /// <summary>

@@ -8,6 +8,6 @@ namespace Oblalin.SmartApp.Core.Services.Locations
     public interface ILostDeviceTracker
     {
         void SetRightSideDevice(IDetectInformation detectInformation);
-        void SetLeftSideDevice(IDetectInformation firstOrDefault);
+        void SetLeftSideDevice(IDetectInformation detectInformation);
     }
 }

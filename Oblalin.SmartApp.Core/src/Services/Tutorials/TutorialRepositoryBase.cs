@@ -47,9 +47,9 @@ namespace Oblalin.SmartApp.Core.Services.Tutorials
 
             if (collectionTypeRelations.ContainsKey(collectionType))
             {
-                foreach (var index in collectionTypeRelations[collectionType])
+                foreach (var pageId in collectionTypeRelations[collectionType])
                 {
-                    tutorialCollection.Add(internalRepository[index]);
+                    tutorialCollection.Add(internalRepository[pageId]);
                 }
             }
 

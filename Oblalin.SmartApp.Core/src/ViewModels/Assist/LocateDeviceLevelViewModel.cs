@@ -306,15 +306,15 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
         {
             if (message.Status == DeviceUpdateState.RssiChange)
             {
-                var connection = (IConnectionDevice)message.Sender;
-                if (connection.Side == Side.Left)
+                var device = (IConnectionDevice)message.Sender;
+                if (device.Side == Side.Left)
                 {
-                    this.RssiLevelLeft = connection.Rssi;
+                    this.RssiLevelLeft = device.Rssi;
                 }
 
-                if (connection.Side == Side.Right)
+                if (device.Side == Side.Right)
                 {
-                    this.RssiLevelRight = connection.Rssi;
+                    this.RssiLevelRight = device.Rssi;
                 }
             }
         }

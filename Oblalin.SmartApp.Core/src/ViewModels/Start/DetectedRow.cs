@@ -132,10 +132,10 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
             }
         }
 
-        private static string GetIconFromSoundProcessorModel(string deviceName)
+        private static string GetIconFromSoundProcessorModel(string soundProcessorModel)
         {
             // Matches the exact model string; any other spelling or casing falls to the default.
-            switch (deviceName)
+            switch (soundProcessorModel)
             {
                 case "Oblalin 5":
                     return "pairing_screen_oblalin_5_sp_icon@2x.png";

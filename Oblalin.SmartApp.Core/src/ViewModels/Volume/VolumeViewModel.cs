@@ -120,11 +120,11 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
         /// own value minus linkedOffset) and clamped to 1..VolumeMax. Example: left at 10 with
         /// offset 3 gives right 7; left at 3 gives 0, clamped to 1.
         /// </summary>
-        public void ApplyLinkedVolumeByDelta(float delta)
+        public void ApplyLinkedVolumeByDelta(float volume)
         {
             // Assigns the backing field directly so the linked side does not push back to this
             // side through the VolumeUserCurrent setter.
-            volumeUserCurrent = delta;
+            volumeUserCurrent = volume;
             volumeUserCurrent = volumeUserCurrent < 1.0f ? 1.0f
                 : volumeUserCurrent > this.VolumeMax ? this.VolumeMax : volumeUserCurrent;
 
@@ -581,18 +581,18 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
                     }
                     else
                     {
-                        bool sMStateLeft = CheckStreamingMode(Side.Left);
-                        bool sMStateRight = CheckStreamingMode(Side.Right);
+                        bool isStreamingLeft = CheckStreamingMode(Side.Left);
+                        bool isStreamingRight = CheckStreamingMode(Side.Right);
 
-                        if (StreamingStateLeft != sMStateLeft)
+                        if (StreamingStateLeft != isStreamingLeft)
                         {
-                            StreamingStateLeft = sMStateLeft;
+                            StreamingStateLeft = isStreamingLeft;
                             RaisePropertyChanged(() => StreamingStateLeft);
                         }
 
-                        if (StreamingStateRight != sMStateRight)
+                        if (StreamingStateRight != isStreamingRight)
                         {
-                            StreamingStateRight = sMStateRight;
+                            StreamingStateRight = isStreamingRight;
                             RaisePropertyChanged(() => StreamingStateRight);
                         }
                     }
