@@ -31,8 +31,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             currentProgram = program;
             // Falls back to a program with the same number on any side; null when no original or
             // streaming program shares the number.
-            originalProgram = (programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming) && x.Side == currentProgram.Side)
-                ?? programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming))) as Program;
+            originalProgram = programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming) && x.Side == currentProgram.Side)
+                ?? programRepository.Programs.FirstOrDefault(x => x.ProgramNumber == currentProgram.ProgramNumber && (x.ProgramType == ProgramType.Original || x.ProgramType == ProgramType.Streaming));
             // Locations are captured once here; later repository changes are not reflected.
             Locations = locationRepository.Locations.Where(x => x.ProgramId == program.Id).Select(x => new LocationItem { Name = x.Name }).ToList();
             this.parentModel = parentModel;

@@ -304,7 +304,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
                         else
                         {
                             connectionService.Devices[CurrentSide].StreamingMute = false;
-                            this.VolumeCurrent = (float)connectionService.Devices[CurrentSide].StreamingLevel;
+                            this.VolumeCurrent = connectionService.Devices[CurrentSide].StreamingLevel;
                             RaisePropertyChanged(() => this.IsDisabled);
                             this.mute = false;
                             RaisePropertyChanged(() => Mute);
@@ -384,11 +384,11 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
 
             if (IsStreaming)
             {
-                volumeCurrent = (float)connectionService.Devices[CurrentSide].StreamingLevel;
+                volumeCurrent = connectionService.Devices[CurrentSide].StreamingLevel;
             }
             else
             {
-                volumeCurrent = (float)connectionService.Devices[CurrentSide].VolumeLevel;
+                volumeCurrent = connectionService.Devices[CurrentSide].VolumeLevel;
             }
 
             volumeUserCurrent = volumeCurrent;
@@ -404,8 +404,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
             if (message.Status == ConnectionProgressStatus.Connected)
             {
                 VolumeCurrent = IsStreaming 
-                    ? (float)connectionService.Devices[CurrentSide].StreamingLevel 
-                    : (float)connectionService.Devices[CurrentSide].VolumeLevel;
+                    ? connectionService.Devices[CurrentSide].StreamingLevel 
+                    : connectionService.Devices[CurrentSide].VolumeLevel;
             }
 
             RaisePropertyChanged(() => this.IsDisabled);
@@ -425,12 +425,12 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
 
                 if (message.Status == DeviceUpdateState.MicrophoneVolumeChange && !IsStreaming)
                 {
-                    VolumeCurrent = (float)connectionService.Devices[CurrentSide].VolumeLevel;
+                    VolumeCurrent = connectionService.Devices[CurrentSide].VolumeLevel;
                 }
 
                 if (message.Status == DeviceUpdateState.StreamingVolumeChange && IsStreaming)
                 {
-                    VolumeCurrent = (float)connectionService.Devices[CurrentSide].StreamingLevel;
+                    VolumeCurrent = connectionService.Devices[CurrentSide].StreamingLevel;
                 }
 
                 // A program change can change both levels, so the channel this slider owns is
@@ -438,8 +438,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
                 if (message.Status == DeviceUpdateState.ActiveProgramChanged)
                 {
                     VolumeCurrent = IsStreaming 
-                        ? (float)connectionService.Devices[CurrentSide].StreamingLevel 
-                        : (float)connectionService.Devices[CurrentSide].VolumeLevel;
+                        ? connectionService.Devices[CurrentSide].StreamingLevel 
+                        : connectionService.Devices[CurrentSide].VolumeLevel;
                 }
             }
         }
@@ -449,8 +449,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
             if (connectionService.Devices[CurrentSide].Available)
             {
                 VolumeCurrent = IsStreaming 
-                    ? (float)connectionService.Devices[CurrentSide].StreamingLevel 
-                    : (float)connectionService.Devices[CurrentSide].VolumeLevel;
+                    ? connectionService.Devices[CurrentSide].StreamingLevel 
+                    : connectionService.Devices[CurrentSide].VolumeLevel;
 
                 RaisePropertyChanged(() => this.IsDisabled);
                 UpdateMute();

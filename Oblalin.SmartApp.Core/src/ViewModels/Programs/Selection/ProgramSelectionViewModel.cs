@@ -296,7 +296,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
                         }
 
                         void ChangeProgramHandler() => connectionService.ChangeProgram(param);
-                        await Task.Run((Action) ChangeProgramHandler);
+                        await Task.Run(ChangeProgramHandler);
                     }
 
                     InvokeOnMainThread(CompletionHandler);
