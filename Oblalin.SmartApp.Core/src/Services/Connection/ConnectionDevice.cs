@@ -278,8 +278,7 @@ namespace Oblalin.SmartApp.Core.Services.Connection
                 {
                     // Callers always get a non-null, empty, read-only map when disconnected. Keys
                     // are program numbers and values are hours.
-                    IReadOnlyDictionary<int, float> upTimePerProgram = new ReadOnlyDictionary<int, float>(new Dictionary<int, float>());
-                    return upTimePerProgram;
+                    return new ReadOnlyDictionary<int, float>(new Dictionary<int, float>());
                 }
 
                 return SoundProcessor.DataLogging.LoggedUsagePerProgramInHours;

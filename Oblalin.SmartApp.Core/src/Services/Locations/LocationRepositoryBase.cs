@@ -129,8 +129,7 @@ namespace Oblalin.SmartApp.Core.Services.Locations
         {
             // Both checks must agree before an item counts as present. An item with the same Id
             // that Contains does not report is still inserted.
-            var contains = repository.Contains(location) && repository.DataSource.Any(l => (l.Id == location.Id));
-            return contains;
+            return repository.Contains(location) && repository.DataSource.Any(l => (l.Id == location.Id));
         }
 
         private static readonly object repositoryLock = new object();

@@ -153,8 +153,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
                 // The id is read as a hex number of ticks, e.g. "A" gives 10 ticks, just after
                 // 0001-01-01.
                 var converted = (long)Convert.ToUInt64(lastFittedId, 16);
-                var date = new DateTime(converted);
-                return date;
+                return new DateTime(converted);
             }
             catch
             {

@@ -78,7 +78,6 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                         }
                         else
                         {
-                            var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
                             // The guided connect screen is shown modally and connecting starts
                             // only after the navigation call completes.
                             await navigationService.Navigate<GuidedConnectViewModel, NavigationParameterGoToView>(

@@ -332,8 +332,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
                         controlName = CurrentSide == Side.Left ? "Microphone Volume Left" : "Microphone Volume Right";
                     }
 
-                    string action = mute ? "Mute" : "Unmute";
-                    Tracking.SendEvent("Volume", controlName, action);
+                    Tracking.SendEvent("Volume", controlName, mute ? "Mute" : "Unmute");
                 }
             });
         }

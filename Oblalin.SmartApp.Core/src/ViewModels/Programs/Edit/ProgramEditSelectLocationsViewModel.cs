@@ -72,11 +72,10 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         void DataSourceSetup()
         {
             Clear();
-            var locationsObservable = Mvx.IoCProvider.Resolve<ILocationRepository>();
-            locationRepository = locationsObservable;
+            locationRepository = Mvx.IoCProvider.Resolve<ILocationRepository>();
             // Locations already tied to the program start out selected; a match needs exactly
             // equal ids, case included.
-            var items = locationsObservable.Locations
+            var items = locationRepository.Locations
                 .Where(l => string.Equals(l.ProgramId, CurrentProgram.Id))
                 .Select(l => new LocationListItem
                 {
@@ -123,7 +122,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
                     }
                 }
             };
-            locationsObservable.DataSource.CollectionChanged += locationsChangedHandler;
+            locationRepository.DataSource.CollectionChanged += locationsChangedHandler;
         }
     }
 }
