@@ -22,7 +22,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
             get
             {
                 // Every view model binds to the same "General" namespace and "Common" text type.
-                this._textSource = this._textSource ?? new MvxLanguageBinder("General", "Common");
+                this._textSource = this._textSource ?? new MvxLanguageBinder(Core.Constants.LocalizationGeneralNamespace, "Common");
                 return this._textSource;
             }
         }

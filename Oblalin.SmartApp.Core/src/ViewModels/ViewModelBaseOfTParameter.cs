@@ -26,7 +26,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
             {
                 // Created lazily on the first read, then reused for all later text lookups in this
                 // view model.
-                this._textSource = this._textSource ?? new MvxLanguageBinder("General", "Common");
+                this._textSource = this._textSource ?? new MvxLanguageBinder(Core.Constants.LocalizationGeneralNamespace, "Common");
                 return this._textSource;
             }
         }

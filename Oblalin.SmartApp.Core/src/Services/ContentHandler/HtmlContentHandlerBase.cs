@@ -48,7 +48,7 @@ namespace Oblalin.SmartApp.Core.Services.ContentHandler
             var html = Load(type, deviceType);
 
             //Translate
-            var languageBinder = new MvxLanguageBinder("General", "Common");
+            var languageBinder = new MvxLanguageBinder(Constants.LocalizationGeneralNamespace, "Common");
 
             var replaceText = new Dictionary<string, string>();
             // The lazy match takes each {key} up to the nearest closing brace.

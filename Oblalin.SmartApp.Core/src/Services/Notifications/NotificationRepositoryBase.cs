@@ -66,7 +66,7 @@ namespace Oblalin.SmartApp.Core.Services.Notifications
 
         private void TranslateNotifications()
         {
-            var languageBinding = new MvxLanguageBinder("General", "Common");
+            var languageBinding = new MvxLanguageBinder(Constants.LocalizationGeneralNamespace, "Common");
             foreach (var notification in internalRepository)
             {
                 notification.Translate(languageBinding);

@@ -9,7 +9,7 @@ namespace Oblalin.SmartApp.Core.Services.Text
         /// Looks up localized texts under the "General" namespace in the Content/UI folder.
         /// </summary>
         public TextProviderBuilder()
-           : base("General", "Content/UI")
+           : base(Constants.LocalizationGeneralNamespace, Constants.LocalizationRootFolder)
         {
         }
 

@@ -64,7 +64,7 @@ namespace Oblalin.SmartApp.Core.Services.Tutorials
         /// </summary>
         private void TranslateTutorials()
         {
-            var languageBinder = new MvxLanguageBinder("General", "Common");
+            var languageBinder = new MvxLanguageBinder(Constants.LocalizationGeneralNamespace, "Common");
             foreach (var tutorial in internalRepository.Values)
             {
                 if (!string.IsNullOrEmpty(tutorial.TitleKey))
