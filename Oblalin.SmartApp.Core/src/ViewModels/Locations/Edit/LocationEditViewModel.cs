@@ -47,7 +47,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Locations.Edit
                 currentLocation = new Location("",
                     locationManager.CurrentLatitude,
                     locationManager.CurrentLongitude,
-                    50);
+                    Location.RadiusFixed);
 
                 // When opened from a program, the new location is linked to that program.
                 if (!string.IsNullOrEmpty(parameter.ProgramId))
@@ -84,7 +84,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Locations.Edit
                         currentLocation.Longitude = Longitude;
                         // The radius is always reset to 50, so any other stored radius is
                         // overwritten on save.
-                        currentLocation.Radius = 50;
+                        currentLocation.Radius = Location.RadiusFixed;
                         currentLocation.Name = LocationName;
 
                         if (isNewLocation)
