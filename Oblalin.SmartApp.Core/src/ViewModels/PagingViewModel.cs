@@ -187,7 +187,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
                 this.buttonSettingsClick = this.buttonSettingsClick ??
                     new MvxAsyncCommand(async () =>
                     {
-                        await this.navigationService.Navigate<SettingsViewModel>(PresentationHints.Build("MODAL"));
+                        await this.navigationService.Navigate<SettingsViewModel>(PresentationHints.Build(PresentationHints.Modal));
                     });
                 return this.buttonSettingsClick;
             }
@@ -200,7 +200,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
                 this.buttonSupportClick = this.buttonSupportClick ??
                     new MvxAsyncCommand(async () =>
                     {
-                        await this.navigationService.Navigate<SupportViewModel>(PresentationHints.Build("MODAL"));
+                        await this.navigationService.Navigate<SupportViewModel>(PresentationHints.Build(PresentationHints.Modal));
                     });
                 return this.buttonSupportClick;
             }
@@ -250,7 +250,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
                         // clears it again.
                         if (this.canStartTroubleShooting)
                         {
-                            await this.navigationService.Navigate<GuidedConnectViewModel, NavigationParameterGoToView>(new NavigationParameterGoToView(true, false), PresentationHints.Build("MODAL"));
+                            await this.navigationService.Navigate<GuidedConnectViewModel, NavigationParameterGoToView>(new NavigationParameterGoToView(true, false), PresentationHints.Build(PresentationHints.Modal));
                         }
                     });
                 return this.notificationBarClicked;
@@ -366,11 +366,11 @@ namespace Oblalin.SmartApp.Core.ViewModels
             {
                 case ConnectionProgressStatus.SynchronizationPerformed:
                     this.canStartTroubleShooting = false;
-                    await this.navigationService.Navigate<RefitViewModel, NavigationParameterRefit>(new NavigationParameterRefit(true), PresentationHints.Build("MODAL"));
+                    await this.navigationService.Navigate<RefitViewModel, NavigationParameterRefit>(new NavigationParameterRefit(true), PresentationHints.Build(PresentationHints.Modal));
                     break;
                 case ConnectionProgressStatus.SynchronizationPerformedNoProgramChanged:
                     this.canStartTroubleShooting = false;
-                    await this.navigationService.Navigate<RefitViewModel, NavigationParameterRefit>(new NavigationParameterRefit(false), PresentationHints.Build("MODAL"));
+                    await this.navigationService.Navigate<RefitViewModel, NavigationParameterRefit>(new NavigationParameterRefit(false), PresentationHints.Build(PresentationHints.Modal));
                     break;
                 case ConnectionProgressStatus.Connected:
                     // Stays silent while a side with stored data is neither connected nor

@@ -216,7 +216,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				return new MvxAsyncCommand(async () =>
 				{
-					await this.navigationService.Navigate<DailyCheckViewModel>(PresentationHints.Build("MODAL"));
+					await this.navigationService.Navigate<DailyCheckViewModel>(PresentationHints.Build(PresentationHints.Modal));
 				});
 			}
 		}
@@ -227,7 +227,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				return new MvxAsyncCommand(async () =>
 				{
-					await this.navigationService.Navigate<LocateDeviceViewModel>(PresentationHints.Build("MODAL"));
+					await this.navigationService.Navigate<LocateDeviceViewModel>(PresentationHints.Build(PresentationHints.Modal));
 				});
 			}
 		}
@@ -238,7 +238,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				return new MvxAsyncCommand(async () =>
 				{
-					await this.navigationService.Navigate<SoundprocessorInfoViewModel>(PresentationHints.Build("MODAL"));
+					await this.navigationService.Navigate<SoundprocessorInfoViewModel>(PresentationHints.Build(PresentationHints.Modal));
 				});
 			}
 		}
@@ -249,7 +249,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				return new MvxAsyncCommand(async () =>
 				{
-					await this.navigationService.Navigate<MelodyViewModel>(PresentationHints.Build("MODAL"));
+					await this.navigationService.Navigate<MelodyViewModel>(PresentationHints.Build(PresentationHints.Modal));
 				});
 			}
 		}
@@ -260,7 +260,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 			{
 				return new MvxAsyncCommand(async () =>
 				{
-					await this.navigationService.Navigate<VisualIndicationsViewModel>(PresentationHints.Build("MODAL"));
+					await this.navigationService.Navigate<VisualIndicationsViewModel>(PresentationHints.Build(PresentationHints.Modal));
 				});
 			}
 		}
@@ -272,7 +272,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 		public IMvxAsyncCommand NavigateCallanoFamily => this.goToCallanoFamilyCommand ?? (this.goToCallanoFamilyCommand = new MvxAsyncCommand(
 			async () =>
 			{
-				await this.navigationService.Navigate<FirstTimeJoinCallanoFamilyViewModel>(PresentationHints.Build("MODAL"));
+				await this.navigationService.Navigate<FirstTimeJoinCallanoFamilyViewModel>(PresentationHints.Build(PresentationHints.Modal));
 			}));
 
 		public string CallanoFamilyText => TextSource.GetText("CallanoFamily.AssistText");

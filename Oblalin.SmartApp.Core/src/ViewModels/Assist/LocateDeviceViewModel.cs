@@ -55,7 +55,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             {
                 return new MvxAsyncCommand(async () =>
                 {
-                    await this.navigationService.Navigate<TutorialSlideViewModel, NavigationParameterTutorialCollectionType>(new NavigationParameterTutorialCollectionType(TutorialCollectionType.LocateDevice), PresentationHints.Build("MODAL"));
+                    await this.navigationService.Navigate<TutorialSlideViewModel, NavigationParameterTutorialCollectionType>(new NavigationParameterTutorialCollectionType(TutorialCollectionType.LocateDevice), PresentationHints.Build(PresentationHints.Modal));
                 });
             }
         }

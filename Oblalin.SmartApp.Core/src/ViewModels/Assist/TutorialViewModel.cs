@@ -52,7 +52,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 
         public IMvxAsyncCommand TutorialTapCommand => new MvxAsyncCommand(async () => {
             // Opens the assist tutorial slides as a modal.
-            await navigationService.Navigate<TutorialSlideViewModel, NavigationParameterTutorialCollectionType>(new NavigationParameterTutorialCollectionType(TutorialCollectionType.AssistTutorial), PresentationHints.Build("MODAL"));
+            await navigationService.Navigate<TutorialSlideViewModel, NavigationParameterTutorialCollectionType>(new NavigationParameterTutorialCollectionType(TutorialCollectionType.AssistTutorial), PresentationHints.Build(PresentationHints.Modal));
         });
 
 		public ICommand TutorialVideoTapCommand => new MvxCommand<string>(key =>

@@ -83,7 +83,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
             {
                 return new MvxAsyncCommand(async () =>
                 {
-                    await navigationService.Navigate<AboutViewModel>(PresentationHints.Build("MODAL"));
+                    await navigationService.Navigate<AboutViewModel>(PresentationHints.Build(PresentationHints.Modal));
                 });
             }
         }
@@ -94,7 +94,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
             {
                 return new MvxAsyncCommand(async () =>
                 {
-                    await navigationService.Navigate<RegulatoryViewModel>(PresentationHints.Build("MODAL"));
+                    await navigationService.Navigate<RegulatoryViewModel>(PresentationHints.Build(PresentationHints.Modal));
                 });
             }
         }
@@ -105,7 +105,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
             {
                 return new MvxAsyncCommand(async () =>
                 {
-                    await navigationService.Navigate<FirstTimePrivacyViewModel>(PresentationHints.Build("MODAL"));
+                    await navigationService.Navigate<FirstTimePrivacyViewModel>(PresentationHints.Build(PresentationHints.Modal));
                 });
             }
         }
@@ -125,7 +125,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
                 }
                 // Opens connection-mode selection before closing this screen, so the closing step
                 // does not leave the user with no main page.
-                await navigationService.Navigate<SelectConnectionModeViewModel> (PresentationHints.Build("MAIN"));
+                await navigationService.Navigate<SelectConnectionModeViewModel> (PresentationHints.Build(PresentationHints.Main));
                 await ClearAndClose (); }); }
         }
 

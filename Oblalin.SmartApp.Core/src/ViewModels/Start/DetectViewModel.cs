@@ -234,7 +234,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 				shouldDetectWhenBluetoothStateOn = true;
 				StopSearchingAndClose();
                 await navigationService.Navigate<GuidedConnectViewModel, NavigationParameterGoToView>(
-                    new NavigationParameterGoToView(false, true), PresentationHints.Build("MAIN"));
+                    new NavigationParameterGoToView(false, true), PresentationHints.Build(PresentationHints.Main));
 				return;
 			}
 
@@ -647,7 +647,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 						// connect screen. On any failure they are reset to empty and the user is
 						// routed by exception type.
 						await navigationService.Navigate<GuidedConnectViewModel, NavigationParameterGoToView>(
-							new NavigationParameterGoToView(true, false), PresentationHints.Build("MODAL"));
+							new NavigationParameterGoToView(true, false), PresentationHints.Build(PresentationHints.Modal));
 						await connectionService.ConnectAsync(leftDetectInformation,	rightDetectInformation);
 					}
 					catch (Exception e)
@@ -729,7 +729,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 					Clear();
 					if (settingsService.DemoMode)
 					{
-						await navigationService.Navigate<PagingViewModel>(PresentationHints.Build("MAIN"));
+						await navigationService.Navigate<PagingViewModel>(PresentationHints.Build(PresentationHints.Main));
 					}
 					break;
 				case ConnectionProgressStatus.Searching:

@@ -113,7 +113,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                     settingsService.UserReviewedCallanoFamily = true;
                     // Unlike the previous screen, this one does not close itself; the "MAIN"
                     // presentation hint is passed along to the presenter.
-                    await navigationService.Navigate<SelectConnectionModeViewModel>(PresentationHints.Build("MAIN"));
+                    await navigationService.Navigate<SelectConnectionModeViewModel>(PresentationHints.Build(PresentationHints.Main));
                 }));
             }
         }

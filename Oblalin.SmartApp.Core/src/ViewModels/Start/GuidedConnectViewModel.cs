@@ -1112,7 +1112,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
             // The selection view is opened with the "MAIN" presentation hint before Clear and
             // Close run.
             if (this.shouldGoToSelectionConnectionView) {
-                await this.navigationService.Navigate<SelectConnectionModeViewModel>(PresentationHints.Build("MAIN"));
+                await this.navigationService.Navigate<SelectConnectionModeViewModel>(PresentationHints.Build(PresentationHints.Main));
             }
 
             this.ShouldShowBackButton = true;

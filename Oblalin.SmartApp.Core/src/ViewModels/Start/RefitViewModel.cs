@@ -79,7 +79,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                     async () =>
                     {
                         await navigationService.Close(this);
-                        await navigationService.Navigate<RefitDonePageItem>(PresentationHints.Build("MODAL"));
+                        await navigationService.Navigate<RefitDonePageItem>(PresentationHints.Build(PresentationHints.Modal));
                     });
             }
         }

@@ -82,7 +82,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                             // only after the navigation call completes.
                             await navigationService.Navigate<GuidedConnectViewModel, NavigationParameterGoToView>(
                                         new NavigationParameterGoToView(true, false),
-                                        PresentationHints.Build("MODAL"));
+                                        PresentationHints.Build(PresentationHints.Modal));
                             connectionService.Connect();
                         }
                     });

@@ -34,25 +34,25 @@ namespace Oblalin.SmartApp.Core.ViewModels.Support
         public IMvxAsyncCommand NavigateTutorial
             => new MvxAsyncCommand(async () =>
             {
-                await navigationService.Navigate<TutorialViewModel>(PresentationHints.Build("MODAL"), CancellationToken.None);
+                await navigationService.Navigate<TutorialViewModel>(PresentationHints.Build(PresentationHints.Modal), CancellationToken.None);
             });
 
         public IMvxAsyncCommand NavigateTroubleshooting
             => new MvxAsyncCommand(async () =>
             {
-                await navigationService.Navigate<TroubleshootingViewModel>(PresentationHints.Build("MODAL"), CancellationToken.None);
+                await navigationService.Navigate<TroubleshootingViewModel>(PresentationHints.Build(PresentationHints.Modal), CancellationToken.None);
             });
 
         public IMvxAsyncCommand NavigateNotifications
             => new MvxAsyncCommand(async () =>
             {
-                await navigationService.Navigate<NotificationsViewModel>(PresentationHints.Build("MODAL"), CancellationToken.None);
+                await navigationService.Navigate<NotificationsViewModel>(PresentationHints.Build(PresentationHints.Modal), CancellationToken.None);
             });
 
         public IMvxAsyncCommand NavigateCustomerService
             => new MvxAsyncCommand(async () =>
             {
-                await navigationService.Navigate<FirstTimeCustomerServiceViewModel>(PresentationHints.Build("MODAL"), CancellationToken.None);
+                await navigationService.Navigate<FirstTimeCustomerServiceViewModel>(PresentationHints.Build(PresentationHints.Modal), CancellationToken.None);
             });
 
         /// <summary>

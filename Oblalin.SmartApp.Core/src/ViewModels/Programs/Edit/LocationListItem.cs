@@ -84,7 +84,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         }));
 
         public IMvxAsyncCommand EditCommand => editCommand ?? (editCommand = new MvxAsyncCommand(async () =>
-            await navigationService.Navigate<LocationEditViewModel, NavigationParameterLocationEdit>(new NavigationParameterLocationEdit(LocationItem.Id, LocationItem.ProgramId), PresentationHints.Build("MODAL"))));
+            await navigationService.Navigate<LocationEditViewModel, NavigationParameterLocationEdit>(new NavigationParameterLocationEdit(LocationItem.Id, LocationItem.ProgramId), PresentationHints.Build(PresentationHints.Modal))));
 
         public ICommand DeleteCommand => deleteCommand ?? (deleteCommand = new MvxCommand(() =>
         {

@@ -38,7 +38,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         /// because its Id is passed to the tuning screen.
         /// </summary>
         public IMvxAsyncCommand AdjustCommand =>
-            new MvxAsyncCommand(async () => await navigationService.Navigate<BassAndTrebleViewModel, NavigationParameterProgramEdit>(new NavigationParameterProgramEdit(CurrentProgram.Id, false), PresentationHints.Build("MODAL")));
+            new MvxAsyncCommand(async () => await navigationService.Navigate<BassAndTrebleViewModel, NavigationParameterProgramEdit>(new NavigationParameterProgramEdit(CurrentProgram.Id, false), PresentationHints.Build(PresentationHints.Modal)));
 
         public async Task Close()
         {

@@ -46,7 +46,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
         /// An empty location id opens the editor to create a new location tied to this program.
         /// </summary>
         public IMvxAsyncCommand AddLocationCommand =>
-            new MvxAsyncCommand(async () => await navigationService.Navigate<LocationEditViewModel, NavigationParameterLocationEdit>(new NavigationParameterLocationEdit(string.Empty, CurrentProgram.Id), PresentationHints.Build("MODAL")));
+            new MvxAsyncCommand(async () => await navigationService.Navigate<LocationEditViewModel, NavigationParameterLocationEdit>(new NavigationParameterLocationEdit(string.Empty, CurrentProgram.Id), PresentationHints.Build(PresentationHints.Modal)));
 
         public ObservableCollection<LocationListItem> Locations => locations;
 

@@ -255,7 +255,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
                                                        || program.ProgramType == Services.Programs.ProgramType.Streaming;
                     await navigationService.Navigate<ProgramEditViewModel, NavigationParameterProgramEdit>(
                         new NavigationParameterProgramEdit(EditProgramId, isOriginalOrStreamingProgram),
-                        PresentationHints.Build("MODAL"));
+                        PresentationHints.Build(PresentationHints.Modal));
                 }
             }
         }));
