@@ -338,7 +338,7 @@ namespace Oblalin.SmartApp.Core.ViewModels
                 this.settingsService.ApplicationStartCount = 1;
                 Mvx.IoCProvider.Resolve<INotificationRepository>().ScheduleDailyLivingNotifications();
                 var tracking = Mvx.IoCProvider.Resolve<ITrackingService>();
-                tracking.SendEvent("Device Status", "First fit");
+                tracking.SendEvent(TrackingEventCategory.DeviceStatus, TrackingEventAction.DeviceFirstfit);
                 var programRepository = Mvx.IoCProvider.Resolve<IProgramRepository>();
                 var programTypes = new[] { ProgramType.Original, ProgramType.Streaming };
                 foreach (var programType in programTypes)
@@ -348,10 +348,10 @@ namespace Oblalin.SmartApp.Core.ViewModels
                     var programs = programRepository.Programs.Where(x => x.ProgramType == programType);
                     foreach (var program in programs)
                     {
-                        tracking.SendEvent("Program Information", programType.ToString(), program.Name, program.ProgramNumber);
+                        tracking.SendEvent(TrackingEventCategory.ProgramInformation, programType.ToString(), program.Name, program.ProgramNumber);
                     }
 
-                    tracking.SendEvent("Program Information", "Count", programType.ToString(), programs.Count());
+                    tracking.SendEvent(TrackingEventCategory.ProgramInformation, TrackingEventAction.Count, programType.ToString(), programs.Count());
                 }
             }
         }

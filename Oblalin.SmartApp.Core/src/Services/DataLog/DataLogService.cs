@@ -137,12 +137,12 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
                         //Statistics.
                         if (upTimeLeft > 0 && sendData)
                         {
-                            trackingService.SendEvent("Program Data Log", $"{programType}_{ProgramSide.Left}", program.Name, upTimeLeft);
+                            trackingService.SendEvent(TrackingEventCategory.ProgramDataLog, $"{programType}_{ProgramSide.Left}", program.Name, upTimeLeft);
                         }
 
                         if (upTimeRight > 0 && sendData)
                         {
-                            trackingService.SendEvent("Program Data Log", $"{programType}_{ProgramSide.Right}", program.Name, upTimeRight);
+                            trackingService.SendEvent(TrackingEventCategory.ProgramDataLog, $"{programType}_{ProgramSide.Right}", program.Name, upTimeRight);
                         }
                     }
                     else
@@ -155,7 +155,7 @@ namespace Oblalin.SmartApp.Core.Services.DataLog
 
                         if (upTime > 0 && sendData)
                         {
-                            trackingService.SendEvent("Program Data Log", $"{programType}_{program.Side}", program.Name, upTime);
+                            trackingService.SendEvent(TrackingEventCategory.ProgramDataLog, $"{programType}_{program.Side}", program.Name, upTime);
                         }
                     }
                 }

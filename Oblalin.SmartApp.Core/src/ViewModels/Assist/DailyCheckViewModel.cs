@@ -3,6 +3,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 	using System;
 	using Audiology.General;
 	using Oblalin.SmartApp.Core.Services.Connection;
+	using Oblalin.SmartApp.Core.Services.Tracking;
 	using MvvmCross;
 	using MvvmCross.Commands;
 	using MvvmCross.Navigation;
@@ -39,7 +40,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 				}
 			}
 
-			this.ScreenName = "Daily check";
+			this.ScreenName = TrackScreens.AssistDailyCheck;
 		}
 
 		public DailyCheckSummary SummarySideFirst { get; set; }

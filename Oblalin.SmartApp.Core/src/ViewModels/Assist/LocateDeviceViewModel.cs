@@ -2,6 +2,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
 {
     using System.Windows.Input;
     using Oblalin.SmartApp.Core.Services.NaviagationHelper;
+    using Oblalin.SmartApp.Core.Services.Tracking;
     using Oblalin.SmartApp.Core.Services.Tutorials;
     using MvvmCross;
     using MvvmCross.Commands;
@@ -27,7 +28,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             this.LevelViewModel = new LocateDeviceLevelViewModel();
             this.MapViewModel = new LocateDeviceMapViewModel();
 
-            this.ScreenName = "Locate device";
+            this.ScreenName = TrackScreens.AssistLocateDevice;
         }
 
         public LocateDeviceLevelViewModel LevelViewModel { get; set; }

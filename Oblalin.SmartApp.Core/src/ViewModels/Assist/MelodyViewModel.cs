@@ -4,6 +4,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
     using System.Linq;
     using AlveTro.ISoundProcessors;
     using Oblalin.SmartApp.Core.Services.Programs;
+    using Oblalin.SmartApp.Core.Services.Tracking;
     using MvvmCross;
     using MvvmCross.Commands;
     using MvvmCross.Navigation;
@@ -18,7 +19,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             this.navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             this.BuildMelodyList();
 
-            this.ScreenName = "Audible signals";
+            this.ScreenName = TrackScreens.AssistAudibleSignals;
         }
 
         public List<MelodyItem> MelodyList { get; private set; }

@@ -4,6 +4,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
     using System.Linq;
     using Oblalin.SmartApp.Core.Services.Notifications;
     using Oblalin.SmartApp.Core.Services.Settings;
+    using Oblalin.SmartApp.Core.Services.Tracking;
     using MvvmCross;
     using MvvmCross.Commands;
     using MvvmCross.Navigation;
@@ -21,7 +22,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             this.notificationRepository = Mvx.IoCProvider.Resolve<INotificationRepository>();
             this.settingsService = Mvx.IoCProvider.Resolve<ISettingsService>();
 
-            this.ScreenName = "Notifications";
+            this.ScreenName = TrackScreens.AssistNotifications;
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using MvvmCross;
 using Audiology.General;
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
@@ -18,7 +19,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
         public SoundprocessorInfoViewModel()
         {
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
-			ScreenName = "System info";
+			ScreenName = TrackScreens.AssistSystemInfo;
 
 			// Left takes the first slot when shown, so a right-only setup still uses SideFirst.
 			if (ShouldDisplaySide(Side.Left))

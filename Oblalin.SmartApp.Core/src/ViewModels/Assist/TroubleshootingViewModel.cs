@@ -5,6 +5,7 @@ using Oblalin.SmartApp.Core.Services.Settings;
 using MvvmCross.Localization;
 using MvvmCross.Commands;
 using Oblalin.SmartApp.Core.Services.Programs;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using Audiology.General;
 
 namespace Oblalin.SmartApp.Core.ViewModels.Assist
@@ -23,7 +24,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             contentHandler = Mvx.IoCProvider.Resolve<IHtmlContentHandler>();
             settingsService = Mvx.IoCProvider.Resolve<ISettingsService>();
-			ScreenName = "Troubleshooting";
+			ScreenName = TrackScreens.AssistTroubleshooting;
 		}
 
         public IMvxAsyncCommand CloseCommand => new MvxAsyncCommand(async () =>

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 using Oblalin.SmartApp.Core.Services.NaviagationHelper;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using Oblalin.SmartApp.Core.Services.Tutorials;
 using MvvmCross;
 using MvvmCross.Localization;
@@ -21,7 +22,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist
         public TutorialViewModel()
         {
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
-			ScreenName = "Get started";
+			ScreenName = TrackScreens.AssistTutorial;
 		}
 
         public IMvxAsyncCommand CloseCommand => new MvxAsyncCommand(async () =>

@@ -1,5 +1,6 @@
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.ContentHandler;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -18,7 +19,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
         {
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             contentHandler = Mvx.IoCProvider.Resolve<IHtmlContentHandler>();
-            ScreenName = "About";
+            ScreenName = TrackScreens.About;
         }
 
         public IMvxAsyncCommand CloseCommand

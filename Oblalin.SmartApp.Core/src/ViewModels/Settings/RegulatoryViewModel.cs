@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -20,7 +21,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
         public RegulatoryViewModel()
         {
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
-            ScreenName = "Regulatory";
+            ScreenName = TrackScreens.Regulatory;
             settingsService = Mvx.IoCProvider.Resolve<ISettingsService>();
         }
 

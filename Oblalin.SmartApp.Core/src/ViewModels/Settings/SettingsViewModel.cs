@@ -42,7 +42,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
             // notifications are updated on the UI thread.
             connectionStatusToken = messenger.SubscribeOnMainThread<ConnectStatusMessage>(OnConnectionStatusChanged);
             deviceUpdateToken = messenger.SubscribeOnMainThread<DeviceUpdateMessage>(HandleDeviceUpdate);
-            ScreenName = "Settings";
+            ScreenName = TrackScreens.Settings;
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Settings
                 settingsService.NotificationsAreEnabled = value;
                 RaisePropertyChanged(() => NotificationsEnabled);
                 // The event is sent whether notifications are switched on or off.
-                Tracking.SendEvent("Settings", "Notifications", value ? "On" : "Off");
+                Tracking.SendEvent(TrackingEventCategory.Settings, TrackingEventAction.Notifications, value ? TrackingEventLables.On : TrackingEventLables.Off);
 
                 // Only switching notifications off clears pending local notifications; switching
                 // them on does not reschedule any.

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -28,12 +29,12 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
             if (!settingsService.UserReviewedCustomerService)
             {
                 IsFirstTimeUse = true;
-                ScreenName = "First time Customer Service";
+                ScreenName = TrackScreens.FirstTimeCustomerService;
             }
             else
             {
                 IsFirstTimeUse = false;
-                ScreenName = "Customer Service";
+                ScreenName = TrackScreens.CustomerService;
             }
         }
 

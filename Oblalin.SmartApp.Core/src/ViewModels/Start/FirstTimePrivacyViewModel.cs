@@ -41,7 +41,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                 // service and marks it as user-set, even though it was only restored.
                 TrackingEnabled = settingsService.GoogleAnalyticsAreEnabled;
                 IsFirstTimeUse = false;
-                ScreenName = "Privacy";
+                ScreenName = TrackScreens.Privacy;
             }
             else
             {
@@ -51,7 +51,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                 TrackingEnabled = false;
                 SendDiagnosticsAndUsageSetByUser = false;
                 IsFirstTimeUse = true;
-                ScreenName = "First time privacy";
+                ScreenName = TrackScreens.FirstTimePrivacy;
             }
         }
 

@@ -36,7 +36,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
             // Only a confirmed incompatible firmware is tracked; the likely case sends no event.
             if (parameter.PairingFailedReason == PairingFailedReason.IncompatibleFirmware)
             {
-                Mvx.IoCProvider.Resolve<ITrackingService>().SendEvent("Device Status", "Incompatible Firmware");
+                Mvx.IoCProvider.Resolve<ITrackingService>().SendEvent(TrackingEventCategory.DeviceStatus, TrackingEventAction.IncompatibleFirmware);
             }
         }
 

@@ -24,7 +24,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
 			var trackingService = Mvx.IoCProvider.Resolve<ITrackingService>();
 
-            trackingService.SendEvent("Device Status", "Refit");
+            trackingService.SendEvent(TrackingEventCategory.DeviceStatus, TrackingEventAction.DeviceRefit);
 
             var programRepo = Mvx.IoCProvider.Resolve<IProgramRepository>();
 
@@ -35,11 +35,11 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
                 // One event per program with its name and number, then one count event per type;
                 // with no programs of a type, only a count of 0 is sent.
                 foreach (var program in filteredPrograms) {
-                    trackingService.SendEvent("Program Information", programType.ToString(), program.Name, program.ProgramNumber);
+                    trackingService.SendEvent(TrackingEventCategory.ProgramInformation, programType.ToString(), program.Name, program.ProgramNumber);
                 }
                 // Count() runs the Where filter again over the repository's programs, so it
                 // reflects their state at this moment.
-                trackingService.SendEvent("Program Information", "Count", programType.ToString(), filteredPrograms.Count());
+                trackingService.SendEvent(TrackingEventCategory.ProgramInformation, TrackingEventAction.Count, programType.ToString(), filteredPrograms.Count());
             }
         }
 

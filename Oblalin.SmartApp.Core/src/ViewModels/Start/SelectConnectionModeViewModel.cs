@@ -2,6 +2,7 @@ using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using Oblalin.SmartApp.Core.Services.NaviagationHelper;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -30,7 +31,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
             // Any connection attempt still running is stopped when this screen is built, so each
             // choice starts fresh.
             connectionService.StopConnect();
-            ScreenName = "Select Connect Demo";
+            ScreenName = TrackScreens.SelectionConnectionMode;
         }
 
 		public string InstructionTextAndroid => TextSource.GetText("Pairing.General.RestartSP");

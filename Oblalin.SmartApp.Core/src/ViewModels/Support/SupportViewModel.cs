@@ -1,4 +1,5 @@
 using System.Threading;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using Oblalin.SmartApp.Core.ViewModels.Assist;
 using Oblalin.SmartApp.Core.ViewModels.Start;
 using MvvmCross;
@@ -18,7 +19,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Support
         public SupportViewModel()
         {
             navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
-            ScreenName = "Support";
+            ScreenName = TrackScreens.Support;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using Audiology.General;
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Programs;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -233,7 +234,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
                 {
                     controlName = CurrentSide == Side.Left ? "Microphone Volume Left" : "Microphone Volume Right";
                 }
-                Tracking.SendEvent("Volume", controlName, volumeUserCurrent.ToString());
+                Tracking.SendEvent(TrackingEventCategory.Volume, controlName, volumeUserCurrent.ToString());
             }
         }
 
@@ -332,7 +333,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Volume
                         controlName = CurrentSide == Side.Left ? "Microphone Volume Left" : "Microphone Volume Right";
                     }
 
-                    Tracking.SendEvent("Volume", controlName, mute ? "Mute" : "Unmute");
+                    Tracking.SendEvent(TrackingEventCategory.Volume, controlName, mute ? TrackingEventLables.Mute : TrackingEventLables.Unmute);
                 }
             });
         }

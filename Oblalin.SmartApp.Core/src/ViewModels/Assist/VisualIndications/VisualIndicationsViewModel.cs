@@ -9,6 +9,7 @@ using MvvmCross.Navigation;
 using System;
 using Oblalin.SmartApp.Core.Services.VisualIndications;
 using Oblalin.SmartApp.Core.Services.Settings;
+using Oblalin.SmartApp.Core.Services.Tracking;
 
 namespace Oblalin.SmartApp.Core.ViewModels.Assist.VisualIndications
 {
@@ -23,7 +24,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Assist.VisualIndications
 		{
 			navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
 			BuildVisualIndicationsList();
-			ScreenName = "Visual indications";
+			ScreenName = TrackScreens.AssistVisualIndications;
 		}
 
 		public List<VisualIndicationItem> VisualIndicationsList { get; private set; }

@@ -6,6 +6,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.JsonLocalization;
 using Oblalin.SmartApp.Core.Services.Locations;
 using Oblalin.SmartApp.Core.Services.Naviagation;
+using Oblalin.SmartApp.Core.Services.Tracking;
 
 namespace Oblalin.SmartApp.Core.ViewModels.Locations.Edit
 {
@@ -34,7 +35,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Locations.Edit
             locationManager = Mvx.IoCProvider.Resolve<ILocationManager>();
             locationRepository = Mvx.IoCProvider.Resolve<ILocationRepository>();
 
-            ScreenName = "Location - Add or Edit";
+            ScreenName = TrackScreens.LocationEdit;
         }
 
         public override void Prepare(NavigationParameterLocationEdit parameter)
@@ -91,8 +92,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Locations.Edit
                         {
                             locationRepository.Insert(currentLocation);
                             
-                            Tracking.SendEvent("Location", "Add");
-                            Tracking.SendEvent("Location", "Count", "Number", locationRepository.Locations.Count);
+                            Tracking.SendEvent(TrackingEventCategory.Location, TrackingEventAction.Add);
+                            Tracking.SendEvent(TrackingEventCategory.Location, TrackingEventAction.Count, "Number", locationRepository.Locations.Count);
                         }
                         else
                         {
@@ -100,7 +101,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Locations.Edit
                             // and Id.
                             locationRepository.Delete(currentLocation);
                             locationRepository.Insert(currentLocation);
-                            Tracking.SendEvent("Location", "Update");
+                            Tracking.SendEvent(TrackingEventCategory.Location, TrackingEventAction.Update);
                         }
 
                         // Geofences are resynced after any saved change.

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using Oblalin.SmartApp.Core.Services;
 using Oblalin.SmartApp.Core.Services.Locations;
 using Oblalin.SmartApp.Core.Services.Naviagation;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using Oblalin.SmartApp.Core.ViewModels.Locations.Edit;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -92,8 +93,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
 
             // The count event is sent after the delete, so it reports the number of locations
             // left.
-            Tracking.SendEvent("Location", "Delete", null, null);
-            Tracking.SendEvent("Location", "Count", "Number", locationRepository.Locations.Count);
+            Tracking.SendEvent(TrackingEventCategory.Location, TrackingEventAction.Delete, null, null);
+            Tracking.SendEvent(TrackingEventCategory.Location, TrackingEventAction.Count, "Number", locationRepository.Locations.Count);
         }));
     }
 }

@@ -6,6 +6,7 @@ using Oblalin.SmartApp.Core.Services.Interactions;
 using Oblalin.SmartApp.Core.Services.Locations;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using Oblalin.SmartApp.Core.Services.Programs;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Localization;
@@ -54,7 +55,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
             programRepository = Mvx.IoCProvider.Resolve<IProgramRepository>();
             locationRepository = Mvx.IoCProvider.Resolve<ILocationRepository>();
             
-            ScreenName = "Program - Add or Edit";
+            ScreenName = TrackScreens.ProgramEdit;
         }
 
         public override void Prepare(NavigationParameterProgramEdit parameter)
@@ -240,8 +241,8 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
                     // reported.
                     var programCount = programRepository.Programs.Count(x => x.ProgramType == currentProgram.ProgramType);
                     
-                    Tracking.SendEvent("Program", "Delete", programType, currentProgram.ProgramNumber);
-                    Tracking.SendEvent("Program", "Count", programType, programCount - 1);
+                    Tracking.SendEvent(TrackingEventCategory.Program, TrackingEventAction.Delete, programType, currentProgram.ProgramNumber);
+                    Tracking.SendEvent(TrackingEventCategory.Program, TrackingEventAction.Count, programType, programCount - 1);
                     
                     programRepository.Delete(currentProgram);
                     // Unsubscribe before closing so the deletion's own device messages cannot
@@ -375,14 +376,14 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit
             
             if (IsNewProgram)
             {
-                Tracking.SendEvent("Program", "Add", programType, currentProgram.ProgramNumber);
+                Tracking.SendEvent(TrackingEventCategory.Program, TrackingEventAction.Add, programType, currentProgram.ProgramNumber);
                 // Counted after the update, so the new program is included in the count.
                 var programCount = programRepository.Programs.Count(x => x.ProgramType == currentProgram.ProgramType);
-                Tracking.SendEvent("Program", "Count", programType, programCount);
+                Tracking.SendEvent(TrackingEventCategory.Program, TrackingEventAction.Count, programType, programCount);
             }
             else
             {
-                Tracking.SendEvent("Program", "Update", programType, currentProgram.ProgramNumber);
+                Tracking.SendEvent(TrackingEventCategory.Program, TrackingEventAction.Update, programType, currentProgram.ProgramNumber);
             }
 
             // Switching the devices to the saved program is fire-and-forget, and closing does not

@@ -11,6 +11,7 @@ using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Interactions;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using Oblalin.SmartApp.Core.Services.Programs;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using Oblalin.SmartApp.Core.ViewModels.Programs.Edit;
 using AlveTro.ISoundProcessors;
 using MvvmCross;
@@ -292,7 +293,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Selection
                                     programType = "Program Type Streaming";
                                     break;
                             }
-                            Tracking.SendEvent("Program", "Changed", programType);
+                            Tracking.SendEvent(TrackingEventCategory.Program, TrackingEventAction.Changed, programType);
                         }
 
                         void ChangeProgramHandler() => connectionService.ChangeProgram(param);

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using Oblalin.SmartApp.Core.Services.Connection;
 using Oblalin.SmartApp.Core.Services.Naviagation;
 using Oblalin.SmartApp.Core.Services.Programs;
+using Oblalin.SmartApp.Core.Services.Tracking;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -46,7 +47,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit.BassAndTreble
             
             connectionService = Mvx.IoCProvider.Resolve<IConnectionService>();
 
-            ScreenName = "Bass and treble";
+            ScreenName = TrackScreens.BassAndTreble;
         }
 
         public override void Prepare(NavigationParameterProgramEdit parameter)
@@ -119,7 +120,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit.BassAndTreble
                             // 2.7 becomes 2 and -0.3 becomes -1.
                             BassLevel = (float) Math.Floor(bassLevel);
                             ApplyTrebleAndBass(); 
-                            Tracking.SendEvent("Bass And Treble", "Bass", BassLevel.ToString());
+                            Tracking.SendEvent(TrackingEventCategory.BassAndTreble, TrackingEventAction.Bass, BassLevel.ToString());
                         });
                     });
                 });
@@ -155,7 +156,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit.BassAndTreble
                         {
                             TrebleLevel = (float) Math.Floor(trebleLevel);
                             ApplyTrebleAndBass();
-                            Tracking.SendEvent("Bass And Treble", "Treble", TrebleLevel.ToString());
+                            Tracking.SendEvent(TrackingEventCategory.BassAndTreble, TrackingEventAction.Treble, TrebleLevel.ToString());
                         });
                     });
                 });
@@ -187,7 +188,7 @@ namespace Oblalin.SmartApp.Core.ViewModels.Programs.Edit.BassAndTreble
                     var programRepository = Mvx.IoCProvider.Resolve<IProgramRepository>();
                     programRepository.Update(currentProgram);
                     await navigationService.Close(this);
-                    Tracking.SendEvent("Bass And Treble", "Saved");
+                    Tracking.SendEvent(TrackingEventCategory.BassAndTreble, TrackingEventAction.Saved);
                 });
             }
         }
