@@ -12,7 +12,7 @@ namespace AlveTro.SoundProcessors
 		/// <summary>
 		/// Two hex characters, one byte.
 		/// </summary>
-		private const int NIBBLE_LENGTH = 2;
+		private const int HEX_CHARACTERS_PER_BYTE = 2;
 		/// <summary>
 		/// Length of one tick in seconds; GetCoyoteHours and GetHoursFromCoyoteHours depend on this
 		/// same value.
@@ -119,7 +119,7 @@ namespace AlveTro.SoundProcessors
 		private static string GetConvertedCoyoteArchitectureSpecificHexString(string str)
 		{
 			// "1234" becomes pairs "21","43", which reversed gives "3412".
-			return new string(GetReversedCharPairsList(GetStringChunks(str, NIBBLE_LENGTH)).ToArray().Reverse().ToArray());
+			return new string(GetReversedCharPairsList(GetStringChunks(str, HEX_CHARACTERS_PER_BYTE)).ToArray().Reverse().ToArray());
 		}
 
 		/// <summary>
@@ -140,10 +140,10 @@ namespace AlveTro.SoundProcessors
 		private static byte[] GetByteArrayFromString(string hex)
 		{
 			// An odd-length string makes the last Substring throw.
-			byte[] bytes = new byte[hex.Length / NIBBLE_LENGTH];
-			for (int i = 0; i < hex.Length; i += NIBBLE_LENGTH)
+			byte[] bytes = new byte[hex.Length / HEX_CHARACTERS_PER_BYTE];
+			for (int i = 0; i < hex.Length; i += HEX_CHARACTERS_PER_BYTE)
 			{
-				bytes[i / NIBBLE_LENGTH] = Convert.ToByte(hex.Substring(i, NIBBLE_LENGTH), 16);
+				bytes[i / HEX_CHARACTERS_PER_BYTE] = Convert.ToByte(hex.Substring(i, HEX_CHARACTERS_PER_BYTE), 16);
 			}
 
 			return bytes;
