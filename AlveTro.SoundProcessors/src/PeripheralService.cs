@@ -35,12 +35,6 @@ namespace AlveTro.SoundProcessors
         }
 
         /// <summary>
-        /// Verwaltungstatic für Discovered Services.
-        /// </summary>
-        private static readonly ManualResetEvent DiscoveredServicesManualResetEvent =
-            new ManualResetEvent(false);
-
-        /// <summary>
         /// Holt die Discovered Services und wartet auf das dazugehörige Event.
         /// </summary>
         /// <param name="peripheral"></param>
@@ -52,16 +46,16 @@ namespace AlveTro.SoundProcessors
         {
             // Each call waits on its own event and removes its handler after the wait, so
             // repeated calls do not stack handlers and callers do not signal each other.
-            var waiter = new ServicesDiscoveredWaiter();
-            peripheral.ServicesDiscovered -= PeripheralOnServicesDiscovered;
-            peripheral.ServicesDiscovered += waiter.OnServicesDiscovered;
+            var discoveredServicesManualResetEvent = new ManualResetEvent(false);
+            EventHandler servicesDiscoveredHandler = (sender, e) => discoveredServicesManualResetEvent.Set();
+            peripheral.ServicesDiscovered += servicesDiscoveredHandler;
 
             peripheral.DiscoverServicesAsync();
 
             // The wait is always 15000 ms; the waitForEventInMs argument is not used here. A
             // completed discovery with an empty or null service list is still reported as null.
-            var discovered = waiter.Event.WaitOne(15000);
-            peripheral.ServicesDiscovered -= waiter.OnServicesDiscovered;
+            var discovered = discoveredServicesManualResetEvent.WaitOne(15000);
+            peripheral.ServicesDiscovered -= servicesDiscoveredHandler;
             if (discovered && peripheral.Services != null &&
                 peripheral.Services.Any())
                 return peripheral.Services.ToArray();
@@ -69,21 +63,6 @@ namespace AlveTro.SoundProcessors
             return null;
         }
 
-
-        private static void PeripheralOnServicesDiscovered(object sender, EventArgs e)
-        {
-            DiscoveredServicesManualResetEvent.Set();
-        }
-
-        private sealed class ServicesDiscoveredWaiter
-        {
-            public readonly ManualResetEvent Event = new ManualResetEvent(false);
-
-            public void OnServicesDiscovered(object sender, EventArgs e)
-            {
-                Event.Set();
-            }
-        }
 
         /// <summary>
         /// Deaktiviert die Verbindung zu einem IPeripheral und wartet auf das dazugehörige Event.
