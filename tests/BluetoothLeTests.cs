@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
 using AlveTro.ISoundProcessors;
 using AlveTro.SoundProcessors;
 using AlveTro.SoundProcessors.Android;
@@ -34,6 +37,24 @@ namespace Oblalin.SmartApp.Tests
 
             Assert.Empty(detector.DetectedSoundProcessors);
             Assert.Empty(detector.DetectedUpairedPeripherals);
+            // A cancel that comes at once stops the loop; after Dispose there is nothing to stop.
+            Assert.True(SpinWait.SpinUntil(() => !detector.IsDetecting, 3000));
+            detector.Dispose();
+            detector.DetectAsyncCancel();
+        }
+
+        [Fact]
+        public void SwitchingTheRadioOffStopsDetectionAndSwitchingItOnDoesNot()
+        {
+            var manager = Fake.Of<IBluetoothLEManager>(("GetPairedPeripherals", new List<IPeripheral>()));
+            var detector = new SoundProcessorDetector(Fake.Of<IBluetoothLeAdapter>(("CreateInstance", manager)));
+            var powerStateChanged = (EventHandler<LowLevel.Common.BluetoothState>)((Fake)(object)manager).Values["PowerStateChanged"];
+
+            detector.DetectAsync(new string[0], new string[0]);
+            powerStateChanged(manager, LowLevel.Common.BluetoothState.On);
+            Assert.False(SpinWait.SpinUntil(() => !detector.IsDetecting, 2500));
+            powerStateChanged(manager, LowLevel.Common.BluetoothState.Off);
+            Assert.True(SpinWait.SpinUntil(() => !detector.IsDetecting, 2500));
         }
     }
 }

@@ -5,7 +5,8 @@ using System.Reflection;
 namespace Oblalin.SmartApp.Tests
 {
     /// <summary>
-    /// Fake of a project interface: properties answer from Values, other calls are logged in Calls.
+    /// Fake of a project interface: properties and methods answer from Values, an added event
+    /// handler is kept in Values under the event's name, other calls are logged in Calls.
     /// </summary>
     public class Fake : DispatchProxy
     {
@@ -28,9 +29,13 @@ namespace Oblalin.SmartApp.Tests
         protected override object Invoke(MethodInfo targetMethod, object[] args)
         {
             var name = targetMethod.Name;
-            if (name.StartsWith("get_") && Values.TryGetValue(name.Substring(4), out var value))
+            if (Values.TryGetValue(name.StartsWith("get_") ? name.Substring(4) : name, out var value))
             {
                 return value;
+            }
+            if (name.StartsWith("add_"))
+            {
+                Values[name.Substring(4)] = args[0];
             }
             Calls.Add($"{name}({string.Join(",", args)})");
             var type = targetMethod.ReturnType;

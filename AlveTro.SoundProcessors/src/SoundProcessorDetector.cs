@@ -286,9 +286,9 @@ namespace AlveTro.SoundProcessors
                 BluetoothStateChanged(this, new BluetoothStateChangedEventArgs(bluetoothState));
             }
 
-            // This branch runs on every state except PoweredOff. The pending flag makes the
+            // This branch runs only when the radio is switched off. The pending flag makes the
             // detection loop exit on its next pass.
-            if(state != Oblalin.SmartApp.LowLevel.Common.BluetoothState.Off)
+            if(state == Oblalin.SmartApp.LowLevel.Common.BluetoothState.Off)
             {
                 detectCancellationIsPending = true ;
                 StopScaning();
@@ -403,6 +403,12 @@ namespace AlveTro.SoundProcessors
 
         private void StopScaning()
         {
+            // After Dispose there is no manager, and so no scan to stop.
+            if (bluetoothLEManager == null)
+            {
+                return;
+            }
+
             // Detaching handlers before stopping keeps a late ScanTimeElapsed from restarting the
             // scan.
             bluetoothLEManager.ScanTimeElapsed -= HandleScanTimeElapsed;
@@ -420,6 +426,9 @@ namespace AlveTro.SoundProcessors
             lock (detectionLock)
             {   
                 detectCancellationIsPending = false;
+                // Set before the task starts, so a second call or a cancel that comes at once
+                // finds the detection running.
+                IsDetecting = true;
 
                 Task.Run(async () =>
                 {
