@@ -1,4 +1,8 @@
+using System;
+using System.Collections.ObjectModel;
 using System.Linq;
+using AlveTro.ISoundProcessors;
+using AlveTro.SoundProcessors;
 using Android.App;
 using Android.Widget;
 using Audiology.General;
@@ -70,6 +74,37 @@ namespace Oblalin.SmartApp.Tests
                 Assert.True(devices[Side.Left].Available && devices[Side.Right].Available == bothEars);
             }
         }
+
+        [Fact]
+        public void AFoundUnitIsListedOnceFreeAndTakesTheSelectionAlongWhenItLeavesPairingMode()
+        {
+            using (var app = new AppSession())
+            {
+                var found = new ObservableCollection<IUnpairedPeripheral>();
+                var modes = app.PassFirstStart();
+                Mvx.IoCProvider.RegisterSingleton(Fake.Of<ISoundProcessorDetector>(("DetectedUpairedPeripherals", found)));
+                AppSession.Tap(modes.DetectDevicesCommand);
+                var detect = app.WaitFor<DetectViewModel>();
+                // One unit is still held by the reading of its details, the other is free at once.
+                var held = Unit("address 1", State.Connected);
+                found.Add(held);
+                AppSession.Until(() => ((Fake)(object)held).Values.ContainsKey("ConnectedChanged"));
+                found.Add(Unit("address 2", State.Disconnected));
+                AppSession.Until(() => detect.DetectedRows.Count == 1);
+
+                Fake.Set(held, "State", State.Disconnected);
+                ((EventHandler)((Fake)(object)held).Values["ConnectedChanged"])(held, EventArgs.Empty);
+                var heldRow = AppSession.Until(() => detect.DetectedRows.FirstOrDefault(r => r.RightDetectedItemWrapper.UnpairedPeripheral == held), 10);
+                Android.Host.Send(() => detect.SelectedRow = heldRow);
+                ((EventHandler)((Fake)(object)held).Values["PairingModeTimeElapsed"])(held, EventArgs.Empty);
+                AppSession.Until(() => detect.DetectedRows.Count == 1);
+                Assert.False(detect.CanPair);
+            }
+        }
+
+        static IUnpairedPeripheral Unit(string address, State state) =>
+            Fake.Of<IUnpairedPeripheral>(("Address", address), ("State", state), ("GetDetectInformation", new DetectInformation(AlveTro.ISoundProcessors.Constants.CALLANO,
+                AlveTro.ISoundProcessors.Constants.JOE_SOUNDPROCESSOR_MODEL, address, "1.0", "2.0", Side.Right, address, "", "name", false, NullPeripheral.Create(), address)));
 
         [Fact]
         public void WithoutAProcessorPairingFailsAndConnectingOpensTheGuidedConnect()

@@ -32,8 +32,9 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
         private const int DETECTING_TIME_IN_SECONDS = 20;
         /// <summary>
         /// Addresses already being handled. An address is removed again when its peripheral is
-        /// rejected, has no detect information or leaves pairing mode, so a later sighting is
-        /// processed anew. The timeout handler treats an empty list as "nothing found".
+        /// rejected, has no detect information, is still connected when it would be listed or
+        /// leaves pairing mode, so a later sighting is processed anew. The timeout handler treats
+        /// an empty list as "nothing found".
         /// </summary>
         private readonly List<string> detectedAddresses = new List<string>();
 		private readonly IConnectionService connectionService;
@@ -400,11 +401,15 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 
                             // Only units that are currently disconnected are listed. A
                             // still-connected unit waits for its ConnectedChanged event to come
-                            // back through HandleUnpairedPeripheral, but its address stays
-                            // recorded, so dedup blocks it there.
+                            // back through HandleUnpairedPeripheral, so its address is released
+                            // for dedup to let it through there.
                             if (unpairedPeripheral.State == State.Disconnected)
                             {
                                 AddDetectInformation(detectInformation, unpairedPeripheral);
+                            }
+                            else
+                            {
+                                detectedAddresses.Remove(unpairedPeripheral.Address);
                             }
 							IsReadingInformation = false;
 						});
@@ -483,6 +488,13 @@ namespace Oblalin.SmartApp.Core.ViewModels.Start
 					    (DetectedRows[i].RightDetectedItemWrapper != null &&
 					     DetectedRows[i].RightDetectedItemWrapper.UnpairedPeripheral.Address == unpairedPeripheral.Address))
 					{
+						// A removed selected row takes the selection with it, so nothing is paired
+						// with a unit that has left pairing mode.
+						if (DetectedRows[i] == selectedRow)
+						{
+							selectedRow = null;
+							RaisePropertyChanged(() => CanPair);
+						}
 						DetectedRows.RemoveAt(i);
 					}
 				}
